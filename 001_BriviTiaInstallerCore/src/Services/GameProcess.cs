@@ -1,0 +1,68 @@
+using System.Diagnostics;
+
+namespace BriviTia.Installer.Core.Services;
+
+public static class GameProcess
+{
+    /// <summary>
+    /// Names are given without ".exe", as GetProcessesByName expects.
+    /// </summary>
+    private static readonly string[] Names = { "WorldOfTanks", "WorldOfTanksInternal" };
+
+    public static bool IsWorldOfTanksRunning() => Running().Count > 0;
+
+    /// <summary>Prüfung mit dreistufigem Ergebnis: true = läuft, false = läuft nicht,
+    /// null = nicht sicher prüfbar (ein Prozessname war nicht lesbar).</summary>
+    public static bool? CheckRunning()
+    {
+        bool failed = false;
+        foreach (string n in Names)
+        {
+            try
+            {
+                Process[] p = Process.GetProcessesByName(n);
+                bool any = p.Length > 0;
+                // Only the count matters, so handles are released at once.
+                foreach (Process x in p) x.Dispose();
+                if (any) return true;
+            }
+            catch { failed = true; /* dieser Name nicht lesbar */ }
+        }
+        // A running process wins even if another name failed; null only when nothing was found and
+        // at least one lookup threw.
+        return failed ? null : false; // ein Name nicht lesbar → wir wissen es schlicht nicht
+    }
+
+    private static List<Process> Running()
+    {
+        var list = new List<Process>();
+        // Lookup errors are swallowed here, so IsWorldOfTanksRunning reports false when it cannot
+        // tell.
+        foreach (string n in Names) { try { list.AddRange(Process.GetProcessesByName(n)); } catch { } }
+        return list;
+    }
+
+    /// <summary>Schließt das laufende Spiel: erst höflich (Fenster schließen), sonst sofort
+    /// beenden; läuft es nach 5 s noch, gezielt abschießen. true = Spiel zu.</summary>
+    public static async Task<bool> CloseWorldOfTanksAsync(CancellationToken ct = default)
+    {
+        foreach (Process p in Running())
+        {
+            // CloseMainWindow returns false when there is no main window, so the process is killed
+            // straight away.
+            try { if (!p.CloseMainWindow()) p.Kill(entireProcessTree: true); }
+            catch { try { p.Kill(entireProcessTree: true); } catch { } }
+        }
+        // 25 waits of 200 ms give the 5 s grace period before the forced kill.
+        for (int i = 0; i < 25; i++)
+        {
+            if (!IsWorldOfTanksRunning()) return true;
+            // Cancellation ends the wait early and reports the current state instead of throwing.
+            try { await Task.Delay(200, ct); } catch { return !IsWorldOfTanksRunning(); }
+        }
+        foreach (Process p in Running()) { try { p.Kill(entireProcessTree: true); } catch { } }
+        // Cancellation during this last wait throws OperationCanceledException to the caller.
+        await Task.Delay(300, ct);
+        return !IsWorldOfTanksRunning();
+    }
+}

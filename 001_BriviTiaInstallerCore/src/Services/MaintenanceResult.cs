@@ -1,0 +1,6 @@
+namespace BriviTia.Installer.Core.Services;
+
+/// <summary>
+/// Ergebnis eines Diagnose-/Reparaturschritts.
+/// </summary>
+public sealed record MaintenanceResult(string Step, bool Success, string? Message = null);

@@ -1,0 +1,445 @@
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Security.Cryptography;
+using BriviTia.Installer.Core.Models;
+
+namespace BriviTia.Installer.Core.Services;
+
+/// <summary>
+/// Instance state: _valueMerges is never cleared, so a second RunAsync on the same object carries
+/// the earlier run's merged values into its report.
+/// </summary>
+public sealed class ModDownloadService
+{
+    private readonly HttpClient _http;
+    private readonly ArchiveExtractor _extractor;
+    private readonly List<string> _valueMerges = new();
+
+    private const int BufferSize = 81920;
+
+    public ModDownloadService(HttpClient http, ArchiveExtractor extractor)
+    {
+        _http = http;
+        _extractor = extractor;
+    }
+
+    /// <summary>
+    /// Ermittelt die Gesamtdateigröße aller Mods per HEAD-Anfragen
+    /// parallel, ohne eine Datei zu laden. So kann der Fortschritt pro
+    /// Datei UND briviTia in MB angezeigt werden. Fehler werden als 0
+    /// Byte gewertet (der Download meldet sie ohnehin).
+    /// </summary>
+    public async Task<long> GetTotalSizeAsync(IReadOnlyList<DownloadItem> items, CancellationToken ct = default)
+    {
+        // All HEAD requests start at once, one task per item, with no limit on concurrency.
+        var tasks = items.Select(async item =>
+        {
+            try
+            {
+                using var request = new HttpRequestMessage(HttpMethod.Head, item.Url);
+                using var response = await _http.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, ct);
+                // A missing Content-Length or a non-success status counts as 0, so the total can
+                // be lower than the real download size.
+                return response.IsSuccessStatusCode ? response.Content.Headers.ContentLength ?? 0 : 0;
+            }
+            catch
+            {
+                // Any failure, cancellation included, becomes 0 here rather than ending the whole
+                // sum.
+                return 0L;
+            }
+        });
+        return (await Task.WhenAll(tasks)).Sum();
+    }
+
+    public async Task<IReadOnlyList<DownloadFailure>> RunAsync(
+        IReadOnlyList<DownloadItem> items,
+        BriviTiaPaths paths,
+        IProgress<QueueProgress>? queueProgress = null,
+        IProgress<FileProgress>? fileProgress = null,
+        Func<Task<bool>>? beforeInstall = null,
+        IReadOnlyList<ConfigPatch>? configPatches = null,
+        IReadOnlyList<PreserveValueFile>? preserveValues = null,
+        string language = "de",
+        CancellationToken ct = default)
+    {
+        // The preserved values are captured before any download or extraction, so they are read
+        // from the game folder while it is still untouched.
+        paths.EnsureCreated();
+        var valueKeeper = new ConfigValueKeeper(paths);
+        if (preserveValues != null && preserveValues.Count > 0)
+            valueKeeper.Capture(preserveValues);
+        Log(paths, $"--- Installation gestartet, Spielversion {paths.WotVersion}, {items.Count} Mods, Ziel {paths.WotRoot}");
+        var failures = new List<DownloadFailure>();
+
+        // Protokoll vorbereiten (wird am Ende geschrieben).
+        var report = new InstallReport
+        {
+            WotVersion = paths.WotVersion,
+            WotRoot = paths.WotRoot,
+            Language = language,
+        };
+        // Report metadata is best effort: a failure in any store leaves the options gathered so
+        // far and the installation goes on.
+        try
+        {
+            var session = PremiumSessionStore.Load();
+            report.Premium = session is { IsCurrentlyActive: true };
+            report.PremiumUntil = session?.PremiumUntil?.ToString("dd.MM.yyyy");
+            report.AccountName = session?.Name;
+
+            // Gesetzte Optionen dieser Installation.
+            var profile = new InstallProfileStore(paths).Load();
+            report.CleanInstall = profile.CleanInstall;
+            report.Options.Add((CoreLoc.L("Saubere Installation", "Clean install"), YesNo(profile.CleanInstall)));
+            report.Options.Add((CoreLoc.L("Sicherung anlegen", "Create backup"), YesNo(profile.BackupExisting)));
+            report.Options.Add((CoreLoc.L("WoT-Cache leeren", "Clear WoT cache"), YesNo(profile.ClearWotCache)));
+            report.Options.Add((CoreLoc.L("game.log löschen", "Delete game.log"), YesNo(profile.DeleteGameLogs)));
+            report.Options.Add((CoreLoc.L("Verknüpfung Updates", "Shortcut updates"), YesNo(profile.ShortcutLauncher)));
+            report.Options.Add((CoreLoc.L("Verknüpfung Modauswahl", "Shortcut mod selection"), YesNo(profile.ShortcutSelection)));
+            if (!string.IsNullOrWhiteSpace(profile.StreamerName))
+                report.Options.Add((CoreLoc.L("Streamer Profile", "Streamer preset"), profile.StreamerName!));
+            var installerState = new InstallerSettingsStore().Load();
+            report.Options.Add((CoreLoc.L("Automatische Updates", "Automatic updates"), YesNo(installerState.AutoUpdate)));
+        }
+        catch { }
+
+        // Phase 1 — Download. Es wird noch NICHTS am Spiel verändert,
+        // damit ein Abbruch den Ausgangszustand unberührt lässt.
+        var ready = new List<(DownloadItem Item, string ArchivePath)>();
+        var downloadIndex = 0;
+        // A false from beforeInstall returns an empty failure list before anything is downloaded,
+        // and no report or file tree is written.
+        if (beforeInstall != null && !await beforeInstall())
+        {
+            Log(paths, "abgebrochen vor dem Download");
+            return failures;
+        }
+
+        foreach (var item in items)
+        {
+            // Cancellation is checked only between items; inside a download it comes through the
+            // token passed to DownloadAsync.
+            ct.ThrowIfCancellationRequested();
+            queueProgress?.Report(new QueueProgress(downloadIndex, items.Count, item.DisplayName, false));
+            var archivePath = Path.Combine(paths.Cache, item.CacheFileName);
+
+            Log(paths, $"lade\t{item.ModId}\t{item.Url}");
+            try
+            {
+                await DownloadAsync(item, archivePath, fileProgress, ct);
+
+                // An item with no Sha256 is accepted unchecked. The comparison ignores case
+                // because the computed hash is lowercase hex.
+                if (!string.IsNullOrWhiteSpace(item.Sha256))
+                {
+                    var actual = await ComputeSha256Async(archivePath, ct);
+                    if (!actual.Equals(item.Sha256, StringComparison.OrdinalIgnoreCase))
+                        throw new InvalidOperationException(CoreLoc.L("Prüfsumme stimmt nicht überein.", "Checksum does not match."));
+                }
+
+                // Only downloaded and verified archives reach phase 2. Failed items stay in the
+                // cache folder but are never extracted.
+                ready.Add((item, archivePath));
+                var dlItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
+                dlItem.Downloaded = true;
+                try { dlItem.Bytes = new FileInfo(archivePath).Length; } catch { }
+            }
+            catch (OperationCanceledException)
+            {
+                // Rethrown so that cancellation ends the run instead of being recorded as a
+                // per-item failure.
+                throw;
+            }
+            catch (HttpRequestException ex) when (ex.StatusCode == HttpStatusCode.NotFound)
+            {
+                // Die Datei fehlt auf dem Server — i.d.R. ein noch nicht
+                // hochgeladenes Streamer-Profil. Das ist kein Fehler des
+                // Nutzers: Erinnerung merken, alles andere läuft weiter.
+                var notFound = item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase)
+                    ? CoreLoc.L("Keine eigenen Einstellungen hinterlegt — übersprungen", "No custom settings provided — skipped")
+                    : CoreLoc.L("Serverseitig nicht verfügbar (404)", "Not available on the server (404)");
+                // A 404 on a "streamer:" item is marked as skipped, not as a real failure, so the
+                // caller can treat it as a notice.
+                var skip = item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase);
+                failures.Add(new DownloadFailure(item.ModId, item.DisplayName, notFound, item.Url, skip));
+                var niItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
+                niItem.Error = notFound;
+                niItem.Skipped = skip;
+                Log(paths, (item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase) ? "  HINWEIS 404\t" : "  FEHLER 404\t") + item.ModId + "\t" + item.Url);
+            }
+            catch (Exception ex)
+            {
+                failures.Add(new DownloadFailure(item.ModId, item.DisplayName, ex.Message, item.Url, false));
+                report.ItemFor(item.ModId, item.DisplayName, item.Url).Error = ex.Message;
+                Log(paths, $"  FEHLER\t{item.ModId}\t{ex.Message}");
+            }
+
+            // Counts every item, failed ones too, so the final queue report shows items.Count of
+            // items.Count.
+            downloadIndex++;
+        }
+
+        // Phase 2 — Installation. Alles bereits heruntergeladen und
+        // geprüft; jetzt wird das Spielverzeichnis verändert.
+        await Task.Run(() =>
+        {
+            // The extraction counter runs against ready.Count, not items.Count, because failed
+            // downloads are left out.
+            int extractIndex = 0;
+            foreach (var (item, archivePath) in ready)
+            {
+                // Cancelling here leaves the mods extracted so far in the game folder, and the
+                // normalizing, restoring and patching steps do not run.
+                ct.ThrowIfCancellationRequested();
+                queueProgress?.Report(new QueueProgress(extractIndex, ready.Count, item.DisplayName, true));
+
+                var target = paths.Resolve(item.Target);
+                Log(paths, $"entpacke\t{item.ModId}\t{item.Target} -> {target}");
+
+                try
+                {
+                    // An extraction error is recorded and the loop moves on, so one bad archive
+                    // does not stop the others.
+                    _extractor.Extract(archivePath, target);
+                    var extItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
+                    extItem.Target = item.Target.ToString();
+                    extItem.TargetPath = target;
+                    extItem.Extracted = true;
+                    Log(paths, $"  OK\t{item.ModId}");
+                }
+                catch (Exception ex)
+                {
+                    failures.Add(new DownloadFailure(item.ModId, item.DisplayName, ex.Message, item.Url, false));
+                    report.ItemFor(item.ModId, item.DisplayName, item.Url).Error = ex.Message;
+                    Log(paths, $"  ENTPACK-FEHLER\t{item.ModId}\t{ex.Message}");
+                }
+
+                extractIndex++;
+            }
+
+            queueProgress?.Report(new QueueProgress(extractIndex, ready.Count, string.Empty, true));
+
+            // Versionsordner dem erwarteten Schema angleichen, damit WoT
+            // die Mods lädt.
+            var normalizer = new VersionFolderNormalizer(paths);
+            foreach (var change in normalizer.Normalize())
+                Log(paths, $"  {change.From} -> {change.Container}\\{change.To}\\");
+
+            new InstallationMaintenance(paths).RestoreRescuedData();
+
+            // Gemerkte Einstellungswerte werden ins Spielverzeichnis
+            // übernommen, bevor die Config gepatcht wird — so greifen sie mit.
+            if (preserveValues != null && preserveValues.Count > 0)
+            {
+                // Runs after extraction so the kept values overwrite the freshly extracted files,
+                // and before patching so the patches apply on top of them.
+                foreach (var kept in valueKeeper.Restore(preserveValues))
+                {
+                    Log(paths, "  werte übernommen\t" + kept);
+                    _valueMerges.Add(kept);
+                }
+            }
+
+            // Nach dem Entpacken die Konfigurationsdateien patchen.
+            if (configPatches != null && configPatches.Count > 0)
+            {
+                var patcher = new ConfigPatcher(paths);
+                foreach (var result in patcher.Apply(configPatches))
+                {
+                    report.ConfigChanges.Add(new ConfigChange { File = result.File, Replacements = result.Replacements, Changes = result.Changes });
+                    Log(paths, $"  config\t{result.File}\t{result.Replacements}x");
+                }
+            }
+        }, ct);
+
+        // Reports the download phase as complete after extraction, with an empty name.
+        queueProgress?.Report(new QueueProgress(downloadIndex, items.Count, string.Empty, false));
+
+        report.FinishedAt = DateTime.Now;
+
+        // WoT-Abstürze auswerten: liegt bereits ein Ergebnis des Scanners
+        // vor, wird es übernommen; fehlt ein game.log, wird das als
+        // „nicht vorhanden“ vermerkt.
+        try
+        {
+            // A result left by the scanner takes priority and is deleted after it is read, so it
+            // goes into exactly one report.
+            var findingsFile = Path.Combine(paths.DataRoot, "gamelog-findings.json");
+            if (File.Exists(findingsFile))
+            {
+                var sc = System.Text.Json.JsonSerializer.Deserialize<GameLogScan>(File.ReadAllText(findingsFile));
+                if (sc != null)
+                {
+                    report.LogStatus = sc.Status;
+                    report.LogFindings.AddRange(sc.Findings);
+                }
+                File.Delete(findingsFile);
+            }
+            else if (!GameLogAnalyzer.HasLog(paths.WotRoot))
+            {
+                report.LogStatus = "none";
+            }
+            else
+            {
+                var lf = GameLogAnalyzer.Analyze(paths.WotRoot);
+                report.LogFindings.AddRange(lf);
+                report.LogStatus = lf.Count == 0 ? "clean" : "found";
+            }
+        }
+        catch { }
+        // Copied after phase 2 because _valueMerges is filled inside the Task.Run.
+        report.ValueMerges.AddRange(_valueMerges);
+
+        // Dateistruktur des Spielverzeichnisses ins Log übernehmen.
+        WriteFileTree(paths, report);
+
+        try
+        {
+            File.WriteAllText(paths.ReportFile, InstallReportHtml.Render(report));
+            Log(paths, "protokoll\t" + paths.ReportFile);
+        }
+        catch (Exception ex)
+        {
+            Log(paths, "  PROTOKOLL-FEHLER\t" + ex.Message);
+        }
+
+        return failures;
+    }
+
+    private async Task DownloadAsync(
+        DownloadItem item,
+        string targetPath,
+        IProgress<FileProgress>? progress,
+        CancellationToken ct)
+    {
+        // ResponseHeadersRead streams the body rather than buffering the whole archive in memory.
+        using var response = await _http.GetAsync(item.Url, HttpCompletionOption.ResponseHeadersRead, ct);
+        response.EnsureSuccessStatusCode();
+
+        // -1 marks an unknown length; the percentage then stays -1, and progress is reported only
+        // once.
+        var total = response.Content.Headers.ContentLength ?? -1;
+        var started = DateTime.UtcNow;
+        var buffer = new byte[BufferSize];
+        long received = 0;
+        int lastPercent = -1;
+
+        await using var netStream = await response.Content.ReadAsStreamAsync(ct);
+        // FileMode.Create truncates any earlier archive with the same cache name, so a new
+        // download always starts from zero.
+        await using var fileStream = new FileStream(
+            targetPath, FileMode.Create, FileAccess.Write, FileShare.None, BufferSize, true);
+
+        int read;
+        while ((read = await netStream.ReadAsync(buffer, ct)) > 0)
+        {
+            await fileStream.WriteAsync(buffer.AsMemory(0, read), ct);
+            received += read;
+
+            if (progress != null)
+            {
+                // Progress is throttled to one report per whole percent, e.g. 100 reports for an
+                // archive of known size. The speed is the average since the start, not the current
+                // rate.
+                var percent = total > 0 ? (int)(received * 100 / total) : -1;
+                if (percent != lastPercent)
+                {
+                    lastPercent = percent;
+                    var seconds = (DateTime.UtcNow - started).TotalSeconds;
+                    var mbPerSec = seconds > 0 ? received / 1024.0 / 1024.0 / seconds : 0;
+                    progress.Report(new FileProgress(item.DisplayName, received, total, Math.Round(mbPerSec, 2)));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Hält die vollständige Dateistruktur des Spielverzeichnisses nach der
+    /// Installation fest — im Log und im Installationsprotokoll.
+    /// </summary>
+    private static void WriteFileTree(BriviTiaPaths paths, InstallReport? report = null)
+    {
+        try
+        {
+            var lines = new List<string>();
+            long total = 0;
+            int count = 0;
+
+            // Limits the tree to 4000 file entries across mods and res_mods together; the second
+            // root only gets what the first leaves.
+            const int MaxEntries = 4000;
+
+            foreach (var root in new[] { Path.Combine(paths.WotRoot, "mods"), Path.Combine(paths.WotRoot, "res_mods") })
+            {
+                var title = Path.GetFileName(root.TrimEnd(Path.DirectorySeparatorChar));
+                if (!Directory.Exists(root)) { lines.Add(title + "\\   (nicht vorhanden)"); continue; }
+                lines.Add(title + "\\");
+                count += BaumZeilen(root, root, lines, ref total, MaxEntries - count);
+            }
+
+            // Integer division: anything under 1 MB shows as 0 MB.
+            var summary = $"dateibaum\t{count} Dateien\t{total / 1024 / 1024} MB";
+            Directory.CreateDirectory(paths.DataRoot);
+            File.AppendAllText(paths.LogFile,
+                $"{DateTime.Now:HH:mm:ss}\t{summary}{Environment.NewLine}" +
+                string.Join(Environment.NewLine, lines.Select(z => "\t" + z)) + Environment.NewLine);
+            if (report != null) { report.FileTree.AddRange(lines); report.FileCount = count; report.FileBytes = total; }
+        }
+        catch { }
+    }
+
+    /// Gibt anzahl Datei-Eintraege zurueck, die der Baum beitraegt.
+    private static int BaumZeilen(string wurzel, string ordner, List<string> zeilen, ref long gesamt, int rest)
+    {
+        // Only files count toward the limit. Folder lines are added without counting, so the tree
+        // can hold more than rest lines.
+        if (rest <= 0) return 0;
+        int erzeugt = 0;
+        try
+        {
+            foreach (var datei in Directory.EnumerateFiles(ordner).OrderBy(f => f))
+            {
+                if (erzeugt >= rest) { zeilen.Add("  … weitere Dateien"); return erzeugt; }
+                var info = new FileInfo(datei);
+                gesamt += info.Length;
+                // Indentation is two spaces per level below the root, e.g. mods\a\b.txt gives
+                // depth 1 and 4 spaces.
+                var tiefe = Path.GetRelativePath(wurzel, datei).Count(c => c == Path.DirectorySeparatorChar);
+                zeilen.Add($"{new string(' ', (tiefe + 1) * 2)}{info.Name}  ({info.Length / 1024} kB)");
+                erzeugt++;
+            }
+
+            foreach (var ordnerOben in Directory.EnumerateDirectories(ordner).OrderBy(d => d))
+            {
+                if (erzeugt >= rest) { zeilen.Add("  … weitere Ordner"); return erzeugt; }
+                var tiefe = Path.GetRelativePath(wurzel, ordnerOben).Count(c => c == Path.DirectorySeparatorChar);
+                zeilen.Add(new string(' ', (tiefe + 1) * 2) + Path.GetFileName(ordnerOben) + "\\");
+                erzeugt += BaumZeilen(wurzel, ordnerOben, zeilen, ref gesamt, rest - erzeugt);
+            }
+        }
+        catch { zeilen.Add("  (Ordner nicht lesbar)"); }
+        return erzeugt;
+    }
+
+    private static void Log(BriviTiaPaths paths, string line)
+    {
+        try
+        {
+            Directory.CreateDirectory(paths.DataRoot);
+            // Logging must never break the installation, so every I/O error is swallowed.
+            File.AppendAllText(paths.LogFile, $"{DateTime.Now:HH:mm:ss}\t{line}{Environment.NewLine}");
+        }
+        catch { }
+    }
+
+    private static async Task<string> ComputeSha256Async(string path, CancellationToken ct)
+    {
+        await using var stream = File.OpenRead(path);
+        var hash = await SHA256.HashDataAsync(stream, ct);
+        return Convert.ToHexString(hash).ToLowerInvariant();
+    }
+
+    internal static string YesNo(bool b) => b ? CoreLoc.L("ja", "yes") : CoreLoc.L("nein", "no");
+}
