@@ -3,7 +3,7 @@ namespace BriviTia.Installer.Core;
 using BriviTia.Installer.Core.Services;
 
 /// <summary>Endpunkte des BriviTia-Backends.</summary>
-public static class BriviTiaEndpoints {
+public static partial class BriviTiaEndpoints {
     public const string Backend = "https://mods.example/brivitia/";
     public const string InstallerLogin = "https://mods.example/donate/installer_login.php";
     public const string Donate = "https://mods.example/donate/";
@@ -38,25 +38,4 @@ public static class BriviTiaEndpoints {
         MusicBase + "track4.xm",
         MusicBase + "track5.xm",
     };
-
-    /// <summary>
-    /// Any file starting with "http" (including "https") is returned unchanged as an absolute URL.
-    /// Example: ("abc/", "/a.png") gives StreamerBase + "abc/a.png".
-    /// </summary>
-    public static string BuildStreamerUrl(string streamerId, string file)
-        => file.StartsWith("http", StringComparison.OrdinalIgnoreCase)
-            ? file
-            : StreamerBase + streamerId.Trim('/') + "/" + file.TrimStart('/');
-    /// <summary>
-    /// Download-URL: ContentServer/7z/{WotVersion}/{server_path}, ohne Version ContentServer/7z/{server_path}.
-    /// Ein doppelter /-Übergang wird vermieden.
-    /// </summary>
-    public static string BuildDownloadUrl(string contentServer, string wotVersion, string serverPath) {
-        var server = contentServer.TrimEnd('/');
-        var version = wotVersion.Trim().Trim('/');
-        var path = serverPath.Replace('\\', '/').TrimStart('/');
-        return string.IsNullOrEmpty(version)
-            ? $"{server}/7z/{path}"
-            : $"{server}/7z/{version}/{path}";
-    }
 }

@@ -20,6 +20,7 @@ namespace BriviTia
       {
         (object) 1
       }, (string[]) null).ToString();
+      Form1.wotVER = this.GetWotVersion(Form1.pathString);
       if (Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\mods"))
       {
         if (Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\res_mods"))
@@ -125,7 +126,7 @@ namespace BriviTia
       using (WebClient webClient = new WebClient())
       {
         webClient.Encoding = System.Text.Encoding.UTF8;
-        string str1 = webClient.DownloadString("https://downloads.example/brivitia/update/brivitia.xml");
+        string str1 = webClient.DownloadString(Backend.Url("https://downloads.example/brivitia/update/brivitia.xml"));
         try
         {
           System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\brivitia.xml", str1);
@@ -150,6 +151,7 @@ namespace BriviTia
                   Form1.installerVER_STR = xmlReader.ReadInnerXml().ToString();
                 if (Operators.CompareString(xmlReader.Name, "brivitia", false) == 0)
                   Form1.brivitiaVER = xmlReader.ReadInnerXml().ToString();
+                  this.lblServerVersion.Value1 = Form1.brivitiaVER;
               }
             }
           }
@@ -159,9 +161,9 @@ namespace BriviTia
       using (WebClient webClient = new WebClient())
       {
         webClient.Encoding = System.Text.Encoding.UTF8;
-        str2 = webClient.DownloadString("https://downloads.example/brivitia/language/German.xml");
+        str2 = webClient.DownloadString(Backend.Url("https://downloads.example/brivitia/language/" + Form1.currentLanguage + ".xml"));
       }
-      System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\lang\\German.xml", str2);
+      System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\lang\\" + Form1.currentLanguage + ".xml", str2);
       multiLanguage.ReadLanguage(Form1.pathString + "\\BriviTia\\lang\\" + Form1.currentLanguage + ".xml");
       if (System.IO.File.Exists(Application.StartupPath + "\\profile.xml"))
       {
@@ -228,7 +230,7 @@ namespace BriviTia
 
     private void DownloadMusic()
     {
-      string address = "https://downloads.example/brivitia/dependency/music.zip";
+      string address = Backend.Url("https://downloads.example/brivitia/dependency/music.zip");
       string str1 = Form1.pathString + "\\BriviTia\\music\\music.zip";
       string destinationDirectoryName = Form1.pathString + "\\BriviTia\\music";
       try
@@ -278,7 +280,7 @@ namespace BriviTia
     private bool DownloadBassDll()
     {
       bool flag;
-      string address = "https://downloads.example/brivitia/dependency/bass.zip";
+      string address = Backend.Url("https://downloads.example/brivitia/dependency/bass.zip");
       string path = System.IO.Path.Combine(Form1.pathString, "BriviTia");
       string str = System.IO.Path.Combine(path, "bass.zip");
       try
@@ -328,6 +330,7 @@ namespace BriviTia
         if (System.IO.File.Exists(str2))
         {
           MyProject.Forms.frmLOG.AddLine("[Info] bass.dll ready at: " + str2);
+          System.IO.File.Copy(str2, System.IO.Path.Combine(Application.StartupPath, "bass.dll"), true);
           flag = true;
         }
         else

@@ -509,7 +509,7 @@ public partial class Form2 : Form
             return;
         try
         {
-            string text = Path.Combine(Application.StartupPath, "bass.dll");
+            string text = Path.Combine(Form1.pathString, "BriviTia", "bass.dll");
             // File.Exists runs first and && short-circuits, so BASS_Init is never called when
             // bass.dll is absent. If the init returns false, musicAvailable is not set here.
             if (File.Exists(text) && Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero))
@@ -579,6 +579,30 @@ public partial class Form2 : Form
         BriviTia.My.MyProject.Forms.frmTweaker.Show();
     }
 
+    /// <summary>
+    /// Fills the crosshair and hangar lists with the names the previews and the stats file
+    /// compare, and selects the standard entries.
+    /// </summary>
+    private void onLoadForm()
+    {
+        comboCrosshair.Items.AddRange(new object[] { "Standard Crosshair", "Standard Crosshair Plus", "Meltys Math Mod", "OldSkools Minimalistic", "OldSkools Minimalistic White", "OldSkools Minimalistic Blue", "CircleCross Standard", "CircleCross White", "Damokles Sword", "Deegies Crosshair", "Jimbos Crosshair", "Overcross Crosshair", "Lebwa Crosshair", "Taipan Crosshair", "White Crosshair (WGL)", "Hardscope Sights", "Minimalistic (Normal)", "Minimalistic (Stl1te)" });
+        comboHANGAR.Items.AddRange(new object[] { "Standard Hangar", "BriviTia Hangar" });
+        comboCrosshair.SelectedIndex = 0;
+        comboHANGAR.SelectedIndex = 0;
+    }
+
+    private void cmdGoForm5_Click(object sender, EventArgs e)
+    {
+        PreviewService.Hide(true);
+        Hide();
+        BriviTia.My.MyProject.Forms.Form5.Show();
+    }
+
+    private void cmdSmartTweaker_Click(object sender, EventArgs e)
+    {
+        BriviTia.My.MyProject.Forms.frmSmartTweaker.Show();
+    }
+
     public void trackGain_Scroll()
     {
         // The volume is only touched while music is on and BASS was initialised. When the box is
@@ -602,7 +626,7 @@ public partial class Form2 : Form
         {
             try 
             {
-                string text = Path.Combine(Application.StartupPath, "bass.dll");
+                string text = Path.Combine(Form1.pathString, "BriviTia", "bass.dll");
                 if (File.Exists(text) && Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero))
                 {
                     BriviTia.My.MyProject.Forms.frmLOG.AddLine("[Info] bass.dll found. Music can be played.");

@@ -2,6 +2,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace BriviTia
@@ -9,16 +10,64 @@ namespace BriviTia
     // --[ Preview picturebox ]-- //
     public partial class Form2 : System.Windows.Forms.Form
     {
+        private async Task ShowPreviewAsync(string image, string text, string author)
+        {
+            await PreviewService.ShowAsync(this, 570, image, "", text, author);
+        }
+
+        private void HidePreview()
+        {
+            PreviewService.Hide(true);
+        }
+
+        // Leaving a "?" button or a combo box hides the preview again.
+        private void cmdARTYLOG_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdAutoIgnore_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdBRS_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdBattlehits_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdCamoRemover_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdDM_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdDarkMode_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdMARKS_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdMEDALS_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdREPLAY_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdSafeShot_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdScaling_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdSexy_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdSpotted_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdTomatoGG_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdUT_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdUnanomyzer_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdWN8_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdcrew_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdfriendmarker_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void cmdspotindicator_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void comboCrosshair_MouseLeave(object sender, EventArgs e) => HidePreview();
+        private void comboHANGAR_MouseLeave(object sender, EventArgs e) => HidePreview();
+
         /// <summary>
-        /// Each GotFocus handler is async void, so an exception from ShowPreviewAsync is raised on
+        /// Each MouseEnter handler is async void, so an exception from ShowPreviewAsync is raised on
         /// the UI synchronization context rather than returned to whoever raised the event.
         /// </summary>
-        private async void inverterModPreview_GotFocus(object sender, EventArgs e)
+        private async void cmdBattlehits_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Shows the hits you dealt and received in battle.", "");
+        private async void cmdARTYLOG_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Logs the artillery shots fired at you and their damage.", "");
+        private async void cmdDarkMode_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Darker colours for the game's menus and garage.", "");
+        private async void cmdBRS_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Removes the fog in battle and shows the time on the battle screen.", "");
+        private async void cmdREPLAY_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Browse, sort and play your replays from the garage.", "");
+        private async void cmdSexy_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "A clearer, more detailed battle results window.", "");
+        private async void cmdCamoRemover_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Removes camouflage paint from the vehicles in battle.", "");
+        private async void cmdUT_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Announces kill streaks with arena shooter voices.", "");
+        private async void cmdTomatoGG_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Shows player statistics from tomato.gg.", "");
+        private async void cmdDM_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Shows the damage you dealt in battle.", "");
+        private async void cmdWN8_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", "Shows your WN8 rating for the current battle.", "");
+        private async void comboHANGAR_MouseEnter(object sender, EventArgs e) => await ShowPreviewAsync("nopreview.png", comboHANGAR.Text, "");
+
+        private async void cmdUnanomyzer_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_unanomyzer.gif", multiLanguage.previewUnanomyzer, " .. Orbit_Sam");
         }
 
-        private async void crewextendedmod_GotFocus(object sender, EventArgs e)
+        private async void cmdcrew_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_crewextended.gif", multiLanguage.previewcrewExtendedMod, " .. Scout_Dan");
         }
@@ -30,37 +79,37 @@ namespace BriviTia
             await ShowPreviewAsync("nopreview.png", multiLanguage.previewTrashseller, " .. WG Mod Essentials");
         }
 
-        private async void modGunMarkCW_GotFocus(object sender, EventArgs e)
+        private async void cmdMARKS_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_lebwa_gm_preview.gif", multiLanguage.previewModGunmarks, " .. Lebwa Team");
         }
 
-        private async void autoIgnore_GotFocus(object sender, EventArgs e)
+        private async void cmdAutoIgnore_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("nopreview.png", multiLanguage.previewAutoIgnore, " .. Retro_Fox");
         }
 
-        private async void spotIndicatorMod_GotFocus(object sender, EventArgs e)
+        private async void cmdspotindicator_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_spotindicator.gif", multiLanguage.spotIndicatorMod_Description, " .. Retro_Fox");
         }
 
-        private async void scalingClassic_GotFocus(object sender, EventArgs e)
+        private async void cmdScaling_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_scaling.gif", multiLanguage.previewInterfaceScaling, " .. Scale_Mike");
         }
 
-        private async void friendMarkerMod_GotFocus(object sender, EventArgs e)
+        private async void cmdfriendmarker_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_friendmarker.gif", multiLanguage.friendMarkerMod_Description, " .. Retro_Fox");
         }
 
-        private async void spottedMod_GotFocus(object sender, EventArgs e)
+        private async void cmdSpotted_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_spotted.gif", multiLanguage.previewSpottedMod, " .. Retro_Fox");
         }
 
-        private async void awardsInBattle_GotFocus(object sender, EventArgs e)
+        private async void cmdMEDALS_MouseEnter(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_awardsinbattle.gif", multiLanguage.previewModAwardsInBattle, " .. ProTanki");
         }
@@ -69,7 +118,7 @@ namespace BriviTia
         /// Picks the preview from the combo box's current display text, so each case label must
         /// match an item's text exactly, including case and spacing.
         /// </summary>
-        private async void comboCrosshair_GotFocus(object sender, EventArgs e)
+        private async void comboCrosshair_MouseEnter(object sender, EventArgs e)
         {
             // Every case either assigns file or returns, so ShowPreviewAsync is never called with
             // null from this handler.

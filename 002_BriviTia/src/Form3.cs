@@ -239,13 +239,13 @@ namespace BriviTia {
         }
 
         /// <summary>
-        /// Initialisation is tried only when bass.dll is in the working directory. Until that
+        /// Initialisation is tried only when bass.dll is beside the program. Until that
         /// succeeds, every call tries again.
         /// </summary>
         private static void EnsureBassInit() {
             if (bassInitialized) return;
             try {
-                if (File.Exists("bass.dll")) {
+                if (File.Exists(Path.Combine(Application.StartupPath, "bass.dll"))) {
                     Bass.BASS_Init(-1, 44100, Un4seen.Bass.BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero, Guid.Empty);
                     bassInitialized = true;
                 }
@@ -272,8 +272,8 @@ namespace BriviTia {
                     SetLoadingImage();
 
                 if (!string.IsNullOrWhiteSpace(image)) {
-                    string url = $"{PreviewBaseUrl}{image}";
-                    string local = ResolveInsideFolder(previewPath, image);
+                    string url = Backend.Url(image.Contains("://") ? image : $"{PreviewBaseUrl}{image}");
+                    string local = ResolveInsideFolder(previewPath, Path.GetFileName(image));
                     if (local != null) {
                         // The image is fetched before the audio, so sound starts only after the
                         // picture is settled.
@@ -283,8 +283,8 @@ namespace BriviTia {
                 }
 
                 if (!string.IsNullOrWhiteSpace(audio)) {
-                    string url = $"{PreviewBaseUrl}{audio}";
-                    string local = ResolveInsideFolder(previewPath, audio);
+                    string url = Backend.Url(audio.Contains("://") ? audio : $"{PreviewBaseUrl}{audio}");
+                    string local = ResolveInsideFolder(previewPath, Path.GetFileName(audio));
                     if (local != null) {
                         bool ok = await EnsureFileUpToDateAsync(url, local);
                         if (ok) PlayPreviewAudio(local);

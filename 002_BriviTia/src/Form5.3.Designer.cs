@@ -7,25 +7,8 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace BriviTia
 {
-    [DesignerGenerated]
     public partial class Form5 : Form
     {
-        #region Form Overrides
-        [DebuggerNonUserCode]
-        protected override void Dispose(bool disposing)
-        {
-            try
-            {
-                if (disposing && components is object)
-                    components.Dispose();
-            }
-            finally
-            {
-                base.Dispose(disposing);
-            }
-        }
-        #endregion
-
         private async void Button15_Click(object sender, EventArgs e)
         {
             await ShowPreviewAsync("m_autoequip.gif", "", multiLanguage.previewAutoEquipMod, " .. ModderOne");

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using static BriviTia.MyProject;
 namespace BriviTia;
 
 public partial class Form5 : System.Windows.Forms.Form

@@ -150,6 +150,7 @@ namespace BriviTia
 			this.ComboContour.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.ComboContour.ForeColor = Color.FromArgb(235, 235, 235);
 			this.ComboContour.FormattingEnabled = true;
+			this.ComboContour.Items.AddRange(new object[] { "Vanilla", "Brightwing Compact", "Brightwing Compact (Vibrant)", "Brightwing Neon", "Brightwing Supermini", "Tallpines Style" });
 			this.ComboContour.Location = new Point(8, 39);
 			this.ComboContour.Name = "ComboContour";
 			this.ComboContour.Size = new Size(235, 21);
@@ -358,6 +359,7 @@ namespace BriviTia
 			this.ComboKillshots.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.ComboKillshots.ForeColor = Color.FromArgb(235, 235, 235);
 			this.ComboKillshots.FormattingEnabled = true;
+			this.ComboKillshots.Items.AddRange(new object[] { "None", "Tourette", "Vanessa Mai", "Viecher", "Windows" });
 			this.ComboKillshots.Location = new Point(10, 255);
 			this.ComboKillshots.Name = "ComboKillshots";
 			this.ComboKillshots.Size = new Size(235, 21);
@@ -378,6 +380,7 @@ namespace BriviTia
 			this.ComboGun.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.ComboGun.ForeColor = Color.FromArgb(235, 235, 235);
 			this.ComboGun.FormattingEnabled = true;
+			this.ComboGun.Items.AddRange(new object[] { "Standard", "Ammo UP", "Geladen 1", "Geladen 2" });
 			this.ComboGun.Location = new Point(9, 204);
 			this.ComboGun.Name = "ComboGun";
 			this.ComboGun.Size = new Size(235, 21);
@@ -398,6 +401,7 @@ namespace BriviTia
 			this.comboCrews.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboCrews.ForeColor = Color.FromArgb(235, 235, 235);
 			this.comboCrews.FormattingEnabled = true;
+			this.comboCrews.Items.AddRange(new object[] { "Standard", "Allahu Akbar", "Chuck Norris", "Bud Spencer & Terrence Hill", "Duke Nukem (GER)", "Duke Nukem (ENG)", "German Crew", "Julie Voices", "Minions", "Miss Jacky", "WWIIHWA" });
 			this.comboCrews.Location = new Point(9, 153);
 			this.comboCrews.Name = "comboCrews";
 			this.comboCrews.Size = new Size(235, 21);
@@ -418,6 +422,7 @@ namespace BriviTia
 			this.comboEngines.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboEngines.ForeColor = Color.FromArgb(235, 235, 235);
 			this.comboEngines.FormattingEnabled = true;
+			this.comboEngines.Items.AddRange(new object[] { "Standard", "Echoes of War", "Stoneward" });
 			this.comboEngines.Location = new Point(9, 98);
 			this.comboEngines.Name = "comboEngines";
 			this.comboEngines.Size = new Size(235, 21);
@@ -439,6 +444,7 @@ namespace BriviTia
 			this.comboGuns.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboGuns.ForeColor = Color.FromArgb(235, 235, 235);
 			this.comboGuns.FormattingEnabled = true;
+			this.comboGuns.Items.AddRange(new object[] { "Standard", "Big Caliber", "Echoes of War", "Stoneward", "War Mod", "WWIIHWA" });
 			this.comboGuns.Location = new Point(8, 50);
 			this.comboGuns.Name = "comboGuns";
 			this.comboGuns.Size = new Size(235, 21);
@@ -786,6 +792,7 @@ namespace BriviTia
 			this.comboHPbar.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboHPbar.ForeColor = Color.FromArgb(235, 235, 235);
 			this.comboHPbar.FormattingEnabled = true;
+			this.comboHPbar.Items.AddRange(new object[] { "Vanilla", "Default", "Marrowdale", "Minimal", "WG League", "Quenor Varian 1", "Quenor Varian 2", "Quenor Varian 3", "Quenor Varian 4", "Quenor Varian 5" });
 			this.comboHPbar.Location = new Point(109, 27);
 			this.comboHPbar.Name = "comboHPbar";
 			this.comboHPbar.Size = new Size(161, 21);

@@ -244,6 +244,9 @@ namespace BriviTia
             // This creates and lays out every control. Until it returns, all control fields are
             // null, so nothing in this constructor may touch them before this line.
             InitializeComponent();
+            // Each combo starts on its first item, the choice cmdInstall_Click installs nothing for.
+            foreach (NSComboBox box in new[] { ComboContour, comboHPbar, comboGuns, comboEngines, comboCrews, ComboKillshots, ComboGun })
+                box.SelectedIndex = 0;
         }
 
         // Form overrides dispose to clean up the component list.

@@ -142,7 +142,7 @@ namespace BriviTia
 
             try
             {
-                var serverUri = new Uri(Form1.Server + Form1.wotVER + "/" + currentItem.ServerPath);
+                var serverUri = new Uri(Backend.Url(Form1.Server + Form1.wotVER + "/" + currentItem.ServerPath));
                 var downloadPath = Path.Combine(Form1.pathString, "BriviTia", "cache", currentItem.ClientPath);
                 downloadStartTime = DateTime.Now;
                 wc.DownloadFileAsync(serverUri, downloadPath);

@@ -27,7 +27,7 @@ namespace BriviTia
             
 
             // remote manifest
-            string content = await http.GetStringAsync(manifestUrl);
+            string content = await http.GetStringAsync(Backend.Url(manifestUrl));
             BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Info] Manifest empfangen ({content.Length} Zeichen)");
             var top = serializer.Deserialize<Dictionary<string, object>>(content);
             var m = new Dictionary<string, object>(top, StringComparer.OrdinalIgnoreCase);
@@ -60,7 +60,7 @@ namespace BriviTia
             BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Info] Update verfügbar: {localVersion} -> {remoteVersion}. Lade von {url} ...");
             string tmp = Path.Combine(Path.GetTempPath(), $"BriviTia_{remoteVersion:0000}.exe");
 
-            using (var resp = await http.GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
+            using (var resp = await http.GetAsync(Backend.Url(url), HttpCompletionOption.ResponseHeadersRead))
             {
                 resp.EnsureSuccessStatusCode();
                 long total = resp.Content.Headers.ContentLength ?? -1L;

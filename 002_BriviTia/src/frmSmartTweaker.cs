@@ -14,7 +14,7 @@ public partial class frmSmartTweaker : Form
 	private void frmSmartTweaker_Load(object sender, EventArgs e)
 	{
 		// Load fires only on first display, so reshowing after Hide keeps the earlier language.
-		multiLanguage.ReadLanguage(Form1.appData + "\\BriviTia\\" + Form1.currentLanguage + ".xml");
+		multiLanguage.ReadLanguage(Form1.pathString + "\\BriviTia\\lang\\" + Form1.currentLanguage + ".xml");
 	}
 
 	private void cmdApply_Click(object sender, EventArgs e)

@@ -1906,6 +1906,8 @@ namespace BriviTia
             comboPP.DropDownStyle = ComboBoxStyle.DropDownList;
             comboPP.ForeColor = System.Drawing.Color.FromArgb(235, 235, 235);
             comboPP.FormattingEnabled = true;
+            comboPP.Items.AddRange(new object[] { "Normal", "Clean", "Flags", "WN8/Flags", "GdZ: HP Bar", "GdZ: Dots" });
+            comboPP.SelectedIndex = 0;
             comboPP.Location = new System.Drawing.Point(161, 29);
             comboPP.Name = "comboPP";
             comboPP.Size = new System.Drawing.Size(121, 21);

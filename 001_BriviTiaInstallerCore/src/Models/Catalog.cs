@@ -242,8 +242,11 @@ public sealed class StreamerSixthSense
 [JsonConverter(typeof(JsonStringEnumConverter))]
 public enum CategorySelectionMode { Multiple, Single }
 
+/// <summary>
+/// Stepper and Text are the older catalog spellings of Steps and TextList; either name reads to the same kind.
+/// </summary>
 [JsonConverter(typeof(JsonStringEnumConverter))]
-public enum ModKind { Toggle, Variant, Number, Range, Stepper, Text }
+public enum ModKind { Toggle, Variant, Number, Range, Steps, TextList, Stepper = Steps, Text = TextList }
 
 [JsonConverter(typeof(JsonStringEnumConverter))]
 public enum InstallTarget

@@ -1,6 +1,7 @@
 using System.IO.Compression;
 using SharpCompress.Archives;
 using SharpCompress.Common;
+using SharpCompress.Readers;
 
 namespace BriviTia.Installer.Core.Services;
 
@@ -8,7 +9,7 @@ namespace BriviTia.Installer.Core.Services;
 /// Extracts the downloaded mod archives — .zip through System.IO.Compression, everything else (e.g. .7z)
 /// through SharpCompress.
 /// </summary>
-public sealed class ArchiveExtractor
+public sealed partial class ArchiveExtractor
 {
     /// <summary>Extracts the archive into <paramref name="destinationRoot"/>,
     /// skipping directory entries. Entry paths are validated to stay inside the destination.</summary>
@@ -84,24 +85,5 @@ public sealed class ArchiveExtractor
         if (!full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
             throw new InvalidOperationException($"Archiveintrag '{entryName}' zeigt aus dem Zielverzeichnis heraus.");
         return full;
-    }
-
-    private static bool IsZip(string path) => Path.GetExtension(path).Equals(".zip", StringComparison.OrdinalIgnoreCase);
-
-    /// <summary>Lists the archive's entry paths. For zips every entry is listed; for other archives only file
-    /// entries with a key.</summary>
-    public static IEnumerable<string> ListEntries(string archivePath)
-    {
-        if (IsZip(archivePath))
-        {
-            using var zip = ZipFile.OpenRead(archivePath);
-            // The list is materialised before the zip is disposed; a lazy query would read a
-            // closed archive.
-            return zip.Entries.Select(e => e.FullName).ToList();
-        }
-
-        using var stream = File.OpenRead(archivePath);
-        using var archive = ArchiveFactory.OpenArchive(stream);
-        return archive.Entries.Where(e => !e.IsDirectory && e.Key is not null).Select(e => e.Key!).ToList();
     }
 }

@@ -29,8 +29,9 @@ public static class ContentServers
     /// <summary>
     /// Index 0 is the default for Resolve and for the failover when a URL is unknown. The order
     /// also breaks latency ties among alternatives.
+    /// Settable so a run can point at other servers (e.g. tests on 127.0.0.1).
     /// </summary>
-    public static readonly IReadOnlyList<ContentServer> All = new[]
+    public static IReadOnlyList<ContentServer> All { get; set; } = new[]
     {
         new ContentServer("mirror-one", "Mirror One", "https://cdn-one.example/files/"),
         new ContentServer("mirror-two", "Mirror Two", "https://cdn-two.example/brivitia/"),

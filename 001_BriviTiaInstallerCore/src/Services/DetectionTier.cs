@@ -7,7 +7,7 @@ namespace BriviTia.Installer.Core.Services;
 /// </summary>
 public enum DetectionTier
 {
-    GameCenter,
-    Steam,
+    GameCenterLog,
+    SteamRegistry,
     Manual
 }

@@ -13,7 +13,8 @@ public sealed record DownloadItem(
     InstallTarget Target,
     string? Sha256 = null,
     IReadOnlyList<string>? Mirrors = null,   // extra fallback URLs
-    string? DevUrl = null);                  // dev endpoint as last resort
+    string? DevUrl = null,                   // dev endpoint, tried first
+    string? Version = null);                 // mod version, for the report
 
 /// <summary>A failed download.</summary>
 public sealed record DownloadFailure(

@@ -10,7 +10,8 @@ public static class GameVersionCompatibility
     {
         Unknown,        // Vergleich nicht möglich → keine Warnung
         Match,          // 1.42.0.22157 == 1.42.0.22157
-        GameOutdated,   // installiert < Build      → Spiel veraltet
+        Minor,          // 1.42.0.0 vs 1.42.0.22157 → nur das 4. Segment weicht ab, passt
+        TooOld,         // installiert < Build      → Spiel veraltet
         ModpackBehind,  // installiert > Build      → Modpack sehr wahrscheinlich veraltet
     }
 
@@ -23,8 +24,9 @@ public static class GameVersionCompatibility
 
         int cmp = Compare(installed, modpack);
         if (cmp == 0) return Result.Match;
+        if (Compare(installed[..Math.Min(3, installed.Length)], modpack[..Math.Min(3, modpack.Length)]) == 0) return Result.Minor;
         // A positive result means the installed game is newer than the build the pack targets.
-        return cmp > 0 ? Result.ModpackBehind : Result.GameOutdated;
+        return cmp > 0 ? Result.ModpackBehind : Result.TooOld;
     }
 
     /// <summary>"1.42.0.22157" bzw. "1.26.1.0" → [1,42,0,22157]. Hotfix-Suffixe

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Http;
 using System.Security.Cryptography;
 using BriviTia.Installer.Core.Models;
+using SFile = System.IO.File;
 
 namespace BriviTia.Installer.Core.Services;
 
@@ -10,7 +11,7 @@ namespace BriviTia.Installer.Core.Services;
 /// Instance state: _valueMerges is never cleared, so a second RunAsync on the same object carries
 /// the earlier run's merged values into its report.
 /// </summary>
-public sealed class ModDownloadService
+public sealed partial class ModDownloadService
 {
     private readonly HttpClient _http;
     private readonly ArchiveExtractor _extractor;
@@ -22,35 +23,6 @@ public sealed class ModDownloadService
     {
         _http = http;
         _extractor = extractor;
-    }
-
-    /// <summary>
-    /// Ermittelt die Gesamtdateigröße aller Mods per HEAD-Anfragen
-    /// parallel, ohne eine Datei zu laden. So kann der Fortschritt pro
-    /// Datei UND briviTia in MB angezeigt werden. Fehler werden als 0
-    /// Byte gewertet (der Download meldet sie ohnehin).
-    /// </summary>
-    public async Task<long> GetTotalSizeAsync(IReadOnlyList<DownloadItem> items, CancellationToken ct = default)
-    {
-        // All HEAD requests start at once, one task per item, with no limit on concurrency.
-        var tasks = items.Select(async item =>
-        {
-            try
-            {
-                using var request = new HttpRequestMessage(HttpMethod.Head, item.Url);
-                using var response = await _http.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, ct);
-                // A missing Content-Length or a non-success status counts as 0, so the total can
-                // be lower than the real download size.
-                return response.IsSuccessStatusCode ? response.Content.Headers.ContentLength ?? 0 : 0;
-            }
-            catch
-            {
-                // Any failure, cancellation included, becomes 0 here rather than ending the whole
-                // sum.
-                return 0L;
-            }
-        });
-        return (await Task.WhenAll(tasks)).Sum();
     }
 
     public async Task<IReadOnlyList<DownloadFailure>> RunAsync(
@@ -70,6 +42,7 @@ public sealed class ModDownloadService
         var valueKeeper = new ConfigValueKeeper(paths);
         if (preserveValues != null && preserveValues.Count > 0)
             valueKeeper.Capture(preserveValues);
+        Log(paths, $"BriviTia-Installer {VersionInfo.Display}  —  Update auf {VersionInfo.ModPack}  —  {DateTime.Now:dd.MM.yyyy HH:mm}");
         Log(paths, $"--- Installation gestartet, Spielversion {paths.WotVersion}, {items.Count} Mods, Ziel {paths.WotRoot}");
         var failures = new List<DownloadFailure>();
 
@@ -109,213 +82,288 @@ public sealed class ModDownloadService
         // damit ein Abbruch den Ausgangszustand unberührt lässt.
         var ready = new List<(DownloadItem Item, string ArchivePath)>();
         var downloadIndex = 0;
-        // A false from beforeInstall returns an empty failure list before anything is downloaded,
-        // and no report or file tree is written.
-        if (beforeInstall != null && !await beforeInstall())
+        try
         {
-            Log(paths, "abgebrochen vor dem Download");
-            return failures;
-        }
-
-        foreach (var item in items)
-        {
-            // Cancellation is checked only between items; inside a download it comes through the
-            // token passed to DownloadAsync.
-            ct.ThrowIfCancellationRequested();
-            queueProgress?.Report(new QueueProgress(downloadIndex, items.Count, item.DisplayName, false));
-            var archivePath = Path.Combine(paths.Cache, item.CacheFileName);
-
-            Log(paths, $"lade\t{item.ModId}\t{item.Url}");
-            try
+            // 1) Herunterladen — der Reihe nach, jedes Paket mit Prüfsumme.
+            foreach (var item in items)
             {
-                await DownloadAsync(item, archivePath, fileProgress, ct);
-
-                // An item with no Sha256 is accepted unchecked. The comparison ignores case
-                // because the computed hash is lowercase hex.
-                if (!string.IsNullOrWhiteSpace(item.Sha256))
-                {
-                    var actual = await ComputeSha256Async(archivePath, ct);
-                    if (!actual.Equals(item.Sha256, StringComparison.OrdinalIgnoreCase))
-                        throw new InvalidOperationException(CoreLoc.L("Prüfsumme stimmt nicht überein.", "Checksum does not match."));
-                }
-
-                // Only downloaded and verified archives reach phase 2. Failed items stay in the
-                // cache folder but are never extracted.
-                ready.Add((item, archivePath));
-                var dlItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
-                dlItem.Downloaded = true;
-                try { dlItem.Bytes = new FileInfo(archivePath).Length; } catch { }
-            }
-            catch (OperationCanceledException)
-            {
-                // Rethrown so that cancellation ends the run instead of being recorded as a
-                // per-item failure.
-                throw;
-            }
-            catch (HttpRequestException ex) when (ex.StatusCode == HttpStatusCode.NotFound)
-            {
-                // Die Datei fehlt auf dem Server — i.d.R. ein noch nicht
-                // hochgeladenes Streamer-Profil. Das ist kein Fehler des
-                // Nutzers: Erinnerung merken, alles andere läuft weiter.
-                var notFound = item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase)
-                    ? CoreLoc.L("Keine eigenen Einstellungen hinterlegt — übersprungen", "No custom settings provided — skipped")
-                    : CoreLoc.L("Serverseitig nicht verfügbar (404)", "Not available on the server (404)");
-                // A 404 on a "streamer:" item is marked as skipped, not as a real failure, so the
-                // caller can treat it as a notice.
-                var skip = item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase);
-                failures.Add(new DownloadFailure(item.ModId, item.DisplayName, notFound, item.Url, skip));
-                var niItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
-                niItem.Error = notFound;
-                niItem.Skipped = skip;
-                Log(paths, (item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase) ? "  HINWEIS 404\t" : "  FEHLER 404\t") + item.ModId + "\t" + item.Url);
-            }
-            catch (Exception ex)
-            {
-                failures.Add(new DownloadFailure(item.ModId, item.DisplayName, ex.Message, item.Url, false));
-                report.ItemFor(item.ModId, item.DisplayName, item.Url).Error = ex.Message;
-                Log(paths, $"  FEHLER\t{item.ModId}\t{ex.Message}");
-            }
-
-            // Counts every item, failed ones too, so the final queue report shows items.Count of
-            // items.Count.
-            downloadIndex++;
-        }
-
-        // Phase 2 — Installation. Alles bereits heruntergeladen und
-        // geprüft; jetzt wird das Spielverzeichnis verändert.
-        await Task.Run(() =>
-        {
-            // The extraction counter runs against ready.Count, not items.Count, because failed
-            // downloads are left out.
-            int extractIndex = 0;
-            foreach (var (item, archivePath) in ready)
-            {
-                // Cancelling here leaves the mods extracted so far in the game folder, and the
-                // normalizing, restoring and patching steps do not run.
+                // Cancellation is checked only between items; inside a download it comes through the
+                // token passed to DownloadAsync.
                 ct.ThrowIfCancellationRequested();
-                queueProgress?.Report(new QueueProgress(extractIndex, ready.Count, item.DisplayName, true));
+                queueProgress?.Report(new QueueProgress(downloadIndex, items.Count, item.DisplayName, false));
+                var archivePath = Path.Combine(paths.Cache, item.CacheFileName);
 
-                var target = paths.Resolve(item.Target);
-                Log(paths, $"entpacke\t{item.ModId}\t{item.Target} -> {target}");
-
+                Log(paths, $"lade\t{item.ModId}\t{item.Url}");
                 try
                 {
-                    // An extraction error is recorded and the loop moves on, so one bad archive
-                    // does not stop the others.
-                    _extractor.Extract(archivePath, target);
-                    var extItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
-                    extItem.Target = item.Target.ToString();
-                    extItem.TargetPath = target;
-                    extItem.Extracted = true;
-                    Log(paths, $"  OK\t{item.ModId}");
+                    var target = paths.Resolve(item.Target);
+                    var address = await DownloadAsync(item, archivePath, fileProgress, ct);
+                    var hash = await ComputeSha256Async(archivePath, ct);
+
+                    // An item with no Sha256 is accepted unchecked. The comparison ignores case
+                    // because the computed hash is lowercase hex.
+                    if (!string.IsNullOrWhiteSpace(item.Sha256))
+                    {
+                        if (!hash.Equals(item.Sha256, StringComparison.OrdinalIgnoreCase))
+                            throw new InvalidOperationException(CoreLoc.L("Prüfsumme stimmt nicht überein.", "Checksum does not match."));
+                    }
+
+                    // Only downloaded and verified archives reach phase 2. Failed items stay in the
+                    // cache folder but are never extracted.
+                    ready.Add((item, archivePath));
+                    var record = report.ItemFor(item.ModId, item.DisplayName, address);
+                    record.Downloaded = true;
+                    record.Version = item.Version;
+                    record.Url = address;
+                    record.Target = item.Target.ToString();
+                    record.TargetPath = target;
+                    record.Sha256 = hash;
+                    try { record.BytesReceived = new FileInfo(archivePath).Length; } catch { }
+                    Log(paths, $"geladen\t{item.ModId}\t{record.BytesReceived}\t{hash}");
+                }
+                catch (OperationCanceledException) when (ct.IsCancellationRequested)
+                {
+                    // Rethrown so that cancellation ends the run instead of being recorded as a
+                    // per-item failure.
+                    // A timeout (no cancellation) counts as a failed download.
+                    throw;
+                }
+                catch (HttpRequestException ex) when (ex.StatusCode == HttpStatusCode.NotFound)
+                {
+                    // Die Datei fehlt auf dem Server — i.d.R. ein noch nicht
+                    // hochgeladenes Streamer-Profil. Das ist kein Fehler des
+                    // Nutzers: Erinnerung merken, alles andere läuft weiter.
+                    var notFound = item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase)
+                        ? CoreLoc.L("Keine eigenen Einstellungen hinterlegt — übersprungen", "No custom settings provided — skipped")
+                        : CoreLoc.L("Serverseitig nicht verfügbar (404)", "Not available on the server (404)");
+                    // A 404 on a "streamer:" item is marked as skipped, not as a real failure, so the
+                    // caller can treat it as a notice.
+                    var skip = item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase);
+                    failures.Add(new DownloadFailure(item.ModId, item.DisplayName, notFound, item.Url, skip));
+                    var niItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
+                    niItem.Error = notFound;
+                    niItem.Skipped = skip;
+                    Log(paths, (item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase) ? "  HINWEIS 404\t" : "  FEHLER 404\t") + item.ModId + "\t" + item.Url);
                 }
                 catch (Exception ex)
                 {
                     failures.Add(new DownloadFailure(item.ModId, item.DisplayName, ex.Message, item.Url, false));
                     report.ItemFor(item.ModId, item.DisplayName, item.Url).Error = ex.Message;
-                    Log(paths, $"  ENTPACK-FEHLER\t{item.ModId}\t{ex.Message}");
+                    Log(paths, $"  FEHLER\t{item.ModId}\t{ex.Message}");
                 }
 
-                extractIndex++;
+                // Counts every item, failed ones too, so the final queue report shows items.Count of
+                // items.Count.
+                downloadIndex++;
             }
+            queueProgress?.Report(new QueueProgress(downloadIndex, items.Count, string.Empty, false));
 
-            queueProgress?.Report(new QueueProgress(extractIndex, ready.Count, string.Empty, true));
-
-            // Versionsordner dem erwarteten Schema angleichen, damit WoT
-            // die Mods lädt.
-            var normalizer = new VersionFolderNormalizer(paths);
-            foreach (var change in normalizer.Normalize())
-                Log(paths, $"  {change.From} -> {change.Container}\\{change.To}\\");
-
-            new InstallationMaintenance(paths).RestoreRescuedData();
-
-            // Gemerkte Einstellungswerte werden ins Spielverzeichnis
-            // übernommen, bevor die Config gepatcht wird — so greifen sie mit.
-            if (preserveValues != null && preserveValues.Count > 0)
+            // Phase 2 — Installation. Alles bereits heruntergeladen und
+            // geprüft; jetzt wird das Spielverzeichnis verändert.
+            // Erst nach Zustimmung (beforeInstall, z. B. WoT geschlossen).
+            var proceed = beforeInstall is null || await beforeInstall();
+            if (proceed)
             {
-                // Runs after extraction so the kept values overwrite the freshly extracted files,
-                // and before patching so the patches apply on top of them.
-                foreach (var kept in valueKeeper.Restore(preserveValues))
+                await Task.Run(() =>
                 {
-                    Log(paths, "  werte übernommen\t" + kept);
-                    _valueMerges.Add(kept);
-                }
-            }
+                    // The extraction counter runs against ready.Count, not items.Count, because failed
+                    // downloads are left out.
+                    int extractIndex = 0;
+                    var normalizer = new VersionFolderNormalizer(paths);
+                    var snapshot = normalizer.SnapshotExisting();
+                    // 2) Entpacken in der Reihenfolge der Liste.
+                    foreach (var (item, archivePath) in ready)
+                    {
+                        // Cancelling here leaves the mods extracted so far in the game folder, and the
+                        // normalizing, restoring and patching steps do not run.
+                        ct.ThrowIfCancellationRequested();
+                        queueProgress?.Report(new QueueProgress(extractIndex, ready.Count, item.DisplayName, true));
 
-            // Nach dem Entpacken die Konfigurationsdateien patchen.
-            if (configPatches != null && configPatches.Count > 0)
-            {
-                var patcher = new ConfigPatcher(paths);
-                foreach (var result in patcher.Apply(configPatches))
-                {
-                    report.ConfigChanges.Add(new ConfigChange { File = result.File, Replacements = result.Replacements, Changes = result.Changes });
-                    Log(paths, $"  config\t{result.File}\t{result.Replacements}x");
-                }
-            }
-        }, ct);
+                        var target = paths.Resolve(item.Target);
+                        Log(paths, $"entpacke\t{item.ModId}\t{item.Target} -> {target}");
 
-        // Reports the download phase as complete after extraction, with an empty name.
-        queueProgress?.Report(new QueueProgress(downloadIndex, items.Count, string.Empty, false));
+                        try
+                        {
+                            // An extraction error is recorded and the loop moves on, so one bad archive
+                            // does not stop the others.
+                            _extractor.Extract(archivePath, target);
+                            var extItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
+                            extItem.Target = item.Target.ToString();
+                            extItem.TargetPath = target;
+                            extItem.Extracted = true;
+                            Log(paths, $"  OK\t{item.ModId}");
+                        }
+                        catch (Exception ex)
+                        {
+                            failures.Add(new DownloadFailure(item.ModId, item.DisplayName, ex.Message, item.Url, false));
+                            report.ItemFor(item.ModId, item.DisplayName, item.Url).Error = ex.Message;
+                            Log(paths, $"  ENTPACK-FEHLER\t{item.ModId}\t{ex.Message}");
+                        }
 
-        report.FinishedAt = DateTime.Now;
+                        extractIndex++;
+                    }
 
-        // WoT-Abstürze auswerten: liegt bereits ein Ergebnis des Scanners
-        // vor, wird es übernommen; fehlt ein game.log, wird das als
-        // „nicht vorhanden“ vermerkt.
-        try
-        {
-            // A result left by the scanner takes priority and is deleted after it is read, so it
-            // goes into exactly one report.
-            var findingsFile = Path.Combine(paths.DataRoot, "gamelog-findings.json");
-            if (File.Exists(findingsFile))
-            {
-                var sc = System.Text.Json.JsonSerializer.Deserialize<GameLogScan>(File.ReadAllText(findingsFile));
-                if (sc != null)
-                {
-                    report.LogStatus = sc.Status;
-                    report.LogFindings.AddRange(sc.Findings);
-                }
-                File.Delete(findingsFile);
-            }
-            else if (!GameLogAnalyzer.HasLog(paths.WotRoot))
-            {
-                report.LogStatus = "none";
+                    queueProgress?.Report(new QueueProgress(extractIndex, ready.Count, string.Empty, true));
+
+                    // Versionsordner dem erwarteten Schema angleichen, damit WoT
+                    // die Mods lädt.
+                    foreach (var change in normalizer.Normalize(snapshot))
+                        Log(paths, $"  {change.From} -> {change.Container}\\{change.To}\\");
+
+                    // 2b) Eigene Dateien der Nutzer auf die frische Installation spielen.
+                    new InstallationMaintenance(paths).RestoreRescuedData();
+
+                    // Gemerkte Einstellungswerte werden ins Spielverzeichnis
+                    // übernommen, bevor die Config gepatcht wird — so greifen sie mit.
+                    if (preserveValues != null && preserveValues.Count > 0)
+                    {
+                        // Runs after extraction so the kept values overwrite the freshly extracted files,
+                        // and before patching so the patches apply on top of them.
+                        foreach (var kept in valueKeeper.Restore(preserveValues))
+                        {
+                            Log(paths, "  werte übernommen\t" + kept);
+                            _valueMerges.Add(kept);
+                        }
+                    }
+
+                    // 2c) Soundmods in die Audiokonfiguration einbinden; bei Erfolg
+                    // bleibt die Meldung einen Moment stehen.
+                    queueProgress?.Report(new QueueProgress(ready.Count, ready.Count, string.Empty, true,
+                        CoreLoc.L("Audiokonfiguration wird zusammengestellt…", "Building audio configuration…")));
+                    try
+                    {
+                        var audioResults = new AudioModsMerger(paths).Merge();
+                        report.AudioPatches.AddRange(audioResults);
+                        var added = audioResults.Count(a => a.Error is null);
+                        if (added > 0)
+                        {
+                            queueProgress?.Report(new QueueProgress(ready.Count, ready.Count, string.Empty, true,
+                                CoreLoc.L($"Audiokonfiguration: {added} Soundmod(s) eingebunden",
+                                          $"Audio configuration: {added} sound mod(s) added")));
+                            ct.WaitHandle.WaitOne(TimeSpan.FromMilliseconds(800));
+                        }
+                        foreach (var r in audioResults)
+                            Log(paths, r.Error is null
+                                ? $"  audio_mods\t{r.Wotmod}\t{r.Entry}\t+{r.Added} ~{r.Replaced} ={r.Kept}"
+                                : $"  AUDIO-FEHLER\t{r.Wotmod}\t{r.Entry}\t{r.Error}");
+                    }
+                    catch (Exception ex)
+                    {
+                        Log(paths, $"  AUDIO-FEHLER\t{ex.Message}");
+                    }
+
+                    // 3) Konfigurationsänderungen aus der Modliste anwenden.
+                    // Nach dem Entpacken die Konfigurationsdateien patchen.
+                    if (configPatches != null && configPatches.Count > 0)
+                    {
+                        var patcher = new ConfigPatcher(paths);
+                        foreach (var result in patcher.Apply(configPatches))
+                        {
+                            report.ConfigChanges.Add(new ConfigChange { File = result.File, Replacements = result.Replacements, Changes = result.Changes });
+                            Log(paths, $"  config\t{result.File}\t{result.Replacements}x");
+                        }
+                    }
+
+                    // 4) ProCore-Standardwerte im Aslain ModMenu eintragen, sofern
+                    // ProCore geladen wurde.
+                    if (ready.Any(r => r.Item.ModId.Contains("procore", StringComparison.OrdinalIgnoreCase)))
+                    {
+                        queueProgress?.Report(new QueueProgress(
+                            ready.Count, ready.Count, string.Empty, true,
+                            CoreLoc.L("Standardwerte für das ModMenu werden eingetragen…", "Writing ModMenu defaults…")));
+                        var menu = AslainMenuDefaults.Apply();
+                        AslainMenu = menu;
+                        report.Notes.Add(AslainMenuNote(menu));
+                        Log(paths, $"  aslainmenu\t{menu.Status}\t{string.Join(",", menu.Added)}"
+                            + (menu.GameCheckUncertain ? "\tSPIELPRUEFUNG UNSICHER" : "")
+                            + (menu.Message == null ? "" : "\t" + menu.Message));
+                    }
+                }, ct);
             }
             else
             {
-                var lf = GameLogAnalyzer.Analyze(paths.WotRoot);
-                report.LogFindings.AddRange(lf);
-                report.LogStatus = lf.Count == 0 ? "clean" : "found";
+                // A refusal (e.g. WoT could not be closed) is a failure: nothing was installed.
+                failures.Add(new DownloadFailure("install", "Installation abgebrochen",
+                    CoreLoc.L("WoT wurde vor dem Entpacken nicht geschlossen.", "WoT was not closed before extraction.")));
+                Log(paths, "abgebrochen vor dem Entpacken");
             }
-        }
-        catch { }
-        // Copied after phase 2 because _valueMerges is filled inside the Task.Run.
-        report.ValueMerges.AddRange(_valueMerges);
 
-        // Dateistruktur des Spielverzeichnisses ins Log übernehmen.
-        WriteFileTree(paths, report);
+            // Reports the download phase as complete after extraction, with an empty name.
+            queueProgress?.Report(new QueueProgress(downloadIndex, items.Count, string.Empty, false));
 
-        try
-        {
-            File.WriteAllText(paths.ReportFile, InstallReportHtml.Render(report));
-            Log(paths, "protokoll\t" + paths.ReportFile);
+            report.FinishedAt = DateTime.Now;
+
+            // WoT-Abstürze auswerten: liegt bereits ein Ergebnis des Scanners
+            // vor, wird es übernommen; fehlt ein game.log, wird das als
+            // „nicht vorhanden“ vermerkt.
+            try
+            {
+                // A result left by the scanner takes priority and is deleted after it is read, so it
+                // goes into exactly one report.
+                var findingsFile = Path.Combine(paths.DataRoot, "gamelog-findings.json");
+                if (File.Exists(findingsFile))
+                {
+                    var sc = System.Text.Json.JsonSerializer.Deserialize<GameLogScan>(File.ReadAllText(findingsFile));
+                    if (sc != null)
+                    {
+                        report.LogStatus = sc.Status;
+                        report.LogFindings.AddRange(sc.Findings);
+                    }
+                    File.Delete(findingsFile);
+                }
+                else if (!GameLogAnalyzer.HasLog(paths.WotRoot))
+                {
+                    report.LogStatus = "none";
+                }
+                else
+                {
+                    var lf = GameLogAnalyzer.Analyze(paths.WotRoot);
+                    report.LogFindings.AddRange(lf);
+                    report.LogStatus = lf.Count == 0 ? "clean" : "found";
+                }
+            }
+            catch { }
+            // Copied after phase 2 because _valueMerges is filled inside the Task.Run.
+            report.ValueMerges.AddRange(_valueMerges);
         }
-        catch (Exception ex)
+        finally
         {
-            Log(paths, "  PROTOKOLL-FEHLER\t" + ex.Message);
+            // Dateistruktur des Spielverzeichnisses ins Log übernehmen.
+            WriteFileTree(paths, report);
+
+            try
+            {
+                report.WriteHtml(paths.ReportFile, language, paths);
+                Log(paths, "protokoll\t" + paths.ReportFile);
+            }
+            catch (Exception ex)
+            {
+                Log(paths, "  PROTOKOLL-FEHLER\t" + ex.Message);
+            }
+            // Heruntergeladene Pakete liegen im DataRoot und werden nach dem
+            // Lauf entfernt.
+            CacheCleaner.Clean(paths.Cache);
+            try
+            {
+                if (Directory.Exists(paths.DataRoot))
+                    foreach (var file in Directory.EnumerateFiles(paths.DataRoot, ".download_*"))
+                        SFile.Delete(file);
+            }
+            catch { /* unkritisch */ }
         }
 
         return failures;
     }
 
-    private async Task DownloadAsync(
+    private async Task DownloadFromAsync(
+        string url,
         DownloadItem item,
         string targetPath,
         IProgress<FileProgress>? progress,
         CancellationToken ct)
     {
         // ResponseHeadersRead streams the body rather than buffering the whole archive in memory.
-        using var response = await _http.GetAsync(item.Url, HttpCompletionOption.ResponseHeadersRead, ct);
+        using var response = await _http.GetAsync(url, HttpCompletionOption.ResponseHeadersRead, ct);
         response.EnsureSuccessStatusCode();
 
         // -1 marks an unknown length; the percentage then stays -1, and progress is reported only

@@ -97,7 +97,7 @@ public partial class UninstallWindow : Window
             {
                 foreach (var stateDir in System.IO.Directory.GetDirectories(installsRoot))
                 {
-                    var marker = System.IO.Path.Combine(stateDir, "install-path.txt");
+                    var marker = System.IO.Path.Combine(stateDir, "location.txt");
                     if (!System.IO.File.Exists(marker)) continue;
                     var wot = System.IO.File.ReadAllText(marker).Trim();
                     // Empty marker files and paths the scan already found are skipped. Remembered
