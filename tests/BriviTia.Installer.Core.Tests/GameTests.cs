@@ -24,6 +24,7 @@ public class GameTests
     public void GameVersionCompatibility_ComparesInstalledAgainstModpack()
     {
         Assert.Equal(Result.Match, Check("1.42.0.22157h1", "1.42.0.22157"));
+        Assert.Equal(Result.Minor, Check("1.42.0.0", "1.42.0.22157"));
         Assert.Equal(Result.TooOld, Check("1.41.9", "1.42.0.22157"));
         Assert.Equal(Result.ModpackBehind, Check("1.42.1", "1.42.0.0"));
         Assert.Equal(Result.Unknown, Check("", "1.42"));

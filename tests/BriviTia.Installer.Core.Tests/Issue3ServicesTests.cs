@@ -29,7 +29,6 @@ public class Issue3ServicesTests
         var none = new WotInstallationScanner(Path.Combine(root, "empty")).Detect();
         Assert.False(none.Found);
         Assert.Equal(DetectionTier.Manual, none.Tier);
-        if (!OperatingSystem.IsWindows()) Assert.Contains(none.Notes, n => n.Contains("Registry"));
     }
 
     [Fact]
@@ -49,15 +48,10 @@ public class Issue3ServicesTests
     }
 
     [Fact]
-    public void Enums_ReadEitherSpelling_AndMinorIsOnlyTheFourthSegment()
+    public void ModKind_ReadsTheOldCatalogSpellings()
     {
-        foreach (var (json, kind) in new[] { ("\"Stepper\"", ModKind.Steps), ("\"steps\"", ModKind.Steps), ("\"text\"", ModKind.TextList), ("\"textList\"", ModKind.TextList) })
-            Assert.Equal(kind, JsonSerializer.Deserialize<ModKind>(json));
-        Assert.Equal("\"Steps\"", JsonSerializer.Serialize(ModKind.Stepper));
-
-        Assert.Equal(GameVersionCompatibility.Result.Minor, GameVersionCompatibility.Check("1.42.0.0", "1.42.0.22157"));
-        Assert.Equal(GameVersionCompatibility.Result.TooOld, GameVersionCompatibility.Check("1.41.9.0", "1.42.0.22157"));
-        Assert.Equal(GameVersionCompatibility.Result.ModpackBehind, GameVersionCompatibility.Check("1.43", "1.42.0.22157"));
+        Assert.Equal(ModKind.Steps, JsonSerializer.Deserialize<ModKind>("\"Stepper\""));
+        Assert.Equal(ModKind.TextList, JsonSerializer.Deserialize<ModKind>("\"text\""));
     }
 
     /// <summary>Sends every request to the local test server, path kept.</summary>

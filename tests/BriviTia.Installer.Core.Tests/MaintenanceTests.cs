@@ -13,7 +13,7 @@ public class MaintenanceTests
         var userCfg = TestEnv.Write(Path.Combine(paths.WotRoot, "mods", "configs", "xvm", "user.xc"), "mine");
         var bak = TestEnv.Write(Path.Combine(paths.WotRoot, "mods", "configs", "xvm", "old.bak"), "bak");
         var m = new InstallationMaintenance(paths, [new PreserveConfig { Folder = "mods/configs/xvm", Exclude = ["*.bak"] }]);
-        Assert.False(m.HasBackup());
+        Assert.False(m.Restore().Success);   // no backup yet
 
         Assert.True(m.Backup().Success);
         Assert.True(m.HasBackup());
@@ -25,12 +25,6 @@ public class MaintenanceTests
         Assert.False(Directory.Exists(paths.RescueRoot));
         Assert.True(m.Restore().Success);
         Assert.Equal(("A", "bak"), (File.ReadAllText(mod), File.ReadAllText(bak)));
-    }
-
-    [Fact]
-    public void Restore_WithoutBackup_Fails()
-    {
-        Assert.False(new InstallationMaintenance(TestEnv.NewGame()).Restore().Success);
     }
 
     [Fact]

@@ -24,6 +24,8 @@ public class ModDownloadServiceTests
             // The main address fails (500), the mirror serves the 7z.
             new("sevenmod", "Seven Mod", server.Serve("7z/b.7z", [], 500), "b.7z", InstallTarget.MainDir,
                 Mirrors: [server.Serve("mirror/b.7z", sevenZip)]),
+            // A checksum mismatch is a failure and the archive is not extracted.
+            new("badsum", "Bad Sum", server.Serve("7z/c.zip", TestEnv.Zip(("c.txt", "C"))), "c.zip", InstallTarget.MainDir, new string('0', 64)),
             new("missing", "Missing Mod", server.Base + "7z/none.7z", "none.7z", InstallTarget.MainDir),
             new("streamer:abc", "Streamer", server.Base + "streamer/abc/cfg.7z", "cfg.7z", InstallTarget.Auto),
         };
@@ -34,28 +36,15 @@ public class ModDownloadServiceTests
         Assert.Equal("A", File.ReadAllText(Path.Combine(paths.Mods, "a.wotmod")));   // "version" → 1.26.1.0
         Assert.Equal("B", File.ReadAllText(Path.Combine(paths.ResMods, "scripts", "b.txt")));
         Assert.Equal(server.Base + "mirror/b.7z", service.LastMirrorUsed);
-        Assert.Equal(["missing", "streamer:abc"], failures.Select(f => f.ModId));
-        Assert.False(failures[0].Informational);
-        Assert.True(failures[1].Informational);
+        Assert.Equal(["badsum", "missing", "streamer:abc"], failures.Select(f => f.ModId));
+        Assert.False(File.Exists(Path.Combine(paths.WotRoot, "c.txt")));
+        Assert.False(failures[1].Informational);
+        Assert.True(failures[2].Informational);
         var html = File.ReadAllText(paths.ReportFile);
         Assert.Contains("Zip Mod", html);
         Assert.Contains("2.1", html);
         Assert.Contains("Traceback", html);
         Assert.Empty(Directory.EnumerateFileSystemEntries(paths.Cache));
-    }
-
-    [Fact]
-    public async Task RunAsync_ChecksumMismatch_IsAFailureAndNothingIsExtracted()
-    {
-        using var server = new TestServer();
-        var paths = TestEnv.NewGame();
-        var url = server.Serve("7z/a.zip", TestEnv.Zip(("a.txt", "A")));
-
-        var failures = await NewService().RunAsync(
-            [new DownloadItem("a", "A", url, "a.zip", InstallTarget.MainDir, Sha256: new string('0', 64))], paths);
-
-        Assert.Equal("a", Assert.Single(failures).ModId);
-        Assert.False(File.Exists(Path.Combine(paths.WotRoot, "a.txt")));
     }
 
     [Fact]

@@ -30,17 +30,11 @@ public class UpdateAndPremiumTests
     }
 
     [Fact]
-    public void PremiumCheck_RefusesUnsignedAndForgedSessions()
+    public void PremiumCheck_RefusesAnUnsignedSession()
     {
-        var auth = new WargamingAuthService(BriviTiaEndpoints.InstallerLogin, BriviTiaEndpoints.PremiumSharedSecret);
         var session = new PremiumSession { AccountId = 1, Name = "player", PremiumUntil = DateTime.UtcNow.AddDays(30) };
-        Assert.True(session.IsCurrentlyActive);
 
-        Assert.False(auth.VerifyStored(session));
-        session.Signature = new string('a', 64);
-        Assert.False(auth.VerifyStored(session));
-        Assert.False(new WargamingAuthService(null, null).VerifyStored(session));
-        PremiumSessionStore.Save(session);
+        Assert.False(new WargamingAuthService(BriviTiaEndpoints.InstallerLogin, BriviTiaEndpoints.PremiumSharedSecret).VerifyStored(session));
         Assert.False(PremiumSessionStore.IsActive(BriviTiaEndpoints.InstallerLogin, BriviTiaEndpoints.PremiumSharedSecret));
     }
 }

@@ -6,7 +6,7 @@ using Microsoft.Win32;
 namespace BriviTia.Installer.Core.Services;
 
 /// <summary>Ergebnis eines Suchlaufs; Tier = Fundweg der ersten (vorgewählten) Installation.</summary>
-public sealed record WotDetectionResult(IReadOnlyList<WotInstallation> Installations, DetectionTier Tier, IReadOnlyList<string> Notes)
+public sealed record WotDetectionResult(IReadOnlyList<WotInstallation> Installations, DetectionTier Tier)
 {
     public bool Found => Installations.Count > 0;
 }
@@ -31,7 +31,6 @@ public sealed class WotInstallationScanner(string? programData = null)
     public WotDetectionResult Detect()
     {
         var found = new List<(WotInstallation Install, DetectionTier Tier)>();
-        var notes = new List<string>();
 
         void Add(string? path, string source, DetectionTier tier)
         {
@@ -48,12 +47,9 @@ public sealed class WotInstallationScanner(string? programData = null)
 
         if (OperatingSystem.IsWindows())
             Add(FromReplayRegistry(), "registry", DetectionTier.SteamRegistry);
-        else
-            notes.Add("Registry: only on Windows, not searched");
 
-        if (found.Count == 0) notes.Add("No World of Tanks installation found");
         return new WotDetectionResult(found.Select(f => f.Install).ToList(),
-            found.Count > 0 ? found[0].Tier : DetectionTier.Manual, notes);
+            found.Count > 0 ? found[0].Tier : DetectionTier.Manual);
     }
 
     internal string LauncherDir(string folder) => Path.Combine(_programData, "Wargaming.net", folder);
