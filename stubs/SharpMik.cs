@@ -31,7 +31,6 @@ namespace SharpMik.Player
         internal byte[] Orders = Array.Empty<byte>();
         internal byte[] Patterns = Array.Empty<byte>();
         internal int Channels, SongLength;
-        public string SongName { get; internal set; } = string.Empty;
 
         /// <summary>Reads a MOD file; null when the data is not one.</summary>
         internal static Module? Load(byte[] b)
@@ -42,8 +41,7 @@ namespace SharpMik.Player
                 : tag.EndsWith("CHN") && char.IsDigit(tag[0]) ? tag[0] - '0'
                 : tag.EndsWith("CH") && int.TryParse(tag[..2], out var n) ? n : 0;
             if (ch < 1 || ch > 32) return null;
-            var m = new Module { Channels = ch, SongLength = Math.Clamp((int)b[950], 1, 128),
-                SongName = System.Text.Encoding.ASCII.GetString(b, 0, 20).TrimEnd('\0', ' ') };
+            var m = new Module { Channels = ch, SongLength = Math.Clamp((int)b[950], 1, 128) };
             m.Orders = b[952..1080];
             int patterns = m.Orders.Max() + 1, patBytes = patterns * 64 * ch * 4;
             if (b.Length < 1084 + patBytes) return null;

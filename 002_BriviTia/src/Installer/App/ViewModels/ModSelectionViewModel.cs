@@ -101,7 +101,8 @@ public partial class ModSelectionViewModel : ObservableObject
             _profile = _profileStore.Load();
             _presetFile = Path.Combine(paths.DataRoot, "streamer-preset.json");
             _preset = LoadPreset(_presetFile);
-            AppliedPresetName = _preset.Id is null ? null : _preset.Name;
+            // The preset's name lives in the installation's profile (StreamerName), its id and seen revision here.
+            AppliedPresetName = _preset.Id is null ? null : _profile.StreamerName;
 
             ModsById = _catalog.Mods.GroupBy(m => m.Id, StringComparer.OrdinalIgnoreCase)
                 .ToDictionary(g => g.Key, g => g.First(), StringComparer.OrdinalIgnoreCase);
@@ -309,7 +310,7 @@ public partial class ModSelectionViewModel : ObservableObject
             item.IsEnabled = ids.Contains(item.Id);
         RefreshGates();
         AppliedPresetName = streamer.Name;
-        _preset = new StreamerPresetState { Id = streamer.Id, Name = streamer.Name, Revision = streamer.Revision };
+        _preset = new StreamerPresetState { Id = streamer.Id, Revision = streamer.Revision };
         SavePreset();
     }
 
@@ -331,7 +332,6 @@ public partial class ModSelectionViewModel : ObservableObject
     private sealed class StreamerPresetState
     {
         public string? Id { get; set; }
-        public string? Name { get; set; }
         public int Revision { get; set; }
     }
 
@@ -351,6 +351,8 @@ public partial class ModSelectionViewModel : ObservableObject
         if (_presetFile is null) return;
         try
         {
+            _profile.StreamerName = AppliedPresetName;
+            _profileStore?.Save(_profile);
             Directory.CreateDirectory(Path.GetDirectoryName(_presetFile)!);
             File.WriteAllText(_presetFile, JsonSerializer.Serialize(_preset));
         }

@@ -125,12 +125,6 @@ public partial class SixthSenseBuilderWindow : Window
         return fileName;
     }
 
-    private void Remove_Click(object sender, RoutedEventArgs e)
-    {
-        CustomModsService.Delete(Folder);
-        DialogResult = false;
-    }
-
     private void Cancel_Click(object sender, RoutedEventArgs e) => DialogResult = false;
 
     private void TitleBar_Drag(object sender, MouseButtonEventArgs e)
