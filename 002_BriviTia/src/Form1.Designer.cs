@@ -151,9 +151,9 @@ namespace BriviTia
                   Form1.installerVER_STR = xmlReader.ReadInnerXml().ToString();
                 if (Operators.CompareString(xmlReader.Name, "brivitia", false) == 0)
                   Form1.brivitiaVER = xmlReader.ReadInnerXml().ToString();
-                  this.lblServerVersion.Value1 = Form1.brivitiaVER;
               }
             }
+            this.lblServerVersion.Value1 = Form1.brivitiaVER;
           }
         }
       }
@@ -330,7 +330,6 @@ namespace BriviTia
         if (System.IO.File.Exists(str2))
         {
           MyProject.Forms.frmLOG.AddLine("[Info] bass.dll ready at: " + str2);
-          System.IO.File.Copy(str2, System.IO.Path.Combine(Application.StartupPath, "bass.dll"), true);
           flag = true;
         }
         else
@@ -401,7 +400,8 @@ namespace BriviTia
       System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings()
       {
         IgnoreComments = true,
-        IgnoreWhitespace = true
+        IgnoreWhitespace = true,
+        CloseInput = true
       };
       return System.Xml.XmlReader.Create(input, settings);
     }

@@ -159,6 +159,9 @@ namespace BriviTia
         /// </summary>
         private void CreateComboBoxContent()
         {
+            // Under Mono, Form1_Load's ShowInTaskbar = false recreates the handle and raises Load again.
+            if (comboLANG.Items.Count > 0)
+                return;
             comboLANG.Items.AddRange(new object[] { "German", "English" });
             comboLANG.SelectedIndex = 0;
             comboDLserver.Items.AddRange(new object[] { "https://downloads.example/brivitia/mods/", "https://mirror.example/brivitia/mods/" });
@@ -293,6 +296,9 @@ namespace BriviTia
                 string installer = await UpdateHelper.GetNewestInstallerPathAsync("https://downloads.example/brivitia/update/installer.json",
                     Application.ExecutablePath, installerVER.ToString(), new Progress<DownloadProgress>(p =>
                     {
+                        // Reports are posted: the last ones can arrive after the check closed the window.
+                        if (update.IsDisposed)
+                            return;
                         if (!update.Visible)
                             update.Show(this);
                         update.UpdateProgress(p);

@@ -239,13 +239,13 @@ namespace BriviTia {
         }
 
         /// <summary>
-        /// Initialisation is tried only when bass.dll is beside the program. Until that
+        /// Initialisation is tried only when bass.dll is in the game's BriviTia folder. Until that
         /// succeeds, every call tries again.
         /// </summary>
         private static void EnsureBassInit() {
             if (bassInitialized) return;
             try {
-                if (File.Exists(Path.Combine(Application.StartupPath, "bass.dll"))) {
+                if (File.Exists(Path.Combine(Form1.pathString, "BriviTia", "bass.dll"))) {
                     Bass.BASS_Init(-1, 44100, Un4seen.Bass.BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero, Guid.Empty);
                     bassInitialized = true;
                 }
@@ -524,7 +524,9 @@ namespace BriviTia {
 
         private void Form3_FormClosing(object sender, FormClosingEventArgs e) {
             // Closing is turned into hiding so the same form instance is reused. Hiding raises
-            // VisibleChanged, which stops the sound.
+            // VisibleChanged, which stops the sound. Application.Exit still closes it: a cancel
+            // there would cancel the exit.
+            if (e.CloseReason == CloseReason.ApplicationExitCall) return;
             e.Cancel = true;
             this.Hide();
         }

@@ -103,7 +103,7 @@ namespace BriviTia
             {
                 try
                 {
-                    string path = Path.Combine(Application.StartupPath, "bass.dll");
+                    string path = Path.Combine(Form1.pathString, "BriviTia", "bass.dll");
                     if (File.Exists(path))
                         if (Un4seen.Bass.Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero, Guid.Empty))
                         {

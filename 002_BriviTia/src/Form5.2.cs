@@ -765,7 +765,7 @@ namespace BriviTia
         }
 
         /// <summary>
-        /// No handler is attached here; txtRows and lvltcrows nearby are plain stores too.
+        /// Its click opens the tank carousel settings (frmTC); txtRows and lvltcrows nearby are plain stores.
         /// </summary>
         internal virtual global::BriviTia.NSButton cmdTCrows
         {
@@ -773,7 +773,9 @@ namespace BriviTia
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
+                if (_cmdTCrows != null) _cmdTCrows.Click -= CmdTCConfig_Click;
                 _cmdTCrows = value;
+                if (_cmdTCrows != null) _cmdTCrows.Click += CmdTCConfig_Click;
             }
         }
 

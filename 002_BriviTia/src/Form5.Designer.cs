@@ -126,6 +126,8 @@ namespace BriviTia
 			this.NsTheme1.NoRounding = false;
 			this.NsTheme1.Sizable = false;
 			this.NsTheme1.Size = new Size(556, 600);
+			// boxEQUIP, boxHPbar and the tank-carousel row lie below the window: scrolling reaches them.
+			this.NsTheme1.AutoScroll = true;
 			this.NsTheme1.SmartBounds = true;
 			this.NsTheme1.StartPosition = FormStartPosition.CenterScreen;
 			this.NsTheme1.TabIndex = 0;

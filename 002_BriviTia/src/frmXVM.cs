@@ -2178,10 +2178,10 @@ namespace BriviTia
             {
                 try
                 {
-                    // Checks for bass.dll beside the executable before calling into it.
+                    // Checks for bass.dll in the game's BriviTia folder, where DownloadBassDll unpacks it.
                     // Initialisation uses the default device (-1) at 44100 Hz. On success the flag
                     // is shared through Form2 so the other music handlers start working.
-                    if (File.Exists(Path.Combine(Application.StartupPath, "bass.dll")) && Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero, Guid.Empty))
+                    if (File.Exists(Path.Combine(Form1.pathString, "BriviTia", "bass.dll")) && Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero, Guid.Empty))
                     {
                         MyProject.Forms.frmLOG.AddLine("[Info] bass.dll found. Music can be played.");
                         MyProject.Forms.Form2.musicAvailable = true;
