@@ -7,12 +7,12 @@ using System.IO;
 namespace Un4seen.Bass
 {
     [Flags]
-    public enum BASSInit { BASS_DEVICE_DEFAULT = 0, BASS_DEVICE_8BITS = 1, BASS_DEVICE_MONO = 2, BASS_DEVICE_3D = 4, BASS_DEVICE_CPSPEAKERS = 0x400 }
+    public enum BASSInit { BASS_DEVICE_CPSPEAKERS = 0x400 }
 
     [Flags]
-    public enum BASSFlag { BASS_DEFAULT = 0, BASS_SAMPLE_LOOP = 4, BASS_AC3_DOWNMIX_2 = 0x200, BASS_STREAM_AUTOFREE = 0x40000 }
+    public enum BASSFlag { BASS_DEFAULT = 0, BASS_AC3_DOWNMIX_2 = 0x200 }
 
-    public enum BASSAttribute { BASS_ATTRIB_FREQ = 1, BASS_ATTRIB_VOL = 2, BASS_ATTRIB_PAN = 3 }
+    public enum BASSAttribute { BASS_ATTRIB_VOL = 2 }
 
     public static class Bass
     {
@@ -22,7 +22,7 @@ namespace Un4seen.Bass
         private static readonly Dictionary<int, Channel> channels = new Dictionary<int, Channel>();
         private static int nextHandle = 0x10000;
 
-        public static bool Initialized { get; private set; }
+        private static bool initialized;
 
         /// <summary>The channel behind a handle (null when unknown or freed).</summary>
         public static Channel GetChannel(int handle)
@@ -36,8 +36,8 @@ namespace Un4seen.Bass
         {
             lock (sync)
             {
-                if (Initialized || device < -1 || freq <= 0) return false;
-                Initialized = true;
+                if (initialized || device < -1 || freq <= 0) return false;
+                initialized = true;
                 return true;
             }
         }
@@ -46,7 +46,7 @@ namespace Un4seen.Bass
         {
             lock (sync)
             {
-                if (!Initialized) return false;
+                if (!initialized) return false;
                 foreach (Channel c in channels.Values) c.Playing = false;
                 return true;
             }
@@ -56,9 +56,9 @@ namespace Un4seen.Bass
         {
             lock (sync)
             {
-                if (!Initialized) return false;
+                if (!initialized) return false;
                 channels.Clear();
-                Initialized = false;
+                initialized = false;
                 return true;
             }
         }
@@ -73,7 +73,7 @@ namespace Un4seen.Bass
         {
             lock (sync)
             {
-                if (!Initialized || string.IsNullOrEmpty(file) || !File.Exists(file) || new FileInfo(file).Length == 0) return 0;
+                if (!initialized || string.IsNullOrEmpty(file) || !File.Exists(file) || new FileInfo(file).Length == 0) return 0;
                 int h = nextHandle++;
                 channels[h] = new Channel { File = file, Music = music };
                 return h;

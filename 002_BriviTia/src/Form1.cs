@@ -240,7 +240,6 @@ namespace BriviTia
             }
             btnXVM.Checked = (bool?)profile.Element("xvm") ?? btnXVM.Checked;
             btnNOXVM.Checked = !btnXVM.Checked;
-            musicON = (bool?)profile.Element("music") ?? musicON;
             Trackgain = (int?)profile.Element("trackgain") ?? Trackgain;
         }
 
@@ -251,7 +250,7 @@ namespace BriviTia
         {
             string path = File.Exists(Application.StartupPath + "\\profile.xml") ? Application.StartupPath + "\\profile.xml" : pathString + "\\BriviTia\\profile.xml";
             new XElement("profile", new XElement("wotPath", pathString), new XElement("language", Language), new XElement("server", Server),
-                new XElement("xvm", btnXVM.Checked), new XElement("music", musicON), new XElement("trackgain", Trackgain)).Save(path);
+                new XElement("xvm", btnXVM.Checked), new XElement("trackgain", Trackgain)).Save(path);
             MyProject.Forms.frmLOG.AddLine("[Info] BriviTia configuration saved: " + path);
         }
 

@@ -28,45 +28,26 @@ namespace BriviTia.My
             private frmTweaker m_frmTweaker;
             private frmXVM m_frmXVM;
             private frmSmartTweaker m_frmSmartTweaker;
-            private Type creating;
 
             private T Get<T>(ref T instance) where T : Form, new()
             {
                 lock (sync)
                 {
-                    if (instance != null && !instance.IsDisposed) return instance;
-                    // A form whose constructor asks for its own default instance would recurse forever.
-                    if (creating == typeof(T)) throw new InvalidOperationException("The form " + typeof(T).Name + " refers to itself while it is being created.");
-                    Type outer = creating;
-                    creating = typeof(T);
-                    try { instance = new T(); }
-                    finally { creating = outer; }
+                    if (instance == null || instance.IsDisposed) instance = new T();
                     return instance;
                 }
             }
 
-            // As with VB's My.Forms, only Nothing may be assigned: it disposes the current instance.
-            private void Set<T>(ref T instance, T value) where T : Form
-            {
-                lock (sync)
-                {
-                    if (value == instance) return;
-                    if (value != null) throw new ArgumentException("Property can only be set to Nothing");
-                    instance?.Dispose();
-                    instance = null;
-                }
-            }
-
-            public Form1 Form1 { get => Get(ref m_Form1); set => Set(ref m_Form1, value); }
-            public Form2 Form2 { get => Get(ref m_Form2); set => Set(ref m_Form2, value); }
-            public Form4 Form4 { get => Get(ref m_Form4); set => Set(ref m_Form4, value); }
-            public Form5 Form5 { get => Get(ref m_Form5); set => Set(ref m_Form5, value); }
-            public Form6 Form6 { get => Get(ref m_Form6); set => Set(ref m_Form6, value); }
-            public frmLOG frmLOG { get => Get(ref m_frmLOG); set => Set(ref m_frmLOG, value); }
-            public frmTC frmTC { get => Get(ref m_frmTC); set => Set(ref m_frmTC, value); }
-            public frmTweaker frmTweaker { get => Get(ref m_frmTweaker); set => Set(ref m_frmTweaker, value); }
-            public frmXVM frmXVM { get => Get(ref m_frmXVM); set => Set(ref m_frmXVM, value); }
-            public frmSmartTweaker frmSmartTweaker { get => Get(ref m_frmSmartTweaker); set => Set(ref m_frmSmartTweaker, value); }
+            public Form1 Form1 => Get(ref m_Form1);
+            public Form2 Form2 => Get(ref m_Form2);
+            public Form4 Form4 => Get(ref m_Form4);
+            public Form5 Form5 => Get(ref m_Form5);
+            public Form6 Form6 => Get(ref m_Form6);
+            public frmLOG frmLOG => Get(ref m_frmLOG);
+            public frmTC frmTC => Get(ref m_frmTC);
+            public frmTweaker frmTweaker => Get(ref m_frmTweaker);
+            public frmXVM frmXVM => Get(ref m_frmXVM);
+            public frmSmartTweaker frmSmartTweaker => Get(ref m_frmSmartTweaker);
         }
     }
 }

@@ -12,8 +12,6 @@ public partial class frmTweaker : Form
 {
 	private IContainer components;
 
-	private NSButton _cmdOK;
-
 	private NSControlButton _ctrlButtonClose;
 
 	internal virtual NSTheme NsTheme1 { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
@@ -47,30 +45,6 @@ public partial class frmTweaker : Form
 	internal virtual NSLabel lbldeadtankseffects { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
 
 	internal virtual NSLabel lblshotsmokeeffects { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
-
-	internal virtual NSButton cmdOK
-	{
-		get
-		{
-			return _cmdOK;
-		}
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		set
-		{
-			EventHandler handler = cmdOK_Click;
-			NSButton button = _cmdOK;
-			if (button != null)
-			{
-				button.Click -= handler;
-			}
-			_cmdOK = value;
-			button = _cmdOK;
-			if (button != null)
-			{
-				button.Click += handler;
-			}
-		}
-	}
 
 	internal virtual NSControlButton ctrlButtonClose
 	{
@@ -132,7 +106,6 @@ public partial class frmTweaker : Form
 		boxdeadtankseffects = new NSOnOffBox();
 		lblshotsmokeeffects = new NSLabel();
 		boxshotsmokeeffects = new NSOnOffBox();
-		cmdOK = new NSButton();
 		NsTheme1.SuspendLayout();
 		gB_Tweaker.SuspendLayout();
 		SuspendLayout();
@@ -142,7 +115,6 @@ public partial class frmTweaker : Form
 		NsTheme1.Colors = new Bloom[0];
 		NsTheme1.Controls.Add(ctrlButtonClose);
 		NsTheme1.Controls.Add(gB_Tweaker);
-		NsTheme1.Controls.Add(cmdOK);
 		NsTheme1.Customization = "";
 		NsTheme1.Dock = DockStyle.Fill;
 		NsTheme1.Font = new Font("Verdana", 8f);
@@ -152,7 +124,7 @@ public partial class frmTweaker : Form
 		NsTheme1.Name = "NsTheme1";
 		NsTheme1.NoRounding = false;
 		NsTheme1.Sizable = false;
-		NsTheme1.Size = new Size(300, 305);
+		NsTheme1.Size = new Size(300, 276);
 		NsTheme1.SmartBounds = true;
 		NsTheme1.StartPosition = FormStartPosition.Manual;
 		NsTheme1.TabIndex = 0;
@@ -287,16 +259,9 @@ public partial class frmTweaker : Form
 		boxshotsmokeeffects.TabIndex = 16;
 		boxshotsmokeeffects.MaximumSize = new Size(56, 24);
 		boxshotsmokeeffects.MinimumSize = new Size(56, 24);
-		cmdOK.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-		cmdOK.Location = new Point(8, 274);
-		cmdOK.Name = "cmdOK";
-		cmdOK.Size = new Size(284, 23);
-		cmdOK.TabIndex = 17;
-		cmdOK.Text = "Übernehmen";
-		cmdOK.Value1 = null;
 		AutoScaleDimensions = new SizeF(6f, 13f);
 		AutoScaleMode = AutoScaleMode.Font;
-		ClientSize = new Size(300, 305);
+		ClientSize = new Size(300, 276);
 		Controls.Add(NsTheme1);
 		FormBorderStyle = FormBorderStyle.None;
 		Name = "frmTweaker";

@@ -10,12 +10,7 @@ public partial class frmTweaker : Form
 		InitializeComponent();
 	}
 
-	// Both buttons only hide the window: Form5's install reads the boxes from this instance later.
-	private void cmdOK_Click(object sender, EventArgs e)
-	{
-		Hide();
-	}
-
+	// Only hides the window: Form5's install reads the boxes from this instance later.
 	private void ctrlButtonClose_Click(object sender, EventArgs e)
 	{
 		Hide();

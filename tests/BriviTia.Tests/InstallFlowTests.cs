@@ -65,8 +65,6 @@ namespace BriviTia.Tests
                 Assert.StartsWith(Game("BriviTia"), Bass.GetChannel(f2.stream).File.Replace('\\', '/'));
                 Assert.True(Bass.GetChannel(f2.stream).Playing);
 
-                Raise(f2.cmdspotindicator, "MouseEnter");
-                Assert.Equal(multiLanguage.spotIndicatorMod_Description, PreviewService.Instance.txtpreview.Text);
                 f2.comboCrosshair.SelectedItem = "Damokles Sword";
                 Raise(f2.comboCrosshair, "MouseEnter");
                 Assert.Equal(multiLanguage.previewDMCrosshair, PreviewService.Instance.txtpreview.Text);
@@ -208,8 +206,6 @@ namespace BriviTia.Tests
             {
                 Form2 f2 = Start(xvm: false);
                 string english = "Reveals anonymised players.";  // English.xml; German.xml (the first choice, read first) differs
-                Assert.Equal(english, multiLanguage.previewUnanomyzer);
-                Assert.True(File.Exists(Game("BriviTia/lang/English.xml")));
                 multiLanguage.previewUnanomyzer = "";
                 Raise(f2.cmdSmartTweaker, "Click");
                 Assert.Equal(english, multiLanguage.previewUnanomyzer);

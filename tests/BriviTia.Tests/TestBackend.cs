@@ -87,7 +87,8 @@ namespace BriviTia.Tests
         /// <summary>Disposes every default form (My.MyProject.Forms), so the next use makes a new one on the caller's thread.</summary>
         public static void ResetForms()
         {
-            foreach (PropertyInfo p in typeof(My.MyProject.MyForms).GetProperties()) p.SetValue(My.MyProject.Forms, null);
+            foreach (FieldInfo f in typeof(My.MyProject.MyForms).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                (f.GetValue(My.MyProject.Forms) as Form)?.Dispose();
         }
 
         public void Dispose()
