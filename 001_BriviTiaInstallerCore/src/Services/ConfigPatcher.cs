@@ -85,7 +85,7 @@ public sealed class ConfigPatcher(BriviTiaPaths paths)
     private string Resolve(string? baseName, string file)
     {
         var root = string.Equals(baseName, "AppDataWot", StringComparison.OrdinalIgnoreCase)
-            ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Wargaming.net", "WorldOfTanks")
+            ? InstallationMaintenance.AppDataWot
             : paths.WotRoot;
         return Path.Combine(root, file.Replace('/', Path.DirectorySeparatorChar).Replace('\\', Path.DirectorySeparatorChar));
     }

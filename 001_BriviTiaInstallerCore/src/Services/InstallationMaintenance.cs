@@ -16,7 +16,7 @@ public sealed class InstallationMaintenance(BriviTiaPaths paths, IReadOnlyList<P
     private string GameResMods => Path.Combine(paths.WotRoot, "res_mods");
 
     /// <summary>Konfigurationsordner des Spiels unter %AppData% (Cache, preferences.xml).</summary>
-    private static string AppDataWot => Path.Combine(
+    internal static string AppDataWot => Path.Combine(
         Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Wargaming.net", "WorldOfTanks");
 
     public bool HasBackup() => HasFiles(paths.BackupMods) || HasFiles(paths.BackupResMods);

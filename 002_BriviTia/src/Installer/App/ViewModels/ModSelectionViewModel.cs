@@ -335,16 +335,8 @@ public partial class ModSelectionViewModel : ObservableObject
         public int Revision { get; set; }
     }
 
-    private static StreamerPresetState LoadPreset(string file)
-    {
-        try
-        {
-            return File.Exists(file)
-                ? JsonSerializer.Deserialize<StreamerPresetState>(File.ReadAllText(file)) ?? new()
-                : new();
-        }
-        catch { return new(); }
-    }
+    private static StreamerPresetState LoadPreset(string file) =>
+        InstallerSettingsStore.LoadJson<StreamerPresetState>(file) ?? new();
 
     private void SavePreset()
     {
@@ -353,8 +345,7 @@ public partial class ModSelectionViewModel : ObservableObject
         {
             _profile.StreamerName = AppliedPresetName;
             _profileStore?.Save(_profile);
-            Directory.CreateDirectory(Path.GetDirectoryName(_presetFile)!);
-            File.WriteAllText(_presetFile, JsonSerializer.Serialize(_preset));
+            InstallerSettingsStore.SaveJson(_presetFile, _preset);
         }
         catch { /* the preset is remembered best effort */ }
     }
