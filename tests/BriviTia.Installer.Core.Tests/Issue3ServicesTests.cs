@@ -111,14 +111,24 @@ public sealed class Issue3HomeTests : IDisposable
         finally { WotLauncher.AskForWgc = null; }
     }
 
-    [Fact]
-    public void LauncherSetup_CopiesProgram_DropsDeselectedShortcut()
+    /// <summary>The last chosen installation, with one mod installed in this run: that makes shortcuts pending.</summary>
+    private static async Task<BriviTiaPaths> InstallOneAsync()
     {
         var paths = TestEnv.NewGame();
+        using var server = new TestServer();
+        await new ModDownloadService(BriviTiaHttp.Create(), new ArchiveExtractor()).RunAsync(
+            [new DownloadItem("x", "X", server.Serve("x.zip", TestEnv.Zip(("mods/x.txt", "x"))), "x.zip", InstallTarget.MainDir)], paths);
         var store = new InstallerSettingsStore();
         var settings = store.Load();
         settings.LastInstallationPath = paths.WotRoot;
         store.Save(settings);
+        return paths;
+    }
+
+    [Fact]
+    public async Task LauncherSetup_CopiesProgram_DropsDeselectedShortcut()
+    {
+        var paths = await InstallOneAsync();
         var profiles = new InstallProfileStore(paths);
         var profile = profiles.Load();
         profile.ShortcutLauncher = false;
@@ -158,5 +168,18 @@ public sealed class Issue3HomeTests : IDisposable
         Assert.Equal(new[] { LauncherSetup.ProgramDir }, Directory.GetFileSystemEntries(BriviTiaPaths.AppDataRoot));
         Assert.Null(UninstallService.RemoveProgramCopy());
         Assert.False(Directory.Exists(BriviTiaPaths.AppDataRoot));
+    }
+
+    [Fact]
+    public async Task Uninstall_WithSettingsKept_IsNotUndoneOnExit()
+    {
+        var paths = await InstallOneAsync();
+
+        UninstallService.RemoveEverything([new WotInstallation(paths.WotRoot, paths.WotVersion, "manual")], false, _ => { });
+        UninstallService.RemoveProgramCopy();
+
+        Assert.True(Directory.Exists(paths.DataRoot));
+        Assert.False(LauncherSetup.ApplyPendingShortcuts());
+        Assert.False(Directory.Exists(LauncherSetup.ProgramDir));
     }
 }

@@ -23,6 +23,9 @@ public static class LauncherSetup
         ("--selection", "BriviTia Modauswahl"),
     };
 
+    /// <summary>Erst nach einer Installation in diesem Lauf; eine Deinstallation nimmt es zurück.</summary>
+    internal static bool Pending { get; set; }
+
     private static string LinkPath(string name) =>
         Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolderOption.DoNotVerify), name + ".lnk");
 
@@ -40,6 +43,7 @@ public static class LauncherSetup
     /// </summary>
     public static bool ApplyPendingShortcuts()
     {
+        if (!Pending) return false;
         try
         {
             var install = WotInstallationService.Validate(new InstallerSettingsStore().Load().LastInstallationPath, "selection");
@@ -74,6 +78,7 @@ public static class LauncherSetup
     /// <summary>Verknüpfungen und den Eintrag unter "Apps &amp; Features" entfernen.</summary>
     internal static void RemoveAll()
     {
+        Pending = false;
         foreach (var (_, name) in Shortcuts)
             try { File.Delete(LinkPath(name)); } catch { }
         if (OperatingSystem.IsWindows())

@@ -191,6 +191,7 @@ public sealed partial class ModDownloadService
                             extItem.Target = item.Target.ToString();
                             extItem.TargetPath = target;
                             extItem.Extracted = true;
+                            LauncherSetup.Pending = true;
                             Log(paths, $"  OK\t{item.ModId}");
                         }
                         catch (Exception ex)
