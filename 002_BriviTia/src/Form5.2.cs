@@ -633,8 +633,8 @@ namespace BriviTia
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                // The kill-shot combo is wired for hover and leave only. Nothing in this setter
-                // reacts to a change of selection.
+                // This setter wires hover and leave only; the constructor wires the change of
+                // selection.
                 global::System.EventHandler eventHandler = new global::System.EventHandler(ComboKillshots_MouseHover);
                 global::System.EventHandler eventHandler2 = new global::System.EventHandler(ComboKillshots_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _ComboKillshots;

@@ -23,7 +23,7 @@ public partial class Form5 : System.Windows.Forms.Form
             case "Default":
                 previewFileName = "hpbar_default.png";
                 break;
-            case "Ashgrove":
+            case "Marrowdale":
                 previewFileName = "hpbar_locastan.png";
                 break;
             case "Minimal":
@@ -32,19 +32,19 @@ public partial class Form5 : System.Windows.Forms.Form
             case "WG League":
                 previewFileName = "hpbar_wgl.png";
                 break;
-            case "Northwind Varian 1":
+            case "Quenor Varian 1":
                 previewFileName = "hpbar_lebwa1.png";
                 break;
-            case "Northwind Varian 2":
+            case "Quenor Varian 2":
                 previewFileName = "hpbar_lebwa2.png";
                 break;
-            case "Northwind Varian 3":
+            case "Quenor Varian 3":
                 previewFileName = "hpbar_lebwa3.png";
                 break;
-            case "Northwind Varian 4":
+            case "Quenor Varian 4":
                 previewFileName = "hpbar_lebwa4.png";
                 break;
-            case "Northwind Varian 5":
+            case "Quenor Varian 5":
                 previewFileName = "hpbar_lebwa5.png";
                 break;
         }
@@ -114,27 +114,27 @@ public partial class Form5 : System.Windows.Forms.Form
         // call runs only when an image was chosen.
         string authorText = "";
         string selectedContour = ComboContour.Text;
-        if (Operators.CompareString(selectedContour, "Fenwicks Style", TextCompare: false) == 0)
+        if (Operators.CompareString(selectedContour, "Tallpines Style", TextCompare: false) == 0)
         {
             imageFileName = "c_jimbo.png";
             authorText = " ..  Fenwick / Harlow";
         }
-        else if (Operators.CompareString(selectedContour, "Larkmoor Compact", TextCompare: false) == 0)
+        else if (Operators.CompareString(selectedContour, "Brightwing Compact", TextCompare: false) == 0)
         {
             imageFileName = "c_witblitz_compact.png";
             authorText = " ..  Larkmoor";
         }
-        else if (Operators.CompareString(selectedContour, "Larkmoor Compact (Vibrant)", TextCompare: false) == 0)
+        else if (Operators.CompareString(selectedContour, "Brightwing Compact (Vibrant)", TextCompare: false) == 0)
         {
             imageFileName = "c_witblitz_compact_vibrant.png";
             authorText = " ..  Larkmoor";
         }
-        else if (Operators.CompareString(selectedContour, "Larkmoor Neon", TextCompare: false) == 0)
+        else if (Operators.CompareString(selectedContour, "Brightwing Neon", TextCompare: false) == 0)
         {
             imageFileName = "c_witblitz_neon.png";
             authorText = " ..  Larkmoor";
         }
-        else if (Operators.CompareString(selectedContour, "Larkmoor Supermini", TextCompare: false) == 0)
+        else if (Operators.CompareString(selectedContour, "Brightwing Supermini", TextCompare: false) == 0)
         {
             imageFileName = "c_witblitz_supermini.png";
             authorText = " ..  Larkmoor";

@@ -853,6 +853,7 @@ namespace BriviTia
 			this.cmdExitForm5.Name = "cmdExitForm5";
 			this.cmdExitForm5.Size = new Size(18, 20);
 			this.cmdExitForm5.TabIndex = 0;
+			this.cmdExitForm5.TabStop = false;
 			this.cmdExitForm5.Text = "NsControlButton1";
 
 			// Form5

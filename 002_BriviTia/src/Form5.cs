@@ -247,6 +247,9 @@ namespace BriviTia
             // Each combo starts on its first item, the choice cmdInstall_Click installs nothing for.
             foreach (NSComboBox box in new[] { ComboContour, comboHPbar, comboGuns, comboEngines, comboCrews, ComboKillshots, ComboGun })
                 box.SelectedIndex = 0;
+            comboHPbar.SelectedIndexChanged += comboHPbar_SelectedIndexChanged;
+            ComboKillshots.SelectedIndexChanged += ComboKillshots_SelectedIndexChanged;
+            ComboContour.SelectedIndexChanged += ComboContour_SelectedIndexChanged;
         }
 
         // Form overrides dispose to clean up the component list.

@@ -728,19 +728,19 @@ namespace BriviTia
 
             switch (My.MyProject.Forms.Form5.ComboContour.Text)
             {
-                case "Jimbos Style":
+                case "Tallpines Style":
                     modsDat += "contour_icons_j1mbo\r\n";
                     break;
-                case "Witblitz Compact":
+                case "Brightwing Compact":
                     modsDat += "contour_icons_witblitz_compact\r\n";
                     break;
-                case "Witblitz Compact (Vibrant)":
+                case "Brightwing Compact (Vibrant)":
                     modsDat += "contour_icons_witblitz_vibrant\r\n";
                     break;
-                case "Witblitz Neon":
+                case "Brightwing Neon":
                     modsDat += "contour_icons_witblitz_neon\r\n";
                     break;
-                case "Witblitz Supermini":
+                case "Brightwing Supermini":
                     modsDat += "contour_icons_witblitz_supermini\r\n";
                     break;
             }

@@ -1,7 +1,14 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+
 namespace BriviTia.Main_mods
 {
     /// <summary>
-    /// Options chosen on the final screen (Form6). They live for the rest of the run.
+    /// Options chosen on the final screen (Form6), kept in BriviTia\settings.xml under Form1.appData:
+    /// read from there when first used, written there when the program ends.
     /// </summary>
     public static class ApplicationSettings
     {
@@ -9,6 +16,23 @@ namespace BriviTia.Main_mods
             tankInfoPanel, createShortcut, sendstats, otheractions, autoaim, Reducecrit, TTextended, ArmorCalc,
             Battlebutton, HangarAce, MinimapTT, AutoEquip;
         public static int Zoomsteps;
+
+        private static string SettingsFile => Path.Combine(Form1.appData, "BriviTia", "settings.xml");
+
+        static ApplicationSettings()
+        {
+            if (File.Exists(SettingsFile))
+                foreach (XElement value in XElement.Load(SettingsFile).Elements())
+                {
+                    var field = typeof(ApplicationSettings).GetField(value.Name.LocalName);
+                    field.SetValue(null, Convert.ChangeType(value.Value, field.FieldType));
+                }
+            Application.ApplicationExit += (sender, e) =>
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile));
+                new XElement("settings", typeof(ApplicationSettings).GetFields().Select(f => new XElement(f.Name, f.GetValue(null)))).Save(SettingsFile);
+            };
+        }
     }
 
     /// <summary>

@@ -112,6 +112,38 @@ namespace BriviTia.Tests
         }
 
         [Fact]
+        public void ModPage2_ChosenStylesShowTheirPreviewsFromTheServer()
+        {
+            MsgBoxes.OnOwnThread(() =>
+            {
+                Raise(Start(xvm: false).cmdGoForm5, "Click");
+                Form5 f5 = Shown<Form5>();
+                Form3 preview = PreviewService.Instance;
+                f5.comboHPbar.SelectedItem = "Marrowdale";
+                Assert.True(MsgBoxes.Pump(() => preview.pictureboxPreview.Image?.Width == 1));
+                Assert.True(File.Exists(Game("BriviTia/preview/hpbar_locastan.png")));
+                f5.ComboContour.SelectedItem = "Brightwing Neon";
+                Assert.True(MsgBoxes.Pump(() => preview.pictureboxPreview.Image?.Width == 1));
+                Assert.True(File.Exists(Game("BriviTia/preview/c_witblitz_neon.png")));
+                f5.ComboKillshots.SelectedItem = "Windows";
+                FieldInfo sound = typeof(Form3).GetField("streamPreview", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(MsgBoxes.Pump(() => (int)sound.GetValue(preview) != 0));
+                Assert.EndsWith("ks_windows.wav", Bass.GetChannel((int)sound.GetValue(preview)).File);
+            });
+        }
+
+        [Fact]
+        public void ModPage2_OpensAtItsTopLeftCorner()
+        {
+            MsgBoxes.OnOwnThread(() =>
+            {
+                Raise(Start(xvm: false).cmdGoForm5, "Click");
+                Form5 f5 = Shown<Form5>();
+                Assert.Equal(System.Drawing.Point.Empty, f5.NsTheme1.AutoScrollPosition);
+            });
+        }
+
+        [Fact]
         public void XvmPage_InstallsXvmAndSwitchesOnTheChosenConfigLines()
         {
             MsgBoxes.OnOwnThread(() =>
@@ -145,7 +177,9 @@ namespace BriviTia.Tests
                 f2.comboCrosshair.SelectedItem = "Damokles Sword";
                 Raise(f2.cmdMARKS, "MouseEnter");
                 Raise(f2.cmdGoForm5, "Click");
-                Raise(Shown<Form5>().cmdInstall, "Click");
+                Form5 f5 = Shown<Form5>();
+                f5.ComboContour.SelectedItem = "Brightwing Neon";
+                Raise(f5.cmdInstall, "Click");
                 Form6 f6 = Shown<Form6>();
 
                 f6.comboZoomsteps.SelectedItem = "4";
@@ -167,11 +201,40 @@ namespace BriviTia.Tests
                 string[] modList = File.ReadAllLines(Game("mods.dat"));
                 Assert.Contains("darkMode", modList);
                 Assert.Contains("crosshair_dm", modList);
+                Assert.Contains("contour_icons_witblitz_neon", modList);
                 Assert.DoesNotContain("hangar", modList);
                 Assert.False(Directory.Exists(Game("BriviTia/cache")));
                 // Application.Exit closes every window of the run, the preview pop-up (cmdMARKS) too.
                 Assert.True(f6.IsDisposed && f2.IsDisposed);
             });
+        }
+
+        [Fact]
+        public void LastPage_SaveAndQuitKeepsTheChoicesForTheNextRun()
+        {
+            Form1.appData = Path.Combine(Path.GetTempPath(), "appdata_" + Guid.NewGuid().ToString("N"));
+            MsgBoxes.OnOwnThread(() =>
+            {
+                // The walk runs in Form1.Main's message loop, as in the program; "Speichern und beenden" ends it.
+                var walk = new Timer { Interval = 1, Enabled = true };
+                walk.Tick += (s, e) =>
+                {
+                    walk.Dispose();
+                    Raise(Start(xvm: false).cmdGoForm5, "Click");
+                    Raise(Shown<Form5>().cmdInstall, "Click");
+                    Form6 f6 = Shown<Form6>();
+                    Raise(f6.boxMusic, "Click");
+                    f6.comboZoomsteps.SelectedItem = "4";
+                    Raise(f6.cmdAbout, "Click");
+                };
+                Form1.Main();
+            });
+            Main_mods.ApplicationSettings.Music = true;
+            Main_mods.ApplicationSettings.Zoomsteps = 0;
+            // The next run's first use reads the file.
+            typeof(Main_mods.ApplicationSettings).TypeInitializer.Invoke(null, null);
+            Assert.False(Main_mods.ApplicationSettings.Music);
+            Assert.Equal(4, Main_mods.ApplicationSettings.Zoomsteps);
         }
 
         [Fact]
