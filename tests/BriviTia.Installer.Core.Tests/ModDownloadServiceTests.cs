@@ -68,4 +68,23 @@ public class ModDownloadServiceTests
         Assert.False(File.Exists(Path.Combine(paths.Mods, "a.wotmod")));
         Assert.True(File.Exists(paths.ReportFile));
     }
+
+    [Fact]
+    public async Task RunAsync_DevAddressTimesOut_TheMainAddressIsTried()
+    {
+        using var server = new TestServer();
+        var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);   // accepts, never answers
+        silent.Start();
+        var paths = TestEnv.NewGame();
+        var url = server.Serve("7z/a.zip", TestEnv.Zip(("mods/version/a.wotmod", "A")));
+        var item = new DownloadItem("a", "A", url, "a.zip", InstallTarget.MainDir,
+            DevUrl: $"http://127.0.0.1:{((System.Net.IPEndPoint)silent.LocalEndpoint).Port}/a.zip");
+
+        var failures = await new ModDownloadService(BriviTiaHttp.Create(TimeSpan.FromSeconds(1)), new ArchiveExtractor())
+            .RunAsync([item], paths);
+
+        silent.Stop();
+        Assert.Empty(failures);
+        Assert.True(File.Exists(Path.Combine(paths.Mods, "a.wotmod")));
+    }
 }

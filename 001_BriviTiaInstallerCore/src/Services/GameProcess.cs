@@ -9,7 +9,12 @@ public static class GameProcess
     /// </summary>
     private static readonly string[] Names = { "WorldOfTanks", "WorldOfTanksInternal" };
 
-    public static bool IsWorldOfTanksRunning() => Running().Count > 0;
+    public static bool IsWorldOfTanksRunning()
+    {
+        var running = Running();
+        foreach (Process p in running) p.Dispose();
+        return running.Count > 0;
+    }
 
     /// <summary>Prüfung mit dreistufigem Ergebnis: true = läuft, false = läuft nicht,
     /// null = nicht sicher prüfbar (ein Prozessname war nicht lesbar).</summary>
@@ -52,6 +57,7 @@ public static class GameProcess
             // straight away.
             try { if (!p.CloseMainWindow()) p.Kill(entireProcessTree: true); }
             catch { try { p.Kill(entireProcessTree: true); } catch { } }
+            p.Dispose();
         }
         // 25 waits of 200 ms give the 5 s grace period before the forced kill.
         for (int i = 0; i < 25; i++)
@@ -60,7 +66,7 @@ public static class GameProcess
             // Cancellation ends the wait early and reports the current state instead of throwing.
             try { await Task.Delay(200, ct); } catch { return !IsWorldOfTanksRunning(); }
         }
-        foreach (Process p in Running()) { try { p.Kill(entireProcessTree: true); } catch { } }
+        foreach (Process p in Running()) { try { p.Kill(entireProcessTree: true); } catch { } p.Dispose(); }
         // Cancellation during this last wait throws OperationCanceledException to the caller.
         await Task.Delay(300, ct);
         return !IsWorldOfTanksRunning();

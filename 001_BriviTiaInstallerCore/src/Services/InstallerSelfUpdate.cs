@@ -86,7 +86,7 @@ public static class InstallerSelfUpdate
             }
             // Once copied, the downloaded file is no longer needed; a failed delete is ignored.
             try { File.Delete(newExe); } catch { }
-            if (!File.Exists(exe)) { LastError = "neue Exe fehlt nach dem Kopieren"; return false; }
+            if (!File.Exists(exe)) { LastError = "neue Exe fehlt nach dem Kopieren"; try { File.Move(old, exe); } catch { } return false; }
             // .old NICHT hier löschen: wir sind noch laufend; der nächste Start räumt auf.
             var psi = new ProcessStartInfo
             {

@@ -8,8 +8,8 @@ using SFile = System.IO.File;
 namespace BriviTia.Installer.Core.Services;
 
 /// <summary>
-/// Instance state: _valueMerges is never cleared, so a second RunAsync on the same object carries
-/// the earlier run's merged values into its report.
+/// Instance state: _valueMerges is cleared at the start of each RunAsync, so a report holds only
+/// its own run's merged values.
 /// </summary>
 public sealed partial class ModDownloadService
 {
@@ -39,6 +39,7 @@ public sealed partial class ModDownloadService
         // The preserved values are captured before any download or extraction, so they are read
         // from the game folder while it is still untouched.
         paths.EnsureCreated();
+        _valueMerges.Clear();
         var valueKeeper = new ConfigValueKeeper(paths);
         if (preserveValues != null && preserveValues.Count > 0)
             valueKeeper.Capture(preserveValues);

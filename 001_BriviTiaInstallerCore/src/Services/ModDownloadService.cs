@@ -62,7 +62,7 @@ public sealed partial class ModDownloadService
                 await DownloadFromAsync(item.DevUrl, item, targetPath, progress, ct);
                 return item.DevUrl;
             }
-            catch (OperationCanceledException)
+            catch (OperationCanceledException) when (ct.IsCancellationRequested)
             {
                 throw;
             }
@@ -86,7 +86,7 @@ public sealed partial class ModDownloadService
                     LastMirrorUsed = addresses[i];
                 return addresses[i];
             }
-            catch (OperationCanceledException)
+            catch (OperationCanceledException) when (ct.IsCancellationRequested)
             {
                 throw;
             }
