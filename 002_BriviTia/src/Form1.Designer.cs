@@ -21,14 +21,11 @@ namespace BriviTia
         (object) 1
       }, (string[]) null).ToString();
       Form1.wotVER = this.GetWotVersion(Form1.pathString);
-      if (Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\mods"))
+      if (Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\mods") && Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\res_mods"))
       {
-        if (Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\res_mods"))
-        {
-          MyProject.Forms.frmLOG.AddLine("[Info] Modpack Backup was found.");
-          this.cmdRestore.Visible = true;
-          this.cmdRestore.Refresh();
-        }
+        MyProject.Forms.frmLOG.AddLine("[Info] Modpack Backup was found.");
+        this.cmdRestore.Visible = true;
+        this.cmdRestore.Refresh();
       }
       else
         MyProject.Forms.frmLOG.AddLine("[Warn] Modpack Backup was NOT found.");
@@ -218,7 +215,9 @@ namespace BriviTia
           catch (Exception ex)
           {
             ProjectData.SetProjectError(ex);
+            Interaction.MsgBox("Error while restoring the backup: " + ex.Message, MsgBoxStyle.Critical, "Error");
             ProjectData.ClearProjectError();
+            return;
           }
           Interaction.MsgBox(multiLanguage.MsgBoxRecovery_Completed, MsgBoxStyle.Information, "BriviTia");
           Application.Exit();

@@ -523,10 +523,10 @@ namespace BriviTia {
         }
 
         private void Form3_FormClosing(object sender, FormClosingEventArgs e) {
-            // Closing is turned into hiding so the same form instance is reused. Hiding raises
-            // VisibleChanged, which stops the sound. Application.Exit still closes it: a cancel
-            // there would cancel the exit.
-            if (e.CloseReason == CloseReason.ApplicationExitCall) return;
+            // A user's close is turned into hiding so the same form instance is reused. Hiding
+            // raises VisibleChanged, which stops the sound. Any other close (Application.Exit,
+            // shutdown, owner closing) goes through: a cancel there would block it.
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             this.Hide();
         }

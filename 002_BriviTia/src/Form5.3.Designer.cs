@@ -36,7 +36,7 @@ namespace BriviTia
 
                 case "Chuck Norris":
                     {
-                        previewImageName = "crewVoices_allah.png";
+                        previewImageName = "crewVoices_chuck.png";
                         previewSoundName = "";
                         previewSubTitle = " .. Wargaming";
                         break;

@@ -355,8 +355,8 @@ namespace BriviTia
                 {
                     soundinjector_inst = true;
                     var CtrlV14 = new ModType();
-                    CtrlV14.ClientPath = "velmiraBanks_Engines.zip";
-                    CtrlV14.ServerPath = "/soundmods/_banks/velmiraBanks_Engines.zip";
+                    CtrlV14.ClientPath = "echoesofwarEngines.zip";
+                    CtrlV14.ServerPath = "/soundmods/_banks/echoesofwarEngines.zip";
                     CtrlV14.Name = "Echoes of War Engine Configs";
                     CtrlV14.mainDir = Conversions.ToInteger("1");
                     modQueue.Enqueue(CtrlV14);

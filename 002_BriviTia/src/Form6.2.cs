@@ -154,17 +154,14 @@ namespace BriviTia
             set
             {
                 NSTrackBar.ScrollEventHandler scrollNoArgs = sender => trackGain_Scroll();
-                NSTrackBar.ScrollEventHandler scroll = trackGain_Scroll;
                 if (_trackGain != null)
                 {
                     _trackGain.Scroll -= scrollNoArgs;
-                    _trackGain.Scroll -= scroll;
                 }
                 _trackGain = value;
                 if (_trackGain != null)
                 {
                     _trackGain.Scroll += scrollNoArgs;
-                    _trackGain.Scroll += scroll;
                 }
             }
         }
@@ -728,7 +725,6 @@ namespace BriviTia
         #endregion
         #endregion
         #region Settings
-        private void trackGain_Scroll(object sender) => trackGain_Scroll();
         private void trackGain_Scroll()
         {
             // Gain is written as soon as the bar moves, not only on save. A value of 1 means on,

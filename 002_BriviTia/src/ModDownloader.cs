@@ -101,7 +101,7 @@ namespace BriviTia
         {
             queue = modQueue;
             currentIndex = 0;
-            totalItems = queue.Count + 1; // Falls 0, trotzdem 1 gegen Div-by-0
+            totalItems = Math.Max(queue.Count, 1); // Falls 0, trotzdem 1 gegen Div-by-0
 
 
             // Versuch Internet

@@ -188,6 +188,11 @@ namespace BriviTia.Tests
                 Click(f.cmdRestore);
                 Assert.False(File.Exists(P("mods/1.24.1.0/saved.txt")));
                 MsgBoxes.Answer = DialogResult.Yes;
+                // A backup file that cannot be read: the restore says so and the program stays open.
+                using (File.Open(P("BriviTia/backup/mods/1.24.1.0/saved.txt"), FileMode.Open, FileAccess.Read, FileShare.None))
+                    Click(f.cmdRestore);
+                Assert.Contains(MsgBoxes.Shown, s => s.StartsWith("Error: Error while restoring the backup"));
+                Assert.False(f.IsDisposed);
                 Click(f.cmdRestore);
                 Assert.True(File.Exists(P("mods/1.24.1.0/saved.txt")));
                 Assert.False(File.Exists(P("mods/1.24.1.0/new.txt")));

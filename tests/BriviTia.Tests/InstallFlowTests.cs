@@ -91,6 +91,7 @@ namespace BriviTia.Tests
                 f5.ComboContour.SelectedItem = "Tallpines Style";
                 f5.comboCrews.SelectedItem = "Chuck Norris";
                 f5.comboGuns.SelectedItem = "War Mod";
+                f5.comboEngines.SelectedItem = "Echoes of War";
                 Raise(f5.boxAPE, "Click");
                 Raise(MyProject.Forms.frmTweaker.boxremoveclouds, "Click");
                 Raise(f5.cmdTCrows, "Click");
@@ -102,11 +103,12 @@ namespace BriviTia.Tests
 
                 Shown<Form6>();
                 Assert.False(f4.Visible || f5.Visible || MyProject.Forms.frmXVM.Visible);
-                foreach (string zip in new[] { "tallpines", "chuck", "warmodBanks_Guns", "warmodBanks", "soundInjector", "audioMods_WarMod", "ape", "removeClouds" })
+                foreach (string zip in new[] { "tallpines", "chuck", "echoesofwarEngines", "warmodBanks_Guns", "warmodBanks", "soundInjector", "audioMods_WarMod", "ape", "removeClouds" })
                     Assert.True(File.Exists(Game("BriviTia/cache/" + zip + ".zip")), zip);
                 Assert.True(File.Exists(Game("mods/1.24.1.0/brivitia/tallpines.wotmod")));
                 Assert.True(File.Exists(Game("mods/1.24.1.0/brivitia/ape.wotmod")));
                 Assert.True(File.Exists(Game("res_mods/1.24.1.0/audioww/chuck.bnk")));
+                Assert.True(File.Exists(Game("res_mods/1.24.1.0/audioww/echoesofwarEngines.bnk")));
                 Assert.True(File.Exists(Game("res_mods/1.24.1.0/particles/removeClouds.xml")));
             });
         }

@@ -78,9 +78,10 @@ public static class AudioPreview
         // Example: music volume 17 gives 17/128 ≈ 0.13, raised to 0.25. Volume 64 gives 0.5, and
         // 128 gives 1.0.
         _output = new WaveOutEvent { Volume = CurrentVolume() };
-        // This handler fires both at natural end and after Stop. ResumeMusic clears _musicDucked,
-        // so the music is resumed only once.
-        _output.PlaybackStopped += (_, _) => { IsPlaying = false; ResumeMusic(); };
+        // This handler fires both at natural end and after Stop. Only the current output's end
+        // resumes the music: a stopped earlier output's late event must not end a newer preview's
+        // pause. ResumeMusic clears _musicDucked, so the music is resumed only once.
+        _output.PlaybackStopped += (s, _) => { if (s != _output) return; IsPlaying = false; ResumeMusic(); };
         _output.Init(_reader);
         _output.Play();
         LastError = null;

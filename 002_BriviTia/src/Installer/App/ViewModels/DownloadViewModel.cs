@@ -78,6 +78,7 @@ public partial class DownloadViewModel : ObservableObject
 
         IsRunning = true;
         IsFinished = false;
+        _completedBytes = _currentBytes = _lastSampleBytes = 0;
         _cancel = new CancellationTokenSource();
 
         var service = new ModDownloadService(BriviTiaHttp.Create(), new ArchiveExtractor());
@@ -205,11 +206,11 @@ public partial class DownloadViewModel : ObservableObject
 
             if (TotalBytes > 0 && _speedMbps > 0.01)
             {
-                // This value is in seconds: 300 MB left at 10 MB/s → 30 → "noch 00:30". Under one
-                // second, no ETA is shown.
+                // This value is in seconds: 300 MB left at 10 MB/s → 30 → "noch 00:30"; minutes
+                // count on past an hour ("noch 90:00"). Under one second, no ETA is shown.
                 double remainingMb = Mb(TotalBytes - received) / _speedMbps;
                 EtaText = remainingMb > 1
-                    ? $"noch {TimeSpan.FromSeconds(remainingMb):mm\\:ss}"
+                    ? $"noch {(int)TimeSpan.FromSeconds(remainingMb).TotalMinutes:00}:{TimeSpan.FromSeconds(remainingMb):ss}"
                     : string.Empty;
             }
         }

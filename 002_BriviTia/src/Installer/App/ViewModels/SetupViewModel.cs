@@ -271,7 +271,7 @@ public partial class SetupViewModel : ObservableObject
 
         if (!maintenance.HasBackup())
         {
-            MaintenanceMessage = "Keine Sicherung vorhanden";
+            MaintenanceMessage = Loc.I.Language == "en" ? "No backup available" : "Keine Sicherung vorhanden";
             return;
         }
 

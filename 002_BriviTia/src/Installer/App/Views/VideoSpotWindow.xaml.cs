@@ -29,17 +29,28 @@ public partial class VideoSpotWindow : Window
         Headline.Text = video.Title?.Resolve(language) ?? Localization.Loc.I["Video_DefaultHeadline"];
         Subline.Text = video.Text?.Resolve(language) ?? Localization.Loc.I["Video_DefaultText"];
 
-        anker.LocationChanged += (_, _) => Anlegen();
-        anker.SizeChanged += (_, _) => Anlegen();
-        anker.Closed += (_, _) =>
+        EventHandler anlegen = (_, _) => Anlegen();
+        SizeChangedEventHandler groesse = (_, _) => Anlegen();
+        EventHandler schliessen = (_, _) =>
         {
             // Errors from closing are ignored so that closing the main window is not interrupted.
             try { Close(); } catch { }
         };
-
         // Folgt dem Hauptfenster beim Minimieren - sonst schwebt das Video allein am Desktop.
-        anker.StateChanged += (_, _) =>
+        EventHandler folgen = (_, _) =>
             Visibility = anker.WindowState == WindowState.Minimized ? Visibility.Hidden : Visibility.Visible;
+        anker.LocationChanged += anlegen;
+        anker.SizeChanged += groesse;
+        anker.Closed += schliessen;
+        anker.StateChanged += folgen;
+        // Once the spot is closed, the main window no longer moves, closes or hides it.
+        Closed += (_, _) =>
+        {
+            anker.LocationChanged -= anlegen;
+            anker.SizeChanged -= groesse;
+            anker.Closed -= schliessen;
+            anker.StateChanged -= folgen;
+        };
 
         Loaded += (_, _) =>
         {
