@@ -73,7 +73,7 @@ public class ModDownloadServiceTests
     public async Task RunAsync_DevAddressTimesOut_TheMainAddressIsTried()
     {
         using var server = new TestServer();
-        var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);   // accepts, never answers
+        using var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);   // accepts, never answers
         silent.Start();
         var paths = TestEnv.NewGame();
         var url = server.Serve("7z/a.zip", TestEnv.Zip(("mods/version/a.wotmod", "A")));
@@ -83,7 +83,6 @@ public class ModDownloadServiceTests
         var failures = await new ModDownloadService(BriviTiaHttp.Create(TimeSpan.FromSeconds(1)), new ArchiveExtractor())
             .RunAsync([item], paths);
 
-        silent.Stop();
         Assert.Empty(failures);
         Assert.True(File.Exists(Path.Combine(paths.Mods, "a.wotmod")));
     }

@@ -9,12 +9,7 @@ public static class GameProcess
     /// </summary>
     private static readonly string[] Names = { "WorldOfTanks", "WorldOfTanksInternal" };
 
-    public static bool IsWorldOfTanksRunning()
-    {
-        var running = Running();
-        foreach (Process p in running) p.Dispose();
-        return running.Count > 0;
-    }
+    public static bool IsWorldOfTanksRunning() => CheckRunning() == true;
 
     /// <summary>Prüfung mit dreistufigem Ergebnis: true = läuft, false = läuft nicht,
     /// null = nicht sicher prüfbar (ein Prozessname war nicht lesbar).</summary>
@@ -41,8 +36,7 @@ public static class GameProcess
     private static List<Process> Running()
     {
         var list = new List<Process>();
-        // Lookup errors are swallowed here, so IsWorldOfTanksRunning reports false when it cannot
-        // tell.
+        // Lookup errors are swallowed here, so a name that cannot be read adds no process.
         foreach (string n in Names) { try { list.AddRange(Process.GetProcessesByName(n)); } catch { } }
         return list;
     }

@@ -209,8 +209,9 @@ public partial class DownloadViewModel : ObservableObject
                 // This value is in seconds: 300 MB left at 10 MB/s → 30 → "noch 00:30"; minutes
                 // count on past an hour ("noch 90:00"). Under one second, no ETA is shown.
                 double remainingMb = Mb(TotalBytes - received) / _speedMbps;
+                var left = TimeSpan.FromSeconds(remainingMb);
                 EtaText = remainingMb > 1
-                    ? $"noch {(int)TimeSpan.FromSeconds(remainingMb).TotalMinutes:00}:{TimeSpan.FromSeconds(remainingMb):ss}"
+                    ? $"noch {(int)left.TotalMinutes:00}:{left:ss}"
                     : string.Empty;
             }
         }
