@@ -68,7 +68,7 @@ namespace BriviTia.Tests
         [Fact]
         public void StartedWithInstallationPathArgumentPreparesThatInstallation()
         {
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestBackend.Repo, "002_BriviTia", "bin", "Debug", "net48", "BriviTia.exe") + "\" \"--installationPath=" + wot + "\"") { UseShellExecute = false };
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestBackend.Repo, "BriviTia", "bin", "Debug", "net48", "BriviTia.exe") + "\" \"--installationPath=" + wot + "\"") { UseShellExecute = false };
             psi.EnvironmentVariables["XDG_CONFIG_HOME"] = appData;
             using (Process p = Process.Start(psi))
             {
