@@ -5,7 +5,7 @@ using BriviTia.Installer.Core.Services;
 
 namespace BriviTia.Installer.Core.Tests;
 
-public class Issue3ServicesTests
+public class ServicesTests
 {
     [Fact]
     public void Scanner_FindsGameCenterEntry_AndReportsNothingWithoutLauncher()
@@ -66,12 +66,12 @@ public class Issue3ServicesTests
 }
 
 /// <summary>HOME and XDG_DATA_HOME point at a fresh dir, so settings, AppDataRoot and the desktop live there.</summary>
-public sealed class Issue3HomeTests : IDisposable
+public sealed class FreshHomeServicesTests : IDisposable
 {
     private readonly string _home = TestEnv.NewDir();
     private readonly Dictionary<string, string?> _saved = new();
 
-    public Issue3HomeTests()
+    public FreshHomeServicesTests()
     {
         foreach (string v in new[] { "HOME", "XDG_DATA_HOME" })
         {
