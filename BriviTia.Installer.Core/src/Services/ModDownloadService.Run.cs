@@ -141,9 +141,9 @@ public sealed partial class ModDownloadService
                     // caller can treat it as a notice.
                     var skip = item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase);
                     failures.Add(new DownloadFailure(item.ModId, item.DisplayName, notFound, item.Url, skip));
-                    var niItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
-                    niItem.Error = notFound;
-                    niItem.Skipped = skip;
+                    var notFoundItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
+                    notFoundItem.Error = notFound;
+                    notFoundItem.Skipped = skip;
                     Log(paths, (item.ModId.StartsWith("streamer:", StringComparison.OrdinalIgnoreCase) ? "  HINWEIS 404\t" : "  FEHLER 404\t") + item.ModId + "\t" + item.Url);
                 }
                 catch (Exception ex)
@@ -188,10 +188,10 @@ public sealed partial class ModDownloadService
                             // An extraction error is recorded and the loop moves on, so one bad archive
                             // does not stop the others.
                             _extractor.Extract(archivePath, target);
-                            var extItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
-                            extItem.Target = item.Target.ToString();
-                            extItem.TargetPath = target;
-                            extItem.Extracted = true;
+                            var extractedItem = report.ItemFor(item.ModId, item.DisplayName, item.Url);
+                            extractedItem.Target = item.Target.ToString();
+                            extractedItem.TargetPath = target;
+                            extractedItem.Extracted = true;
                             LauncherSetup.Pending = true;
                             Log(paths, $"  OK\t{item.ModId}");
                         }
@@ -305,11 +305,11 @@ public sealed partial class ModDownloadService
                 var findingsFile = Path.Combine(paths.DataRoot, "gamelog-findings.json");
                 if (File.Exists(findingsFile))
                 {
-                    var sc = System.Text.Json.JsonSerializer.Deserialize<GameLogScan>(File.ReadAllText(findingsFile));
-                    if (sc != null)
+                    var scan = System.Text.Json.JsonSerializer.Deserialize<GameLogScan>(File.ReadAllText(findingsFile));
+                    if (scan != null)
                     {
-                        report.LogStatus = sc.Status;
-                        report.LogFindings.AddRange(sc.Findings);
+                        report.LogStatus = scan.Status;
+                        report.LogFindings.AddRange(scan.Findings);
                     }
                     File.Delete(findingsFile);
                 }
@@ -319,9 +319,9 @@ public sealed partial class ModDownloadService
                 }
                 else
                 {
-                    var lf = GameLogAnalyzer.Analyze(paths.WotRoot);
-                    report.LogFindings.AddRange(lf);
-                    report.LogStatus = lf.Count == 0 ? "clean" : "found";
+                    var findings = GameLogAnalyzer.Analyze(paths.WotRoot);
+                    report.LogFindings.AddRange(findings);
+                    report.LogStatus = findings.Count == 0 ? "clean" : "found";
                 }
             }
             catch { }
@@ -461,12 +461,12 @@ public sealed partial class ModDownloadService
                 erzeugt++;
             }
 
-            foreach (var ordnerOben in Directory.EnumerateDirectories(ordner).OrderBy(d => d))
+            foreach (var unterordner in Directory.EnumerateDirectories(ordner).OrderBy(d => d))
             {
                 if (erzeugt >= rest) { zeilen.Add("  … weitere Ordner"); return erzeugt; }
-                var tiefe = Path.GetRelativePath(wurzel, ordnerOben).Count(c => c == Path.DirectorySeparatorChar);
-                zeilen.Add(new string(' ', (tiefe + 1) * 2) + Path.GetFileName(ordnerOben) + "\\");
-                erzeugt += BaumZeilen(wurzel, ordnerOben, zeilen, ref gesamt, rest - erzeugt);
+                var tiefe = Path.GetRelativePath(wurzel, unterordner).Count(c => c == Path.DirectorySeparatorChar);
+                zeilen.Add(new string(' ', (tiefe + 1) * 2) + Path.GetFileName(unterordner) + "\\");
+                erzeugt += BaumZeilen(wurzel, unterordner, zeilen, ref gesamt, rest - erzeugt);
             }
         }
         catch { zeilen.Add("  (Ordner nicht lesbar)"); }
