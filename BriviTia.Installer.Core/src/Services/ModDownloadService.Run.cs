@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Http;
 using System.Security.Cryptography;
 using BriviTia.Installer.Core.Models;
-using SFile = System.IO.File;
 
 namespace BriviTia.Installer.Core.Services;
 
@@ -349,7 +348,7 @@ public sealed partial class ModDownloadService
             {
                 if (Directory.Exists(paths.DataRoot))
                     foreach (var file in Directory.EnumerateFiles(paths.DataRoot, ".download_*"))
-                        SFile.Delete(file);
+                        File.Delete(file);
             }
             catch { /* unkritisch */ }
         }

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Net;
 using BriviTia.Installer.Core.Models;
-using SFile = System.IO.File;
 
 namespace BriviTia.Installer.Core.Services;
 
