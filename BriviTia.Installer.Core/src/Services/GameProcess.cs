@@ -16,14 +16,14 @@ public static class GameProcess
     public static bool? CheckRunning()
     {
         bool failed = false;
-        foreach (string n in Names)
+        foreach (string name in Names)
         {
             try
             {
-                Process[] p = Process.GetProcessesByName(n);
-                bool any = p.Length > 0;
+                Process[] processes = Process.GetProcessesByName(name);
+                bool any = processes.Length > 0;
                 // Only the count matters, so handles are released at once.
-                foreach (Process x in p) x.Dispose();
+                foreach (Process process in processes) process.Dispose();
                 if (any) return true;
             }
             catch { failed = true; /* dieser Name nicht lesbar */ }
@@ -37,7 +37,7 @@ public static class GameProcess
     {
         var list = new List<Process>();
         // Lookup errors are swallowed here, so a name that cannot be read adds no process.
-        foreach (string n in Names) { try { list.AddRange(Process.GetProcessesByName(n)); } catch { } }
+        foreach (string name in Names) { try { list.AddRange(Process.GetProcessesByName(name)); } catch { } }
         return list;
     }
 
