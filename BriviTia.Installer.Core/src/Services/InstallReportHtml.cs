@@ -30,13 +30,13 @@ public static class InstallReportHtml
           .Append(".err{color:#b00}pre{background:#f4f4f4;padding:8px}</style></head><body>\n<h1>")
           .Append(T("BriviTia Installationsprotokoll", "BriviTia installation report")).Append("</h1>\n");
 
-        string yes(bool b) => b ? T("ja", "yes") : T("nein", "no");
+        string YesNo(bool b) => b ? T("ja", "yes") : T("nein", "no");
         Table(T("Übersicht", "Summary"), new[]
         {
             new[] { T("Installer", "Installer"), VersionInfo.Display },
             new[] { T("WoT-Ordner", "WoT folder"), r.WotRoot },
             new[] { T("WoT-Version", "WoT version"), r.WotVersion },
-            new[] { "Premium", yes(r.Premium) + (r.PremiumUntil is null ? "" : T(" bis ", " until ") + r.PremiumUntil) },
+            new[] { "Premium", YesNo(r.Premium) + (r.PremiumUntil is null ? "" : T(" bis ", " until ") + r.PremiumUntil) },
             new[] { T("Konto", "Account"), r.AccountName ?? "—" },
             new[] { T("Abgeschlossen", "Finished"), r.FinishedAt?.ToString("dd.MM.yyyy HH:mm:ss") ?? "—" },
             new[] { T("Dateien", "Files"), $"{r.FileCount} ({r.FileBytes / 1024 / 1024} MB)" },
