@@ -1,408 +1,674 @@
-using BriviTia.My;
-using System;
-using System.CodeDom.Compiler;
-using System.IO;
-using System.IO.Compression;
-using System.Net;
-using System.Windows.Forms;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
+using System.Drawing;
 
 namespace BriviTia
 {
-  public partial class Form1 : Form
-  {
-    private void comboInstalls_SelectedValueChanged(object sender, EventArgs e)
+    public partial class Form1 : System.Windows.Forms.Form
     {
-      ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-      Array array = this.comboInstalls.Text.Split(new string[1]{ "] " }, StringSplitOptions.RemoveEmptyEntries);
-      Form1.pathString = NewLateBinding.LateIndexGet((object) array, new object[1]
-      {
-        (object) 1
-      }, (string[]) null).ToString();
-      Form1.wotVER = this.GetWotVersion(Form1.pathString);
-      if (Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\mods") && Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\res_mods"))
-      {
-        MyProject.Forms.frmLOG.AddLine("[Info] Modpack Backup was found.");
-        this.cmdRestore.Visible = true;
-        this.cmdRestore.Refresh();
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] Modpack Backup was NOT found.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia folder is already existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\music\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\music\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia MUSIC folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia MUSIC folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\cache\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\cache\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia CACHE folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia CACHE folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\lang\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\lang\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia LANG folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia LANG folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\preview\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\preview\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia PREVIEW folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia PREVIEW folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\updater\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\updater\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia UPDATER folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia UPDATER folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\_CUSTOM_\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\_CUSTOM_\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia CUSTOM folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia CUSTOM folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\_CUSTOM_\\mods\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\_CUSTOM_\\mods\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia CUSTOM.MODS folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia CUSTOM.MODS folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\_CUSTOM_\\mods\\version\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\_CUSTOM_\\mods\\version\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia CUSTOM.MODS.VERSION folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia CUSTOM.MODS.VERSION folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\_CUSTOM_\\mods\\configs\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\_CUSTOM_\\mods\\configs\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia CUSTOM.MODS.CONFIGS folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia CUSTOM.MODS.CONFIGS folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\_CUSTOM_\\res_mods\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\_CUSTOM_\\res_mods\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia CUSTOM.MODS folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia CUSTOM.MODS folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\_CUSTOM_\\res_mods\\version\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\_CUSTOM_\\res_mods\\version\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia CUSTOM.MODS.VERSION folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia CUSTOM.MODS.VERSION folder is existing.");
-      if (!Directory.Exists(Form1.pathString + "\\BriviTia\\_CUSTOM_\\res_mods\\configs\\"))
-      {
-        Directory.CreateDirectory(Form1.pathString + "\\BriviTia\\_CUSTOM_\\res_mods\\configs\\");
-        MyProject.Forms.frmLOG.AddLine("[Info] BriviTia CUSTOM.MODS.CONFIGS folder successfully created.");
-      }
-      else
-        MyProject.Forms.frmLOG.AddLine("[Warn] BriviTia CUSTOM.MODS.CONFIGS folder is existing.");
-      using (WebClient webClient = new WebClient())
-      {
-        webClient.Encoding = System.Text.Encoding.UTF8;
-        string str1 = webClient.DownloadString(Backend.Url("https://downloads.example/brivitia/update/brivitia.xml"));
-        try
+        /// <summary>
+        /// The debugger steps over this; group boxes placed beyond 559x659 are never visible.
+        /// </summary>
+        [System.Diagnostics.DebuggerStepThrough()]
+        private void InitializeComponent()
         {
-          System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\brivitia.xml", str1);
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+            this.NsTheme1 = new NSTheme();
+            this.cmdLog = new NSButton();
+            this.PictureBox3 = new System.Windows.Forms.PictureBox();
+            this.groupboxMode = new NSGroupBox();
+            this.btnNOXVM = new NSRadioButton();
+            this.btnXVM = new NSRadioButton();
+            this.NsSeperator5 = new NSSeperator();
+            this.NsGroupBox1 = new NSGroupBox();
+            this.NsLabel10 = new NSLabel();
+            this.NsLabel9 = new NSLabel();
+            this.NsLabel8 = new NSLabel();
+            this.PictureBox2 = new System.Windows.Forms.PictureBox();
+            this.grpBoxWorldOfTanks = new NSGroupBox();
+            this.cmdOpenCustomFolder = new NSButton();
+            this.lblServerVersion = new NSLabel();
+            this.NsLabel11 = new NSLabel();
+            this.comboInstalls = new NSComboBox();
+            this.cmdRestore = new NSButton();
+            this.NsSeperator3 = new NSSeperator();
+            this.chkDeletePython = new NSCheckBox();
+            this.chkBackupBriviTia = new NSCheckBox();
+            this.chkwotcache = new NSCheckBox();
+            this.chkcleaninstall = new NSCheckBox();
+            this.labelVER = new NSLabel();
+            this.NsSeperator4 = new NSSeperator();
+            this.NsGroupBox5 = new NSGroupBox();
+            this.NsSeperator1 = new NSSeperator();
+            this.grpBoxLicense = new NSGroupBox();
+            this.cmdRemove = new NSButton();
+            this.NsSeperator2 = new NSSeperator();
+            this.chkLicense = new NSCheckBox();
+            this.cmdGoForm2 = new NSButton();
+            this.labelLicense = new NSLabel();
+            this.NsGroupBox3 = new NSGroupBox();
+            this.LinkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.NsLabel7 = new NSLabel();
+            this.NsLabel6 = new NSLabel();
+            this.NsLabel5 = new NSLabel();
+            this.NsLabel4 = new NSLabel();
+            this.NsLabel3 = new NSLabel();
+            this.NsLabel2 = new NSLabel();
+            this.NsLabel1 = new NSLabel();
+            this.PictureBox1 = new System.Windows.Forms.PictureBox();
+            this.grpBoxLanguage = new NSGroupBox();
+            this.comboLANG = new NSComboBox();
+            this.grpBoxDownload = new NSGroupBox();
+            this.comboDLserver = new NSComboBox();
+            this.cmdForm1Exit = new NSControlButton();
+            NsTheme1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)PictureBox3).BeginInit();
+            groupboxMode.SuspendLayout();
+            NsGroupBox1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)PictureBox2).BeginInit();
+            grpBoxWorldOfTanks.SuspendLayout();
+            NsGroupBox5.SuspendLayout();
+            grpBoxLicense.SuspendLayout();
+            NsGroupBox3.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)PictureBox1).BeginInit();
+            grpBoxLanguage.SuspendLayout();
+            grpBoxDownload.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // NsTheme1
+            // 
+            NsTheme1.AccentOffset = 42;
+            NsTheme1.BackColor = Color.FromArgb(50, 50, 50);
+            NsTheme1.BorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            NsTheme1.Colors = new Bloom[] {
+        };
+            NsTheme1.Controls.Add(this.cmdLog);
+            NsTheme1.Controls.Add(this.PictureBox3);
+            NsTheme1.Controls.Add(this.groupboxMode);
+            NsTheme1.Controls.Add(this.NsGroupBox1);
+            NsTheme1.Controls.Add(this.grpBoxWorldOfTanks);
+            NsTheme1.Controls.Add(this.NsGroupBox5);
+            NsTheme1.Controls.Add(this.grpBoxLicense);
+            NsTheme1.Controls.Add(this.NsGroupBox3);
+            NsTheme1.Controls.Add(this.grpBoxLanguage);
+            NsTheme1.Controls.Add(this.grpBoxDownload);
+            NsTheme1.Controls.Add(this.cmdForm1Exit);
+            NsTheme1.Customization = "";
+            NsTheme1.Dock = System.Windows.Forms.DockStyle.Fill;
+            NsTheme1.Font = new Font("Verdana", 8.0f);
+            NsTheme1.Image = null;
+            NsTheme1.Location = new Point(0, 0);
+            NsTheme1.Movable = true;
+            NsTheme1.Name = "NsTheme1";
+            NsTheme1.NoRounding = false;
+            NsTheme1.Sizable = false;
+            NsTheme1.Size = new Size(559, 659);
+            NsTheme1.SmartBounds = true;
+            NsTheme1.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            NsTheme1.TabIndex = 0;
+            NsTheme1.Text = "World of Tanks BriviTia (c) by NightOwl";
+            NsTheme1.TransparencyKey = Color.Empty;
+            NsTheme1.Transparent = false;
+            // 
+            // cmdLog
+            // 
+            this.cmdLog.Location = new Point(413, 3);
+            this.cmdLog.Name = "cmdLog";
+            this.cmdLog.Size = new Size(116, 20);
+            this.cmdLog.TabIndex = 16;
+            this.cmdLog.Text = "Logfile / Press F12";
+            this.cmdLog.Value1 = null;
+            // 
+            // PictureBox3
+            // 
+            this.PictureBox3.Image = (Image)resources.GetObject("PictureBox3.Image");
+            this.PictureBox3.Location = new Point(8, 30);
+            this.PictureBox3.Name = "PictureBox3";
+            this.PictureBox3.Size = new Size(547, 175);
+            this.PictureBox3.TabIndex = 15;
+            this.PictureBox3.TabStop = false;
+            // 
+            // groupboxMode
+            // 
+            this.groupboxMode.Controls.Add(this.btnNOXVM);
+            this.groupboxMode.Controls.Add(this.btnXVM);
+            this.groupboxMode.Controls.Add(this.NsSeperator5);
+            this.groupboxMode.DrawSeperator = false;
+            this.groupboxMode.Location = new Point(14, 447);
+            this.groupboxMode.Name = "groupboxMode";
+            this.groupboxMode.Size = new Size(536, 100);
+            this.groupboxMode.SubTitle = "Wähle die passende Methode...";
+            this.groupboxMode.TabIndex = 14;
+            this.groupboxMode.Title = "Installations Modus";
+            // 
+            // btnNOXVM
+            // 
+            this.btnNOXVM.Checked = false;
+            this.btnNOXVM.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.btnNOXVM.Location = new Point(7, 75);
+            this.btnNOXVM.Name = "btnNOXVM";
+            this.btnNOXVM.Size = new Size(522, 23);
+            this.btnNOXVM.TabIndex = 12;
+            this.btnNOXVM.Text = "Ich möchte BriviTia ohne das XVM Paket installieren. Dies steigert die FPS für schwächere PCs.";
+            // 
+            // btnXVM
+            // 
+            this.btnXVM.Checked = true;
+            this.btnXVM.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.btnXVM.Location = new Point(7, 51);
+            this.btnXVM.Name = "btnXVM";
+            this.btnXVM.Size = new Size(520, 23);
+            this.btnXVM.TabIndex = 11;
+            this.btnXVM.Text = "Ich möchte BriviTia im vollen Umfang inklusive XVM nutzen. Erfordert einen guten Computer.";
+            // 
+            // NsSeperator5
+            // 
+            this.NsSeperator5.Location = new Point(4, 37);
+            this.NsSeperator5.Name = "NsSeperator5";
+            this.NsSeperator5.Size = new Size(530, 8);
+            this.NsSeperator5.TabIndex = 10;
+            this.NsSeperator5.Text = "NsSeperator5";
+            // 
+            // NsGroupBox1
+            // 
+            this.NsGroupBox1.Controls.Add(this.NsLabel10);
+            this.NsGroupBox1.Controls.Add(this.NsLabel9);
+            this.NsGroupBox1.Controls.Add(this.NsLabel8);
+            this.NsGroupBox1.Controls.Add(this.PictureBox2);
+            this.NsGroupBox1.DrawSeperator = false;
+            this.NsGroupBox1.Font = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.NsGroupBox1.Location = new Point(14, 762);
+            this.NsGroupBox1.Name = "NsGroupBox1";
+            this.NsGroupBox1.Size = new Size(536, 130);
+            this.NsGroupBox1.SubTitle = "";
+            this.NsGroupBox1.TabIndex = 8;
+            this.NsGroupBox1.Text = "NsGroupBox1";
+            this.NsGroupBox1.Title = "Pissed off by Wargaming? ... Did you ever try Armored Warfare...?";
+            // 
+            // NsLabel10
+            // 
+            this.NsLabel10.Font = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.NsLabel10.Location = new Point(7, 89);
+            this.NsLabel10.Name = "NsLabel10";
+            this.NsLabel10.Size = new Size(182, 23);
+            this.NsLabel10.TabIndex = 3;
+            this.NsLabel10.Text = "NsLabel10";
+            this.NsLabel10.Value1 = "3. Enjoy a balanced PvP game!";
+            this.NsLabel10.Value2 = "";
+            // 
+            // NsLabel9
+            // 
+            this.NsLabel9.Font = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.NsLabel9.Location = new Point(7, 60);
+            this.NsLabel9.Name = "NsLabel9";
+            this.NsLabel9.Size = new Size(182, 23);
+            this.NsLabel9.TabIndex = 2;
+            this.NsLabel9.Text = "NsLabel9";
+            this.NsLabel9.Value1 = "2. Learn the game by playing PvE.";
+            this.NsLabel9.Value2 = "";
+            // 
+            // NsLabel8
+            // 
+            this.NsLabel8.Font = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.NsLabel8.Location = new Point(7, 31);
+            this.NsLabel8.Name = "NsLabel8";
+            this.NsLabel8.Size = new Size(182, 23);
+            this.NsLabel8.TabIndex = 1;
+            this.NsLabel8.Text = "NsLabel8";
+            this.NsLabel8.Value1 = "1. Register by clicking the banner.";
+            this.NsLabel8.Value2 = "";
+            // 
+            // PictureBox2
+            // 
+            this.PictureBox2.Image = (Image)resources.GetObject("PictureBox2.Image");
+            this.PictureBox2.Location = new Point(207, 31);
+            this.PictureBox2.Name = "PictureBox2";
+            this.PictureBox2.Size = new Size(320, 88);
+            this.PictureBox2.TabIndex = 0;
+            this.PictureBox2.TabStop = false;
+            // 
+            // grpBoxWorldOfTanks
+            // 
+            this.grpBoxWorldOfTanks.Controls.Add(this.cmdOpenCustomFolder);
+            this.grpBoxWorldOfTanks.Controls.Add(this.lblServerVersion);
+            this.grpBoxWorldOfTanks.Controls.Add(this.NsLabel11);
+            this.grpBoxWorldOfTanks.Controls.Add(this.comboInstalls);
+            this.grpBoxWorldOfTanks.Controls.Add(this.cmdRestore);
+            this.grpBoxWorldOfTanks.Controls.Add(this.NsSeperator3);
+            this.grpBoxWorldOfTanks.Controls.Add(this.chkDeletePython);
+            this.grpBoxWorldOfTanks.Controls.Add(this.chkBackupBriviTia);
+            this.grpBoxWorldOfTanks.Controls.Add(this.chkwotcache);
+            this.grpBoxWorldOfTanks.Controls.Add(this.chkcleaninstall);
+            this.grpBoxWorldOfTanks.Controls.Add(this.labelVER);
+            this.grpBoxWorldOfTanks.Controls.Add(this.NsSeperator4);
+            this.grpBoxWorldOfTanks.DrawSeperator = false;
+            this.grpBoxWorldOfTanks.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.grpBoxWorldOfTanks.Location = new Point(14, 293);
+            this.grpBoxWorldOfTanks.Name = "grpBoxWorldOfTanks";
+            this.grpBoxWorldOfTanks.Size = new Size(536, 148);
+            this.grpBoxWorldOfTanks.SubTitle = "Wähle deinen World of Tanks Ordner";
+            this.grpBoxWorldOfTanks.TabIndex = 7;
+            this.grpBoxWorldOfTanks.Title = "Gefundene World of Tanks Installationen";
+            // 
+            // cmdOpenCustomFolder
+            // 
+            this.cmdOpenCustomFolder.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.cmdOpenCustomFolder.Location = new Point(497, 49);
+            this.cmdOpenCustomFolder.Name = "cmdOpenCustomFolder";
+            this.cmdOpenCustomFolder.Size = new Size(32, 23);
+            this.cmdOpenCustomFolder.TabIndex = 24;
+            this.cmdOpenCustomFolder.Text = ". . .";
+            this.cmdOpenCustomFolder.Value1 = null;
+            // 
+            // lblServerVersion
+            // 
+            this.lblServerVersion.Font = new Font("Segoe UI Semibold", 9.0f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.lblServerVersion.ForeColor = Color.FromArgb(255, 128, 0);
+            this.lblServerVersion.Location = new Point(433, 8);
+            this.lblServerVersion.Name = "lblServerVersion";
+            this.lblServerVersion.Size = new Size(93, 23);
+            this.lblServerVersion.TabIndex = 23;
+            this.lblServerVersion.Text = "lblServerVersion";
+            this.lblServerVersion.Value1 = "";
+            this.lblServerVersion.Value2 = "";
+            // 
+            // NsLabel11
+            // 
+            this.NsLabel11.Font = new Font("Segoe UI", 9.0f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.NsLabel11.Location = new Point(329, 8);
+            this.NsLabel11.Name = "NsLabel11";
+            this.NsLabel11.Size = new Size(107, 23);
+            this.NsLabel11.TabIndex = 22;
+            this.NsLabel11.Text = "NsLabel11";
+            this.NsLabel11.Value1 = "SERVER";
+            this.NsLabel11.Value2 = "VERSION:";
+            // 
+            // comboInstalls
+            // 
+            this.comboInstalls.BackColor = Color.FromArgb(50, 50, 50);
+            this.comboInstalls.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.comboInstalls.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboInstalls.ForeColor = Color.FromArgb(235, 235, 235);
+            this.comboInstalls.FormattingEnabled = true;
+            this.comboInstalls.Location = new Point(4, 49);
+            this.comboInstalls.Name = "comboInstalls";
+            this.comboInstalls.Size = new Size(486, 23);
+            this.comboInstalls.TabIndex = 21;
+            // 
+            // cmdRestore
+            // 
+            this.cmdRestore.Location = new Point(504, 89);
+            this.cmdRestore.Name = "cmdRestore";
+            this.cmdRestore.Size = new Size(21, 21);
+            this.cmdRestore.TabIndex = 19;
+            this.cmdRestore.Text = "R";
+            this.cmdRestore.Value1 = null;
+            this.cmdRestore.Visible = false;
+            // 
+            // NsSeperator3
+            // 
+            this.NsSeperator3.Location = new Point(3, 76);
+            this.NsSeperator3.Name = "NsSeperator3";
+            this.NsSeperator3.Size = new Size(530, 8);
+            this.NsSeperator3.TabIndex = 18;
+            this.NsSeperator3.Text = "NsSeperator3";
+            // 
+            // chkDeletePython
+            // 
+            this.chkDeletePython.Checked = false;
+            this.chkDeletePython.Location = new Point(253, 116);
+            this.chkDeletePython.Name = "chkDeletePython";
+            this.chkDeletePython.Size = new Size(251, 23);
+            this.chkDeletePython.TabIndex = 17;
+            this.chkDeletePython.Text = "Lösche alte python.log Dateien (Fehlerlogs)";
+            this.chkDeletePython.Value1 = null;
+            // 
+            // chkBackupBriviTia
+            // 
+            this.chkBackupBriviTia.Checked = false;
+            this.chkBackupBriviTia.Location = new Point(253, 88);
+            this.chkBackupBriviTia.Name = "chkBackupBriviTia";
+            this.chkBackupBriviTia.Size = new Size(251, 23);
+            this.chkBackupBriviTia.TabIndex = 16;
+            this.chkBackupBriviTia.Text = "Sicherung der aktuellen BriviTia Installation";
+            this.chkBackupBriviTia.Value1 = null;
+            // 
+            // chkwotcache
+            // 
+            this.chkwotcache.Checked = false;
+            this.chkwotcache.Location = new Point(9, 117);
+            this.chkwotcache.Name = "chkwotcache";
+            this.chkwotcache.Size = new Size(180, 23);
+            this.chkwotcache.TabIndex = 15;
+            this.chkwotcache.Text = "Lösche World of Tanks Cache";
+            this.chkwotcache.Value1 = null;
+            // 
+            // chkcleaninstall
+            // 
+            this.chkcleaninstall.Checked = false;
+            this.chkcleaninstall.Location = new Point(9, 88);
+            this.chkcleaninstall.Name = "chkcleaninstall";
+            this.chkcleaninstall.Size = new Size(180, 23);
+            this.chkcleaninstall.TabIndex = 14;
+            this.chkcleaninstall.Text = "Saubere Installation";
+            this.chkcleaninstall.Value1 = null;
+            // 
+            // labelVER
+            // 
+            this.labelVER.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVER.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.labelVER.Location = new Point(384, 46);
+            this.labelVER.Name = "labelVER";
+            this.labelVER.Size = new Size(141, 26);
+            this.labelVER.TabIndex = 13;
+            this.labelVER.Value1 = "";
+            this.labelVER.Value2 = "";
+            // 
+            // NsSeperator4
+            // 
+            this.NsSeperator4.Location = new Point(2, 35);
+            this.NsSeperator4.Name = "NsSeperator4";
+            this.NsSeperator4.Size = new Size(530, 8);
+            this.NsSeperator4.TabIndex = 9;
+            this.NsSeperator4.Text = "NsSeperator4";
+            // 
+            // NsGroupBox5
+            // 
+            this.NsGroupBox5.Controls.Add(this.NsSeperator1);
+            this.NsGroupBox5.DrawSeperator = false;
+            this.NsGroupBox5.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsGroupBox5.Location = new Point(622, 107);
+            this.NsGroupBox5.Name = "NsGroupBox5";
+            this.NsGroupBox5.Size = new Size(536, 168);
+            this.NsGroupBox5.SubTitle = "Neue Spiele supergünstig? Schaut bei meinem Partner!";
+            this.NsGroupBox5.TabIndex = 6;
+            this.NsGroupBox5.Text = "NsGroupBox5";
+            this.NsGroupBox5.Title = "Instant Gaming";
+            // 
+            // NsSeperator1
+            // 
+            this.NsSeperator1.Location = new Point(3, 43);
+            this.NsSeperator1.Name = "NsSeperator1";
+            this.NsSeperator1.Size = new Size(530, 8);
+            this.NsSeperator1.TabIndex = 8;
+            this.NsSeperator1.Text = "NsSeperator1";
+            // 
+            // grpBoxLicense
+            // 
+            this.grpBoxLicense.Controls.Add(this.cmdRemove);
+            this.grpBoxLicense.Controls.Add(this.NsSeperator2);
+            this.grpBoxLicense.Controls.Add(this.chkLicense);
+            this.grpBoxLicense.Controls.Add(this.cmdGoForm2);
+            this.grpBoxLicense.Controls.Add(this.labelLicense);
+            this.grpBoxLicense.DrawSeperator = false;
+            this.grpBoxLicense.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.grpBoxLicense.Location = new Point(14, 553);
+            this.grpBoxLicense.Name = "grpBoxLicense";
+            this.grpBoxLicense.Size = new Size(536, 98);
+            this.grpBoxLicense.SubTitle = "";
+            this.grpBoxLicense.TabIndex = 5;
+            this.grpBoxLicense.Text = "NsGroupBox4";
+            this.grpBoxLicense.Title = "Lizenzvereinbarung";
+            // 
+            // cmdRemove
+            // 
+            this.cmdRemove.Font = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.cmdRemove.Location = new Point(415, 68);
+            this.cmdRemove.Name = "cmdRemove";
+            this.cmdRemove.Size = new Size(112, 23);
+            this.cmdRemove.TabIndex = 9;
+            this.cmdRemove.Text = "  Uninstall BriviTia";
+            this.cmdRemove.Value1 = null;
+            // 
+            // NsSeperator2
+            // 
+            this.NsSeperator2.Location = new Point(1, 54);
+            this.NsSeperator2.Name = "NsSeperator2";
+            this.NsSeperator2.Size = new Size(534, 8);
+            this.NsSeperator2.TabIndex = 7;
+            this.NsSeperator2.Text = "NsSeperator2";
+            // 
+            // chkLicense
+            // 
+            this.chkLicense.Checked = false;
+            this.chkLicense.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.chkLicense.Location = new Point(7, 68);
+            this.chkLicense.Name = "chkLicense";
+            this.chkLicense.Size = new Size(263, 23);
+            this.chkLicense.TabIndex = 6;
+            this.chkLicense.Text = "Ich stimme zu und möchte BriviTia installieren.";
+            this.chkLicense.Value1 = null;
+            // 
+            // cmdGoForm2
+            // 
+            this.cmdGoForm2.Font = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.cmdGoForm2.ForeColor = Color.White;
+            this.cmdGoForm2.Location = new Point(272, 68);
+            this.cmdGoForm2.Name = "cmdGoForm2";
+            this.cmdGoForm2.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            this.cmdGoForm2.Size = new Size(134, 23);
+            this.cmdGoForm2.TabIndex = 3;
+            this.cmdGoForm2.Text = "      Install BriviTia";
+            this.cmdGoForm2.Value1 = null;
+            // 
+            // labelLicense
+            // 
+            this.labelLicense.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.labelLicense.Location = new Point(7, 25);
+            this.labelLicense.Name = "labelLicense";
+            this.labelLicense.Size = new Size(528, 23);
+            this.labelLicense.TabIndex = 0;
+            this.labelLicense.Text = "NsLabel8";
+            this.labelLicense.Value1 = "BriviTia enthält keine Malware / Viren / Trojaner oder schädigt das Betriebssystem. ";
+            this.labelLicense.Value2 = "";
+            // 
+            // NsGroupBox3
+            // 
+            this.NsGroupBox3.Controls.Add(this.LinkLabel1);
+            this.NsGroupBox3.Controls.Add(this.NsLabel7);
+            this.NsGroupBox3.Controls.Add(this.NsLabel6);
+            this.NsGroupBox3.Controls.Add(this.NsLabel5);
+            this.NsGroupBox3.Controls.Add(this.NsLabel4);
+            this.NsGroupBox3.Controls.Add(this.NsLabel3);
+            this.NsGroupBox3.Controls.Add(this.NsLabel2);
+            this.NsGroupBox3.Controls.Add(this.NsLabel1);
+            this.NsGroupBox3.Controls.Add(this.PictureBox1);
+            this.NsGroupBox3.DrawSeperator = false;
+            this.NsGroupBox3.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsGroupBox3.Location = new Point(654, 327);
+            this.NsGroupBox3.Name = "NsGroupBox3";
+            this.NsGroupBox3.Size = new Size(536, 194);
+            this.NsGroupBox3.SubTitle = "For the smart people :)";
+            this.NsGroupBox3.TabIndex = 4;
+            this.NsGroupBox3.Text = "BriviTia";
+            this.NsGroupBox3.Title = "BriviTia";
+            // 
+            // LinkLabel1
+            // 
+            this.LinkLabel1.AutoSize = true;
+            this.LinkLabel1.Font = new Font("Segoe UI", 9.0f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.LinkLabel1.LinkColor = Color.Gray;
+            this.LinkLabel1.Location = new Point(271, 25);
+            this.LinkLabel1.Name = "LinkLabel1";
+            this.LinkLabel1.Size = new Size(179, 15);
+            this.LinkLabel1.TabIndex = 8;
+            this.LinkLabel1.TabStop = true;
+            this.LinkLabel1.Text = "Watch Maren on Twitch.TV";
+            this.LinkLabel1.VisitedLinkColor = Color.FromArgb(224, 224, 224);
+            // 
+            // NsLabel7
+            // 
+            this.NsLabel7.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsLabel7.Location = new Point(206, 159);
+            this.NsLabel7.Name = "NsLabel7";
+            this.NsLabel7.Size = new Size(317, 23);
+            this.NsLabel7.TabIndex = 7;
+            this.NsLabel7.Text = "NsLabel7";
+            this.NsLabel7.Value1 = "in battle!";
+            this.NsLabel7.Value2 = "";
+            // 
+            // NsLabel6
+            // 
+            this.NsLabel6.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsLabel6.Location = new Point(206, 140);
+            this.NsLabel6.Name = "NsLabel6";
+            this.NsLabel6.Size = new Size(317, 23);
+            this.NsLabel6.TabIndex = 6;
+            this.NsLabel6.Text = "NsLabel6";
+            this.NsLabel6.Value1 = "to play .Good luck and have fun guys and girls, and see you";
+            this.NsLabel6.Value2 = "";
+            // 
+            // NsLabel5
+            // 
+            this.NsLabel5.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsLabel5.Location = new Point(206, 120);
+            this.NsLabel5.Name = "NsLabel5";
+            this.NsLabel5.Size = new Size(317, 23);
+            this.NsLabel5.TabIndex = 5;
+            this.NsLabel5.Text = "NsLabel5";
+            this.NsLabel5.Value1 = "mods that make World of tanks more enjoyable and easier";
+            this.NsLabel5.Value2 = "";
+            // 
+            // NsLabel4
+            // 
+            this.NsLabel4.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsLabel4.Location = new Point(206, 102);
+            this.NsLabel4.Name = "NsLabel4";
+            this.NsLabel4.Size = new Size(317, 23);
+            this.NsLabel4.TabIndex = 4;
+            this.NsLabel4.Text = "NsLabel4";
+            this.NsLabel4.Value1 = "over one year ago and still appreciate the combination of";
+            this.NsLabel4.Value2 = "";
+            // 
+            // NsLabel3
+            // 
+            this.NsLabel3.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsLabel3.Location = new Point(206, 82);
+            this.NsLabel3.Name = "NsLabel3";
+            this.NsLabel3.Size = new Size(317, 23);
+            this.NsLabel3.TabIndex = 3;
+            this.NsLabel3.Text = "NsLabel3";
+            this.NsLabel3.Value1 = "cannot handle the \"vanilla\" game so i started using Brivitia";
+            this.NsLabel3.Value2 = "";
+            // 
+            // NsLabel2
+            // 
+            this.NsLabel2.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsLabel2.Location = new Point(206, 63);
+            this.NsLabel2.Name = "NsLabel2";
+            this.NsLabel2.Size = new Size(317, 23);
+            this.NsLabel2.TabIndex = 2;
+            this.NsLabel2.Text = "NsLabel2";
+            this.NsLabel2.Value1 = "from my twitch stream .I am one of the players who simply";
+            this.NsLabel2.Value2 = "";
+            // 
+            // NsLabel1
+            // 
+            this.NsLabel1.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.NsLabel1.Location = new Point(206, 43);
+            this.NsLabel1.Name = "NsLabel1";
+            this.NsLabel1.Size = new Size(317, 24);
+            this.NsLabel1.TabIndex = 1;
+            this.NsLabel1.Text = "NsLabel1";
+            this.NsLabel1.Value1 = "Hi everyone , im Maren and many of you might know me";
+            this.NsLabel1.Value2 = "";
+            // 
+            // PictureBox1
+            // 
+            this.PictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.PictureBox1.Image = (Image)resources.GetObject("PictureBox1.Image");
+            this.PictureBox1.Location = new Point(11, 43);
+            this.PictureBox1.Name = "PictureBox1";
+            this.PictureBox1.Size = new Size(171, 139);
+            this.PictureBox1.TabIndex = 0;
+            this.PictureBox1.TabStop = false;
+            // 
+            // grpBoxLanguage
+            // 
+            this.grpBoxLanguage.Controls.Add(this.comboLANG);
+            this.grpBoxLanguage.DrawSeperator = false;
+            this.grpBoxLanguage.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.grpBoxLanguage.Location = new Point(286, 211);
+            this.grpBoxLanguage.Name = "grpBoxLanguage";
+            this.grpBoxLanguage.Size = new Size(262, 74);
+            this.grpBoxLanguage.SubTitle = "Wähle die Installations Sprache aus...";
+            this.grpBoxLanguage.TabIndex = 2;
+            this.grpBoxLanguage.Text = "NsGroupBox2";
+            this.grpBoxLanguage.Title = "Language";
+            // 
+            // comboLANG
+            // 
+            this.comboLANG.BackColor = Color.FromArgb(50, 50, 50);
+            this.comboLANG.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.comboLANG.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboLANG.ForeColor = Color.FromArgb(235, 235, 235);
+            this.comboLANG.FormattingEnabled = true;
+            this.comboLANG.Location = new Point(5, 40);
+            this.comboLANG.Name = "comboLANG";
+            this.comboLANG.Size = new Size(237, 23);
+            this.comboLANG.TabIndex = 0;
+            // 
+            // grpBoxDownload
+            // 
+            this.grpBoxDownload.Controls.Add(this.comboDLserver);
+            this.grpBoxDownload.DrawSeperator = false;
+            this.grpBoxDownload.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.grpBoxDownload.Location = new Point(12, 211);
+            this.grpBoxDownload.Name = "grpBoxDownload";
+            this.grpBoxDownload.Size = new Size(262, 74);
+            this.grpBoxDownload.SubTitle = "Wähle einen Download Server...";
+            this.grpBoxDownload.TabIndex = 1;
+            this.grpBoxDownload.Text = "NsGroupBox1";
+            this.grpBoxDownload.Title = "Download Location";
+            // 
+            // comboDLserver
+            // 
+            this.comboDLserver.BackColor = Color.FromArgb(50, 50, 50);
+            this.comboDLserver.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.comboDLserver.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboDLserver.ForeColor = Color.FromArgb(235, 235, 235);
+            this.comboDLserver.FormattingEnabled = true;
+            this.comboDLserver.Location = new Point(5, 40);
+            this.comboDLserver.Name = "comboDLserver";
+            this.comboDLserver.Size = new Size(237, 23);
+            this.comboDLserver.TabIndex = 0;
+            // 
+            // cmdForm1Exit
+            // 
+            this.cmdForm1Exit.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
+            this.cmdForm1Exit.ControlButton = NSControlButton.Button.Close;
+            this.cmdForm1Exit.Location = new Point(532, 3);
+            this.cmdForm1Exit.Margin = new System.Windows.Forms.Padding(0);
+            this.cmdForm1Exit.MaximumSize = new Size(18, 20);
+            this.cmdForm1Exit.MinimumSize = new Size(18, 20);
+            this.cmdForm1Exit.Name = "cmdForm1Exit";
+            this.cmdForm1Exit.Size = new Size(18, 20);
+            this.cmdForm1Exit.TabIndex = 0;
+            this.cmdForm1Exit.Text = "NsControlButton1";
+            // 
+            // Form1
+            // 
+            this.AutoScaleDimensions = new SizeF(6.0f, 13.0f);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new Size(559, 659);
+            this.Controls.Add(this.NsTheme1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Icon = (Icon)resources.GetObject("$this.Icon");
+            this.Name = "Form1";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "BriviTia";
+            NsTheme1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)PictureBox3).EndInit();
+            groupboxMode.ResumeLayout(false);
+            NsGroupBox1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)PictureBox2).EndInit();
+            grpBoxWorldOfTanks.ResumeLayout(false);
+            NsGroupBox5.ResumeLayout(false);
+            grpBoxLicense.ResumeLayout(false);
+            NsGroupBox3.ResumeLayout(false);
+            NsGroupBox3.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)PictureBox1).EndInit();
+            grpBoxLanguage.ResumeLayout(false);
+            grpBoxDownload.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
-        catch (Exception ex)
-        {
-          ProjectData.SetProjectError(ex);
-          Interaction.MsgBox("Error while writing brivitia.xml file. Please contact support at discord!", MsgBoxStyle.Critical, "Error");
-          ProjectData.ClearProjectError();
-        }
-        if (System.IO.File.Exists(Form1.pathString + "\\BriviTia\\brivitia.xml"))
-        {
-          using (System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(Form1.pathString + "\\BriviTia\\brivitia.xml"))
-          {
-            xmlReader.DtdProcessing = System.Xml.DtdProcessing.Ignore;
-            xmlReader.XmlResolver = null;
-            while (xmlReader.Read())
-            {
-              if (xmlReader.NodeType == System.Xml.XmlNodeType.Element)
-              {
-                if (Operators.CompareString(xmlReader.Name, "installer", false) == 0)
-                  Form1.installerVER_STR = xmlReader.ReadInnerXml().ToString();
-                if (Operators.CompareString(xmlReader.Name, "brivitia", false) == 0)
-                  Form1.brivitiaVER = xmlReader.ReadInnerXml().ToString();
-              }
-            }
-            this.lblServerVersion.Value1 = Form1.brivitiaVER;
-          }
-        }
-      }
-      string str2;
-      using (WebClient webClient = new WebClient())
-      {
-        webClient.Encoding = System.Text.Encoding.UTF8;
-        str2 = webClient.DownloadString(Backend.Url("https://downloads.example/brivitia/language/" + Form1.currentLanguage + ".xml"));
-      }
-      System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\lang\\" + Form1.currentLanguage + ".xml", str2);
-      multiLanguage.ReadLanguage(Form1.pathString + "\\BriviTia\\lang\\" + Form1.currentLanguage + ".xml");
-      if (System.IO.File.Exists(Application.StartupPath + "\\profile.xml"))
-      {
-        this.ReadBriviTiaConfig(Application.StartupPath + "\\profile.xml");
-        MyProject.Forms.frmLOG.AddLine("[Info] Reading BriviTia configuration from startup path.");
-      }
-      else
-      {
-        if (System.IO.File.Exists(Form1.appData + "\\BriviTia\\profile.xml"))
-        {
-          System.IO.File.Copy(Form1.appData + "\\BriviTia\\profile.xml", Form1.pathString + "\\BriviTia\\profile.xml", true);
-          MyProject.Forms.frmLOG.AddLine("[Info] profile.xml migrated into game folder.");
-        }
-        this.ReadBriviTiaConfig(Form1.pathString + "\\BriviTia\\profile.xml");
-        MyProject.Forms.frmLOG.AddLine("[Info] Successfully loaded BriviTia configuration from game root.");
-      }
     }
-
-    private void Form1_Load(object sender, EventArgs e)
-    {
-      this.Opacity = 0.0;
-      this.ShowInTaskbar = false;
-      MyProject.Forms.frmLOG.Activate();
-      MyProject.Forms.frmLOG.Hide();
-      this.CreateComboBoxContent();
-    }
-
-    private string GetArgumentValue(string[] args, string key)
-    {
-      foreach (string str in args)
-      {
-        if (str.ToLower().StartsWith("--" + key.ToLower() + "="))
-          return str.Substring(key.Length + 3).Trim(new char[1]
-          {
-            '"'
-          });
-      }
-      return "";
-    }
-
-    private void cmdRestore_Click(object sender, EventArgs e)
-    {
-      switch (MessageBox.Show(multiLanguage.MsgBoxRecovery_Body, multiLanguage.MsgBoxRecovery_Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
-      {
-        case DialogResult.Yes:
-          this.cleanInstall();
-          try
-          {
-            this.CopyDirectory(Form1.pathString + "\\BriviTia\\backup\\mods", Form1.pathString + "\\mods");
-            this.CopyDirectory(Form1.pathString + "\\BriviTia\\backup\\res_mods", Form1.pathString + "\\res_mods");
-          }
-          catch (Exception ex)
-          {
-            ProjectData.SetProjectError(ex);
-            Interaction.MsgBox("Error while restoring the backup: " + ex.Message, MsgBoxStyle.Critical, "Error");
-            ProjectData.ClearProjectError();
-            return;
-          }
-          Interaction.MsgBox(multiLanguage.MsgBoxRecovery_Completed, MsgBoxStyle.Information, "BriviTia");
-          Application.Exit();
-          break;
-        case DialogResult.No:
-          break;
-      }
-    }
-
-    private void DownloadMusic()
-    {
-      string address = Backend.Url("https://downloads.example/brivitia/dependency/music.zip");
-      string str1 = Form1.pathString + "\\BriviTia\\music\\music.zip";
-      string destinationDirectoryName = Form1.pathString + "\\BriviTia\\music";
-      try
-      {
-        using (WebClient webClient = new WebClient())
-        {
-          webClient.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (Windows NT 10.0; Win64; x64)";
-          webClient.Headers[HttpRequestHeader.Accept] = "*/*";
-          webClient.Headers[HttpRequestHeader.Referer] = "https://www.google.com/";
-          MyProject.Forms.frmLOG.AddLine("[Info] Downloading music.zip file.");
-          webClient.DownloadFile(address, str1);
-        }
-        MyProject.Forms.frmLOG.AddLine("[Info] Extracting music.zip file.");
-        MyProject.Forms.frmLOG.AddLine("[Path] " + destinationDirectoryName);
-        using (ZipArchive zipArchive = ZipFile.OpenRead(str1))
-        {
-          foreach (ZipArchiveEntry entry in zipArchive.Entries)
-          {
-            if (string.IsNullOrEmpty(entry.Name))
-              continue;
-            string path = System.IO.Path.GetFullPath(System.IO.Path.Combine(destinationDirectoryName, entry.FullName));
-            string basePath = System.IO.Path.GetFullPath(destinationDirectoryName).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar.ToString();
-            if (!path.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
-            {
-              MyProject.Forms.frmLOG.AddLine("[Warn] Skipping suspicious entry: " + entry.FullName);
-              continue;
-            }
-            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
-            if (System.IO.File.Exists(path))
-              System.IO.File.Delete(path);
-            ZipFileExtensions.ExtractToFile(entry, path);
-          }
-        }
-        MyProject.Forms.frmLOG.AddLine("[Info] music.zip successfully extracted.");
-        System.IO.File.Delete(str1);
-        MyProject.Forms.frmLOG.AddLine("[Info] music.zip successfully deleted.");
-      }
-      catch (Exception ex)
-      {
-        ProjectData.SetProjectError(ex);
-        Exception exception = ex;
-        MyProject.Forms.frmLOG.AddLine("[Error] Extraction error: " + exception.Message);
-        ProjectData.ClearProjectError();
-      }
-    }
-
-    private bool DownloadBassDll()
-    {
-      bool flag;
-      string address = Backend.Url("https://downloads.example/brivitia/dependency/bass.zip");
-      string path = System.IO.Path.Combine(Form1.pathString, "BriviTia");
-      string str = System.IO.Path.Combine(path, "bass.zip");
-      try
-      {
-        if (!System.IO.Directory.Exists(path))
-          System.IO.Directory.CreateDirectory(path);
-        using (WebClient webClient = new WebClient())
-        {
-          webClient.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (Windows NT 10.0; Win64; x64)";
-          webClient.Headers[HttpRequestHeader.Accept] = "*/*";
-          webClient.Headers[HttpRequestHeader.Referer] = "https://www.google.com/";
-          MyProject.Forms.frmLOG.AddLine("[Info] Downloading bass.zip ...");
-          webClient.DownloadFile(address, str);
-        }
-        MyProject.Forms.frmLOG.AddLine("[Info] Extracting bass.zip ...");
-        using (ZipArchive zipArchive = ZipFile.OpenRead(str))
-        {
-          foreach (ZipArchiveEntry entry in zipArchive.Entries)
-          {
-            if (string.IsNullOrEmpty(entry.Name))
-              continue;
-            string path1 = System.IO.Path.Combine(path, entry.FullName);
-            string fullPath = System.IO.Path.GetFullPath(path1);
-            string str1 = System.IO.Path.GetFullPath(path) + System.IO.Path.DirectorySeparatorChar.ToString();
-            if (!fullPath.StartsWith(str1, StringComparison.OrdinalIgnoreCase))
-              MyProject.Forms.frmLOG.AddLine("[Warn] Skipping suspicious entry: " + entry.FullName);
-            else
-            {
-              System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(fullPath));
-              if (System.IO.File.Exists(fullPath))
-                System.IO.File.Delete(fullPath);
-              ZipFileExtensions.ExtractToFile(entry, fullPath);
-            }
-          }
-        }
-        try
-        {
-          System.IO.File.Delete(str);
-          MyProject.Forms.frmLOG.AddLine("[Info] Deleted bass.zip.");
-        }
-        catch (Exception ex)
-        {
-          ProjectData.SetProjectError(ex);
-          ProjectData.ClearProjectError();
-        }
-        string str2 = System.IO.Path.Combine(path, "bass.dll");
-        if (System.IO.File.Exists(str2))
-        {
-          MyProject.Forms.frmLOG.AddLine("[Info] bass.dll ready at: " + str2);
-          flag = true;
-        }
-        else
-        {
-          MyProject.Forms.frmLOG.AddLine("[Error] bass.dll not found after extraction.");
-          flag = false;
-        }
-      }
-      catch (Exception ex)
-      {
-        ProjectData.SetProjectError(ex);
-        Exception exception = ex;
-        MyProject.Forms.frmLOG.AddLine("[Error] Download/Extract failed: " + exception.Message);
-        flag = false;
-        ProjectData.ClearProjectError();
-      }
-      return flag;
-    }
-
-    private StreamReader OpenSharedStreamReader(string filePath)
-    {
-      FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-      return new StreamReader(stream);
-    }
-
-    private string[] ReadAllLinesShared(string filePath)
-    {
-      using (StreamReader sharedStreamReader = this.OpenSharedStreamReader(filePath))
-      {
-        string end = sharedStreamReader.ReadToEnd();
-        return end.Replace("\r\n", "\n").Split('\n');
-      }
-    }
-
-    private bool TryReadWotWorkingDirFromPreferences(string preferencesPath, ref string wotWorkingDir)
-    {
-      wotWorkingDir = "";
-      if (!System.IO.File.Exists(preferencesPath))
-        return false;
-      try
-      {
-        System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
-        xmlDocument.Load(preferencesPath);
-        System.Xml.XmlNode singleNode = xmlDocument.SelectSingleNode("//games_manager/selectedGames/WOT");
-        if (singleNode != null)
-        {
-          string innerText = singleNode.InnerText;
-          if (!string.IsNullOrWhiteSpace(innerText))
-          {
-            wotWorkingDir = innerText.Trim();
-            return true;
-          }
-        }
-      }
-      catch (Exception ex)
-      {
-        ProjectData.SetProjectError(ex);
-        Exception exception = ex;
-        MyProject.Forms.frmLOG.AddLine("[Error] Failed to read preferences.xml: " + exception.Message);
-        ProjectData.ClearProjectError();
-      }
-      return false;
-    }
-
-    private System.Xml.XmlReader OpenSharedXmlReader(string filePath)
-    {
-      FileStream input = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-      System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings()
-      {
-        IgnoreComments = true,
-        IgnoreWhitespace = true,
-        CloseInput = true
-      };
-      return System.Xml.XmlReader.Create(input, settings);
-    }
-  }
 }
