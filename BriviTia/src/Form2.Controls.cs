@@ -37,23 +37,22 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                // The delegate is built once and used for both removal and addition. Removal
+                // Each -= and += builds its own delegate from the method group. Removal
                 // matches by target and method, so it unhooks the handler that an earlier call of
                 // this setter added.
-                EventHandler obj = NsControlButton1_Click;
                 // Detach from the control being replaced before the field changes. Otherwise the
                 // old button would keep raising NsControlButton1_Click after it is swapped out.
                 NSControlButton temp = _NsControlButton1;
                 // The field is null before the first assignment and after null is assigned, and
                 // the check skips the unhook in both cases.
-                if (temp is object) temp.Click -= obj;
+                if (temp is object) temp.Click -= NsControlButton1_Click;
                 // Storing the same button again does no harm. It is unhooked first and hooked
                 // again, so it ends with exactly one Click subscription, not two.
                 _NsControlButton1 = value;
                 temp = _NsControlButton1;
                 // After null is assigned no control is wired, so the handler only runs for the
                 // control currently stored here.
-                if (temp is object) temp.Click += obj;
+                if (temp is object) temp.Click += NsControlButton1_Click;
             }
         }
 
@@ -72,13 +71,11 @@ namespace BriviTia
             {
                 // Enter and leave handlers are swapped as a pair, so a control set through this
                 // setter never keeps one without the other.
-                EventHandler obj = comboCrosshair_MouseEnter;
-                EventHandler val2 = comboCrosshair_MouseLeave;
                 NSComboBox temp = _comboCrosshair;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= comboCrosshair_MouseEnter;
+                    temp.MouseLeave -= comboCrosshair_MouseLeave;
                 }
 
                 // The field changes only after both handlers are off the old control and before
@@ -87,8 +84,8 @@ namespace BriviTia
                 temp = _comboCrosshair;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += comboCrosshair_MouseEnter;
+                    temp.MouseLeave += comboCrosshair_MouseLeave;
                 }
             }
         }
@@ -101,21 +98,19 @@ namespace BriviTia
             set
             {
                 // This uses the same paired swap as comboCrosshair, here for the hangar list.
-                EventHandler obj = comboHANGAR_MouseEnter;
-                EventHandler val2 = comboHANGAR_MouseLeave;
                 NSComboBox temp = _comboHANGAR;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= comboHANGAR_MouseEnter;
+                    temp.MouseLeave -= comboHANGAR_MouseLeave;
                 }
 
                 _comboHANGAR = value;
                 temp = _comboHANGAR;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += comboHANGAR_MouseEnter;
+                    temp.MouseLeave += comboHANGAR_MouseLeave;
                 }
             }
         }
@@ -129,12 +124,11 @@ namespace BriviTia
             {
                 // Only Click is wired for this button, with the same unhook, store and hook order
                 // as NsControlButton1.
-                EventHandler obj = cmdGoForm5_Click;
                 NSButton temp = _cmdGoForm5;
-                if (temp is object) temp.Click -= obj;
+                if (temp is object) temp.Click -= cmdGoForm5_Click;
                 _cmdGoForm5 = value;
                 temp = _cmdGoForm5;
-                if (temp is object) temp.Click += obj;
+                if (temp is object) temp.Click += cmdGoForm5_Click;
             }
         }
 
@@ -147,21 +141,19 @@ namespace BriviTia
             {
                 // Each cmd setter with a body repeats the comboCrosshair pattern with its own
                 // MouseEnter and MouseLeave handlers.
-                EventHandler obj = cmdBattlehits_MouseEnter;
-                EventHandler val2 = cmdBattlehits_MouseLeave;
                 NSButton temp = _cmdBattlehits;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdBattlehits_MouseEnter;
+                    temp.MouseLeave -= cmdBattlehits_MouseLeave;
                 }
 
                 _cmdBattlehits = value;
                 temp = _cmdBattlehits;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdBattlehits_MouseEnter;
+                    temp.MouseLeave += cmdBattlehits_MouseLeave;
                 }
             }
         }
@@ -173,21 +165,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdSpotted_MouseEnter;
-                EventHandler val2 = cmdSpotted_MouseLeave;
                 NSButton temp = _cmdSpotted;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdSpotted_MouseEnter;
+                    temp.MouseLeave -= cmdSpotted_MouseLeave;
                 }
 
                 _cmdSpotted = value;
                 temp = _cmdSpotted;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdSpotted_MouseEnter;
+                    temp.MouseLeave += cmdSpotted_MouseLeave;
                 }
             }
         }
@@ -203,21 +193,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdARTYLOG_MouseEnter;
-                EventHandler val2 = cmdARTYLOG_MouseLeave;
                 NSButton temp = _cmdARTYLOG;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdARTYLOG_MouseEnter;
+                    temp.MouseLeave -= cmdARTYLOG_MouseLeave;
                 }
 
                 _cmdARTYLOG = value;
                 temp = _cmdARTYLOG;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdARTYLOG_MouseEnter;
+                    temp.MouseLeave += cmdARTYLOG_MouseLeave;
                 }
             }
         }
@@ -233,21 +221,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdDarkMode_MouseEnter;
-                EventHandler val2 = cmdDarkMode_MouseLeave;
                 NSButton temp = _cmdDarkMode;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdDarkMode_MouseEnter;
+                    temp.MouseLeave -= cmdDarkMode_MouseLeave;
                 }
 
                 _cmdDarkMode = value;
                 temp = _cmdDarkMode;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdDarkMode_MouseEnter;
+                    temp.MouseLeave += cmdDarkMode_MouseLeave;
                 }
             }
         }
@@ -263,21 +249,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdcrew_MouseEnter;
-                EventHandler val2 = cmdcrew_MouseLeave;
                 NSButton temp = _cmdcrew;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdcrew_MouseEnter;
+                    temp.MouseLeave -= cmdcrew_MouseLeave;
                 }
 
                 _cmdcrew = value;
                 temp = _cmdcrew;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdcrew_MouseEnter;
+                    temp.MouseLeave += cmdcrew_MouseLeave;
                 }
             }
         }
@@ -293,21 +277,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdMARKS_MouseEnter;
-                EventHandler val2 = cmdMARKS_MouseLeave;
                 NSButton temp = _cmdMARKS;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdMARKS_MouseEnter;
+                    temp.MouseLeave -= cmdMARKS_MouseLeave;
                 }
 
                 _cmdMARKS = value;
                 temp = _cmdMARKS;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdMARKS_MouseEnter;
+                    temp.MouseLeave += cmdMARKS_MouseLeave;
                 }
             }
         }
@@ -335,21 +317,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdMEDALS_MouseEnter;
-                EventHandler val2 = cmdMEDALS_MouseLeave;
                 NSButton temp = _cmdMEDALS;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdMEDALS_MouseEnter;
+                    temp.MouseLeave -= cmdMEDALS_MouseLeave;
                 }
 
                 _cmdMEDALS = value;
                 temp = _cmdMEDALS;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdMEDALS_MouseEnter;
+                    temp.MouseLeave += cmdMEDALS_MouseLeave;
                 }
             }
         }
@@ -363,21 +343,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdBRS_MouseEnter;
-                EventHandler val2 = cmdBRS_MouseLeave;
                 NSButton temp = _cmdBRS;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdBRS_MouseEnter;
+                    temp.MouseLeave -= cmdBRS_MouseLeave;
                 }
 
                 _cmdBRS = value;
                 temp = _cmdBRS;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdBRS_MouseEnter;
+                    temp.MouseLeave += cmdBRS_MouseLeave;
                 }
             }
         }
@@ -395,21 +373,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdfriendmarker_MouseEnter;
-                EventHandler val2 = cmdfriendmarker_MouseLeave;
                 NSButton temp = _cmdfriendmarker;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdfriendmarker_MouseEnter;
+                    temp.MouseLeave -= cmdfriendmarker_MouseLeave;
                 }
 
                 _cmdfriendmarker = value;
                 temp = _cmdfriendmarker;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdfriendmarker_MouseEnter;
+                    temp.MouseLeave += cmdfriendmarker_MouseLeave;
                 }
             }
         }
@@ -423,21 +399,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdspotindicator_MouseEnter;
-                EventHandler val2 = cmdspotindicator_MouseLeave;
                 NSButton temp = _cmdspotindicator;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdspotindicator_MouseEnter;
+                    temp.MouseLeave -= cmdspotindicator_MouseLeave;
                 }
 
                 _cmdspotindicator = value;
                 temp = _cmdspotindicator;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdspotindicator_MouseEnter;
+                    temp.MouseLeave += cmdspotindicator_MouseLeave;
                 }
             }
         }
@@ -453,21 +427,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdREPLAY_MouseEnter;
-                EventHandler val2 = cmdREPLAY_MouseLeave;
                 NSButton temp = _cmdREPLAY;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdREPLAY_MouseEnter;
+                    temp.MouseLeave -= cmdREPLAY_MouseLeave;
                 }
 
                 _cmdREPLAY = value;
                 temp = _cmdREPLAY;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdREPLAY_MouseEnter;
+                    temp.MouseLeave += cmdREPLAY_MouseLeave;
                 }
             }
         }
@@ -485,21 +457,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdSexy_MouseEnter;
-                EventHandler val2 = cmdSexy_MouseLeave;
                 NSButton temp = _cmdSexy;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdSexy_MouseEnter;
+                    temp.MouseLeave -= cmdSexy_MouseLeave;
                 }
 
                 _cmdSexy = value;
                 temp = _cmdSexy;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdSexy_MouseEnter;
+                    temp.MouseLeave += cmdSexy_MouseLeave;
                 }
             }
         }
@@ -515,21 +485,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdCamoRemover_MouseEnter;
-                EventHandler val2 = cmdCamoRemover_MouseLeave;
                 NSButton temp = _cmdCamoRemover;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdCamoRemover_MouseEnter;
+                    temp.MouseLeave -= cmdCamoRemover_MouseLeave;
                 }
 
                 _cmdCamoRemover = value;
                 temp = _cmdCamoRemover;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdCamoRemover_MouseEnter;
+                    temp.MouseLeave += cmdCamoRemover_MouseLeave;
                 }
             }
         }
@@ -543,21 +511,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdUT_MouseEnter;
-                EventHandler val2 = cmdUT_MouseLeave;
                 NSButton temp = _cmdUT;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdUT_MouseEnter;
+                    temp.MouseLeave -= cmdUT_MouseLeave;
                 }
 
                 _cmdUT = value;
                 temp = _cmdUT;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdUT_MouseEnter;
+                    temp.MouseLeave += cmdUT_MouseLeave;
                 }
             }
         }
@@ -577,21 +543,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = cmdAutoIgnore_MouseEnter;
-                EventHandler val2 = cmdAutoIgnore_MouseLeave;
                 NSButton temp = _cmdAutoIgnore;
                 if (temp is object)
                 {
-                    temp.MouseEnter -= obj;
-                    temp.MouseLeave -= val2;
+                    temp.MouseEnter -= cmdAutoIgnore_MouseEnter;
+                    temp.MouseLeave -= cmdAutoIgnore_MouseLeave;
                 }
 
                 _cmdAutoIgnore = value;
                 temp = _cmdAutoIgnore;
                 if (temp is object)
                 {
-                    temp.MouseEnter += obj;
-                    temp.MouseLeave += val2;
+                    temp.MouseEnter += cmdAutoIgnore_MouseEnter;
+                    temp.MouseLeave += cmdAutoIgnore_MouseLeave;
                 }
             }
         }
