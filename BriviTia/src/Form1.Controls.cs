@@ -37,16 +37,14 @@ namespace BriviTia
             {
                 // Both handlers are attached to the same Click event, so one click runs
                 // cmdForm1Exit_Click and then cmdForm1Exit_Click_1, in the order they were added.
-                EventHandler value2 = cmdForm1Exit_Click;
-                EventHandler value3 = cmdForm1Exit_Click_1;
                 var cmdForm1Exit = _cmdForm1Exit;
                 // Detach from the outgoing control first. Otherwise it would keep calling into
                 // this form, and putting the same control back would attach the handlers twice and
                 // fire them twice.
                 if (cmdForm1Exit != null)
                 {
-                    cmdForm1Exit.Click -= value2;
-                    cmdForm1Exit.Click -= value3;
+                    cmdForm1Exit.Click -= cmdForm1Exit_Click;
+                    cmdForm1Exit.Click -= cmdForm1Exit_Click_1;
                 }
                 // The field changes only after the old handlers are gone, so no control is ever
                 // subscribed while another holds the field.
@@ -55,8 +53,8 @@ namespace BriviTia
                 // Assigning null just detaches, and no new subscription is made.
                 if (cmdForm1Exit != null)
                 {
-                    cmdForm1Exit.Click += value2;
-                    cmdForm1Exit.Click += value3;
+                    cmdForm1Exit.Click += cmdForm1Exit_Click;
+                    cmdForm1Exit.Click += cmdForm1Exit_Click_1;
                 }
             }
         }
@@ -83,20 +81,18 @@ namespace BriviTia
             {
                 // Both the Click and SelectedIndexChanged handlers are moved together, so the
                 // language combo never has one event wired without the other.
-                EventHandler value2 = comboLANG_Click;
-                EventHandler value3 = comboLANG_SelectedIndexChanged;
                 var comboLANG = _comboLANG;
                 if (comboLANG != null)
                 {
-                    comboLANG.Click -= value2;
-                    comboLANG.SelectedIndexChanged -= value3;
+                    comboLANG.Click -= comboLANG_Click;
+                    comboLANG.SelectedIndexChanged -= comboLANG_SelectedIndexChanged;
                 }
                 _comboLANG = value;
                 comboLANG = _comboLANG;
                 if (comboLANG != null)
                 {
-                    comboLANG.Click += value2;
-                    comboLANG.SelectedIndexChanged += value3;
+                    comboLANG.Click += comboLANG_Click;
+                    comboLANG.SelectedIndexChanged += comboLANG_SelectedIndexChanged;
                 }
             }
         }
@@ -107,17 +103,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdGoForm2_Click;
                 var cmdGoForm = _cmdGoForm2;
                 if (cmdGoForm != null)
                 {
-                    cmdGoForm.Click -= value2;
+                    cmdGoForm.Click -= cmdGoForm2_Click;
                 }
                 _cmdGoForm2 = value;
                 cmdGoForm = _cmdGoForm2;
                 if (cmdGoForm != null)
                 {
-                    cmdGoForm.Click += value2;
+                    cmdGoForm.Click += cmdGoForm2_Click;
                 }
             }
         }
@@ -214,17 +209,16 @@ namespace BriviTia
             {
                 // CheckedChanged uses the control's own delegate type rather than EventHandler, so
                 // the handler must match that signature.
-                NSCheckBox.CheckedChangedEventHandler value2 = chkLicense_CheckedChanged;
                 var chkLicense = _chkLicense;
                 if (chkLicense != null)
                 {
-                    chkLicense.CheckedChanged -= value2;
+                    chkLicense.CheckedChanged -= chkLicense_CheckedChanged;
                 }
                 _chkLicense = value;
                 chkLicense = _chkLicense;
                 if (chkLicense != null)
                 {
-                    chkLicense.CheckedChanged += value2;
+                    chkLicense.CheckedChanged += chkLicense_CheckedChanged;
                 }
             }
         }
@@ -235,17 +229,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = comboDLserver_Click;
                 var comboDLserver = _comboDLserver;
                 if (comboDLserver != null)
                 {
-                    comboDLserver.Click -= value2;
+                    comboDLserver.Click -= comboDLserver_Click;
                 }
                 _comboDLserver = value;
                 comboDLserver = _comboDLserver;
                 if (comboDLserver != null)
                 {
-                    comboDLserver.Click += value2;
+                    comboDLserver.Click += comboDLserver_Click;
                 }
             }
         }
@@ -309,17 +302,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdRemove_Click;
                 var cmdRemove = _cmdRemove;
                 if (cmdRemove != null)
                 {
-                    cmdRemove.Click -= value2;
+                    cmdRemove.Click -= cmdRemove_Click;
                 }
                 _cmdRemove = value;
                 cmdRemove = _cmdRemove;
                 if (cmdRemove != null)
                 {
-                    cmdRemove.Click += value2;
+                    cmdRemove.Click += cmdRemove_Click;
                 }
             }
         }
@@ -428,17 +420,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdRestore_Click;
                 var cmdRestore = _cmdRestore;
                 if (cmdRestore != null)
                 {
-                    cmdRestore.Click -= value2;
+                    cmdRestore.Click -= cmdRestore_Click;
                 }
                 _cmdRestore = value;
                 cmdRestore = _cmdRestore;
                 if (cmdRestore != null)
                 {
-                    cmdRestore.Click += value2;
+                    cmdRestore.Click += cmdRestore_Click;
                 }
             }
         }
@@ -451,17 +442,16 @@ namespace BriviTia
             {
                 // Only SelectedValueChanged is wired here. Changing the selection from code raises
                 // it too, not just user picks.
-                EventHandler value2 = comboInstalls_SelectedValueChanged;
                 var comboInstalls = _comboInstalls;
                 if (comboInstalls != null)
                 {
-                    comboInstalls.SelectedValueChanged -= value2;
+                    comboInstalls.SelectedValueChanged -= comboInstalls_SelectedValueChanged;
                 }
                 _comboInstalls = value;
                 comboInstalls = _comboInstalls;
                 if (comboInstalls != null)
                 {
-                    comboInstalls.SelectedValueChanged += value2;
+                    comboInstalls.SelectedValueChanged += comboInstalls_SelectedValueChanged;
                 }
             }
         }
@@ -486,17 +476,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdOpenCustomFolder_Click;
                 var cmdOpenCustomFolder = _cmdOpenCustomFolder;
                 if (cmdOpenCustomFolder != null)
                 {
-                    cmdOpenCustomFolder.Click -= value2;
+                    cmdOpenCustomFolder.Click -= cmdOpenCustomFolder_Click;
                 }
                 _cmdOpenCustomFolder = value;
                 cmdOpenCustomFolder = _cmdOpenCustomFolder;
                 if (cmdOpenCustomFolder != null)
                 {
-                    cmdOpenCustomFolder.Click += value2;
+                    cmdOpenCustomFolder.Click += cmdOpenCustomFolder_Click;
                 }
             }
         }
@@ -507,17 +496,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdLog_Click;
                 var cmdLog = _cmdLog;
                 if (cmdLog != null)
                 {
-                    cmdLog.Click -= value2;
+                    cmdLog.Click -= cmdLog_Click;
                 }
                 _cmdLog = value;
                 cmdLog = _cmdLog;
                 if (cmdLog != null)
                 {
-                    cmdLog.Click += value2;
+                    cmdLog.Click += cmdLog_Click;
                 }
             }
         }
