@@ -22,20 +22,19 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            // The delegate is built once and used for both -= and +=. Method-group delegates
+            // Each -= and += builds its own delegate. Method-group delegates
             // compare equal by target and method, so the old control's subscription is really
             // removed.
-            EventHandler value2 = boxMusic_Click;
             NSOnOffBox boxMusic = _boxMusic;
             if (boxMusic != null)
             {
-                boxMusic.Click -= value2;
+                boxMusic.Click -= boxMusic_Click;
             }
             _boxMusic = value;
             boxMusic = _boxMusic;
             if (boxMusic != null)
             {
-                boxMusic.Click += value2;
+                boxMusic.Click += boxMusic_Click;
             }
         }
     }
@@ -49,17 +48,16 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdrandomplay_Click;
             NSButton cmdRandomPlay = _cmdRandomPlay;
             if (cmdRandomPlay != null)
             {
-                cmdRandomPlay.Click -= value2;
+                cmdRandomPlay.Click -= cmdrandomplay_Click;
             }
             _cmdRandomPlay = value;
             cmdRandomPlay = _cmdRandomPlay;
             if (cmdRandomPlay != null)
             {
-                cmdRandomPlay.Click += value2;
+                cmdRandomPlay.Click += cmdrandomplay_Click;
             }
         }
     }
@@ -75,19 +73,19 @@ public partial class Form2 : Form
         {
             // Two handlers are attached, so each Scroll event runs trackGain_Scroll twice. The
             // call only sets an absolute volume, so the second run leaves the result the same.
-            NSTrackBar.ScrollEventHandler value2 = (object a0) => trackGain_Scroll();
+            NSTrackBar.ScrollEventHandler onScroll = (object a0) => trackGain_Scroll();
             NSTrackBar.ScrollEventHandler scroll = (object a0) => trackGain_Scroll();
             NSTrackBar trackGain = _trackGain;
             if (trackGain != null)
             {
-                trackGain.Scroll -= value2;
+                trackGain.Scroll -= onScroll;
                 trackGain.Scroll -= scroll;
             }
             _trackGain = value;
             trackGain = _trackGain;
             if (trackGain != null)
             {
-                trackGain.Scroll += value2;
+                trackGain.Scroll += onScroll;
                 trackGain.Scroll += scroll;
             }
         }
@@ -102,17 +100,16 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdSmartTweaker_Click;
             NSButton cmdSmartTweaker = _cmdSmartTweaker;
             if (cmdSmartTweaker != null)
             {
-                cmdSmartTweaker.Click -= value2;
+                cmdSmartTweaker.Click -= cmdSmartTweaker_Click;
             }
             _cmdSmartTweaker = value;
             cmdSmartTweaker = _cmdSmartTweaker;
             if (cmdSmartTweaker != null)
             {
-                cmdSmartTweaker.Click += value2;
+                cmdSmartTweaker.Click += cmdSmartTweaker_Click;
             }
         }
     }
@@ -126,17 +123,16 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdTweaker_Click;
             NSButton cmdtweaker = _cmdtweaker;
             if (cmdtweaker != null)
             {
-                cmdtweaker.Click -= value2;
+                cmdtweaker.Click -= cmdTweaker_Click;
             }
             _cmdtweaker = value;
             cmdtweaker = _cmdtweaker;
             if (cmdtweaker != null)
             {
-                cmdtweaker.Click += value2;
+                cmdtweaker.Click += cmdTweaker_Click;
             }
         }
     }
@@ -164,20 +160,18 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdUnanomyzer_MouseEnter;
-            EventHandler value3 = cmdUnanomyzer_MouseLeave;
             NSButton cmdUnanomyzer = _cmdUnanomyzer;
             if (cmdUnanomyzer != null)
             {
-                cmdUnanomyzer.MouseEnter -= value2;
-                cmdUnanomyzer.MouseLeave -= value3;
+                cmdUnanomyzer.MouseEnter -= cmdUnanomyzer_MouseEnter;
+                cmdUnanomyzer.MouseLeave -= cmdUnanomyzer_MouseLeave;
             }
             _cmdUnanomyzer = value;
             cmdUnanomyzer = _cmdUnanomyzer;
             if (cmdUnanomyzer != null)
             {
-                cmdUnanomyzer.MouseEnter += value2;
-                cmdUnanomyzer.MouseLeave += value3;
+                cmdUnanomyzer.MouseEnter += cmdUnanomyzer_MouseEnter;
+                cmdUnanomyzer.MouseLeave += cmdUnanomyzer_MouseLeave;
             }
         }
     }
@@ -204,20 +198,18 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdTomatoGG_MouseEnter;
-            EventHandler value3 = cmdTomatoGG_MouseLeave;
             NSButton cmdTomatoGG = _cmdTomatoGG;
             if (cmdTomatoGG != null)
             {
-                cmdTomatoGG.MouseEnter -= value2;
-                cmdTomatoGG.MouseLeave -= value3;
+                cmdTomatoGG.MouseEnter -= cmdTomatoGG_MouseEnter;
+                cmdTomatoGG.MouseLeave -= cmdTomatoGG_MouseLeave;
             }
             _cmdTomatoGG = value;
             cmdTomatoGG = _cmdTomatoGG;
             if (cmdTomatoGG != null)
             {
-                cmdTomatoGG.MouseEnter += value2;
-                cmdTomatoGG.MouseLeave += value3;
+                cmdTomatoGG.MouseEnter += cmdTomatoGG_MouseEnter;
+                cmdTomatoGG.MouseLeave += cmdTomatoGG_MouseLeave;
             }
         }
     }
@@ -270,20 +262,18 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdDM_MouseEnter;
-            EventHandler value3 = cmdDM_MouseLeave;
             NSButton cmdDM = _cmdDM;
             if (cmdDM != null)
             {
-                cmdDM.MouseEnter -= value2;
-                cmdDM.MouseLeave -= value3;
+                cmdDM.MouseEnter -= cmdDM_MouseEnter;
+                cmdDM.MouseLeave -= cmdDM_MouseLeave;
             }
             _cmdDM = value;
             cmdDM = _cmdDM;
             if (cmdDM != null)
             {
-                cmdDM.MouseEnter += value2;
-                cmdDM.MouseLeave += value3;
+                cmdDM.MouseEnter += cmdDM_MouseEnter;
+                cmdDM.MouseLeave += cmdDM_MouseLeave;
             }
         }
     }
@@ -336,20 +326,18 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdScaling_MouseEnter;
-            EventHandler value3 = cmdScaling_MouseLeave;
             NSButton cmdScaling = _cmdScaling;
             if (cmdScaling != null)
             {
-                cmdScaling.MouseEnter -= value2;
-                cmdScaling.MouseLeave -= value3;
+                cmdScaling.MouseEnter -= cmdScaling_MouseEnter;
+                cmdScaling.MouseLeave -= cmdScaling_MouseLeave;
             }
             _cmdScaling = value;
             cmdScaling = _cmdScaling;
             if (cmdScaling != null)
             {
-                cmdScaling.MouseEnter += value2;
-                cmdScaling.MouseLeave += value3;
+                cmdScaling.MouseEnter += cmdScaling_MouseEnter;
+                cmdScaling.MouseLeave += cmdScaling_MouseLeave;
             }
         }
     }
@@ -376,20 +364,18 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdWN8_MouseEnter;
-            EventHandler value3 = cmdWN8_MouseLeave;
             NSButton cmdWN8 = _cmdWN8;
             if (cmdWN8 != null)
             {
-                cmdWN8.MouseEnter -= value2;
-                cmdWN8.MouseLeave -= value3;
+                cmdWN8.MouseEnter -= cmdWN8_MouseEnter;
+                cmdWN8.MouseLeave -= cmdWN8_MouseLeave;
             }
             _cmdWN8 = value;
             cmdWN8 = _cmdWN8;
             if (cmdWN8 != null)
             {
-                cmdWN8.MouseEnter += value2;
-                cmdWN8.MouseLeave += value3;
+                cmdWN8.MouseEnter += cmdWN8_MouseEnter;
+                cmdWN8.MouseLeave += cmdWN8_MouseLeave;
             }
         }
     }
@@ -433,17 +419,16 @@ public partial class Form2 : Form
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            EventHandler value2 = cmdSafeShot_MouseLeave;
             NSButton cmdSafeShot = _cmdSafeShot;
             if (cmdSafeShot != null)
             {
-                cmdSafeShot.MouseLeave -= value2;
+                cmdSafeShot.MouseLeave -= cmdSafeShot_MouseLeave;
             }
             _cmdSafeShot = value;
             cmdSafeShot = _cmdSafeShot;
             if (cmdSafeShot != null)
             {
-                cmdSafeShot.MouseLeave += value2;
+                cmdSafeShot.MouseLeave += cmdSafeShot_MouseLeave;
             }
         }
     }
