@@ -494,10 +494,10 @@ public partial class Form2 : Form
             return;
         try
         {
-            string text = Path.Combine(Form1.pathString, "BriviTia", "bass.dll");
+            string bassDll = Path.Combine(Form1.pathString, "BriviTia", "bass.dll");
             // File.Exists runs first and && short-circuits, so BASS_Init is never called when
             // bass.dll is absent. If the init returns false, musicAvailable is not set here.
-            if (File.Exists(text) && Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero))
+            if (File.Exists(bassDll) && Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero))
             {
                 BriviTia.My.MyProject.Forms.frmLOG.AddLine("[Info] bass.dll found. Music can be played.");
                 musicAvailable = true;
@@ -506,7 +506,6 @@ public partial class Form2 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception ex2 = ex;
             musicAvailable = false;
             ProjectData.ClearProjectError();
         }
@@ -521,14 +520,14 @@ public partial class Form2 : Form
                 Random random = new Random();
                 // Next(1, 6) excludes its upper bound and yields 1 to 5. A 1 picks track1.s3m, and
                 // 2 to 5 pick track2.xm to track5.xm.
-                int num = random.Next(1, 6);
-                string fileName = ((num != 1) ? $"track{num}.xm" : "track1.s3m");
-                string text2 = Path.Combine(Form1.pathString, "BriviTia\\music", fileName);
-                if (File.Exists(text2))
+                int track = random.Next(1, 6);
+                string fileName = ((track != 1) ? $"track{track}.xm" : "track1.s3m");
+                string trackPath = Path.Combine(Form1.pathString, "BriviTia\\music", fileName);
+                if (File.Exists(trackPath))
                 {
                     // BASS_MusicLoad returns 0 on failure. In that case nothing is played and the
                     // box is left as it is.
-                    stream = Bass.BASS_MusicLoad(text2, 0L, 0, BASSFlag.BASS_AC3_DOWNMIX_2);
+                    stream = Bass.BASS_MusicLoad(trackPath, 0L, 0, BASSFlag.BASS_AC3_DOWNMIX_2);
                     if (stream != 0)
                     {
                         Bass.BASS_ChannelPlay(stream, false);
@@ -540,7 +539,6 @@ public partial class Form2 : Form
             catch (Exception ex3)
             {
                 ProjectData.SetProjectError(ex3);
-                Exception ex4 = ex3;
                 ProjectData.ClearProjectError();
             }
         }
@@ -611,8 +609,8 @@ public partial class Form2 : Form
         {
             try 
             {
-                string text = Path.Combine(Form1.pathString, "BriviTia", "bass.dll");
-                if (File.Exists(text) && Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero))
+                string bassDll = Path.Combine(Form1.pathString, "BriviTia", "bass.dll");
+                if (File.Exists(bassDll) && Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero))
                 {
                     BriviTia.My.MyProject.Forms.frmLOG.AddLine("[Info] bass.dll found. Music can be played.");
                     musicAvailable = true;
@@ -621,7 +619,6 @@ public partial class Form2 : Form
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 musicAvailable = false;
                 ProjectData.ClearProjectError();
             }
@@ -639,10 +636,10 @@ public partial class Form2 : Form
             // fails.
             Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero);
             Random random = new Random();
-            int num = random.Next(1, 6);
+            int track = random.Next(1, 6);
             // stream is replaced only when the chosen file exists. Otherwise it keeps its earlier
             // value, and that channel went away with BASS_Free above.
-            switch (num)
+            switch (track)
             {
                 case 1:
                     if (File.Exists(Form1.pathString + "\\BriviTia\\music\\track1.s3m"))
@@ -696,7 +693,6 @@ public partial class Form2 : Form
         catch (Exception ex3)
         {
             ProjectData.SetProjectError(ex3);
-            Exception ex4 = ex3;
             ProjectData.ClearProjectError();
         }
     }
@@ -716,7 +712,6 @@ public partial class Form2 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception ex2 = ex;
             ProjectData.ClearProjectError();
         }
 
