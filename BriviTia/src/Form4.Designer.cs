@@ -348,24 +348,20 @@ public partial class Form4 : System.Windows.Forms.Form {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		set {
-			System.EventHandler obj1 = PictureBox1_MouseEnter;
-			System.EventHandler obj2 = PictureBox1_MouseLeave;
-			System.Windows.Forms.PaintEventHandler obj3 = PictureBox1_Paint;
-			System.Windows.Forms.MouseEventHandler obj4 = PictureBox1_Click;
 			var tmp = _PictureBox1;
 			if (tmp != null) {
-				tmp.MouseEnter -= obj1;
-				tmp.MouseLeave -= obj2;
-				tmp.Paint -= obj3;
-				tmp.MouseClick -= obj4;
+				tmp.MouseEnter -= PictureBox1_MouseEnter;
+				tmp.MouseLeave -= PictureBox1_MouseLeave;
+				tmp.Paint -= PictureBox1_Paint;
+				tmp.MouseClick -= PictureBox1_Click;
 			}
 			_PictureBox1 = value;
 			tmp = _PictureBox1;
 			if (tmp != null) {
-				tmp.MouseEnter += obj1;
-				tmp.MouseLeave += obj2;
-				tmp.Paint += obj3;
-				tmp.MouseClick += obj4;
+				tmp.MouseEnter += PictureBox1_MouseEnter;
+				tmp.MouseLeave += PictureBox1_MouseLeave;
+				tmp.Paint += PictureBox1_Paint;
+				tmp.MouseClick += PictureBox1_Click;
 			}
 		}
 
@@ -416,15 +412,14 @@ public partial class Form4 : System.Windows.Forms.Form {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		set {
-			System.EventHandler obj1 = NsButton1_Click;
 			var tmp = _NsButton1;
 			if (tmp != null) {
-				tmp.Click -= obj1;
+				tmp.Click -= NsButton1_Click;
 			}
 			_NsButton1 = value;
 			tmp = _NsButton1;
 			if (tmp != null) {
-				tmp.Click += obj1;
+				tmp.Click += NsButton1_Click;
 			}
 		}
 
