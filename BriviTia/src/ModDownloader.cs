@@ -51,20 +51,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                DownloadProgressChangedEventHandler value2 = wc_DownloadProgressChanged;
-                AsyncCompletedEventHandler value3 = wc_DownloadFileCompleted;
                 WebClient webClient = _wc;
                 if (webClient != null)
                 {
-                    webClient.DownloadProgressChanged -= value2;
-                    webClient.DownloadFileCompleted -= value3;
+                    webClient.DownloadProgressChanged -= wc_DownloadProgressChanged;
+                    webClient.DownloadFileCompleted -= wc_DownloadFileCompleted;
                 }
                 _wc = value;
                 webClient = _wc;
                 if (webClient != null)
                 {
-                    webClient.DownloadProgressChanged += value2;
-                    webClient.DownloadFileCompleted += value3;
+                    webClient.DownloadProgressChanged += wc_DownloadProgressChanged;
+                    webClient.DownloadFileCompleted += wc_DownloadFileCompleted;
                 }
             }
         }
@@ -78,20 +76,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                DoWorkEventHandler value2 = worker_DoWork;
-                RunWorkerCompletedEventHandler value3 = worker_RunWorkerCompleted;
                 BackgroundWorker backgroundWorker = _worker;
                 if (backgroundWorker != null)
                 {
-                    backgroundWorker.DoWork -= value2;
-                    backgroundWorker.RunWorkerCompleted -= value3;
+                    backgroundWorker.DoWork -= worker_DoWork;
+                    backgroundWorker.RunWorkerCompleted -= worker_RunWorkerCompleted;
                 }
                 _worker = value;
                 backgroundWorker = _worker;
                 if (backgroundWorker != null)
                 {
-                    backgroundWorker.DoWork += value2;
-                    backgroundWorker.RunWorkerCompleted += value3;
+                    backgroundWorker.DoWork += worker_DoWork;
+                    backgroundWorker.RunWorkerCompleted += worker_RunWorkerCompleted;
                 }
             }
         }
@@ -114,7 +110,6 @@ namespace BriviTia
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception localEx = ex;
                 ProjectData.ClearProjectError();
             }
 
@@ -151,9 +146,8 @@ namespace BriviTia
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception localEx = ex;
                 BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Error] Download error detected.");
-                BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Description] {localEx.Message}");
+                BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Description] {ex.Message}");
                 BriviTia.My.MyProject.Forms.frmLOG.AddLine(" ");
                 ContinueDownload();
                 ProjectData.ClearProjectError();
@@ -245,9 +239,8 @@ namespace BriviTia
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception localEx = ex;
                 BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Error] Extraction error detected.");
-                BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Description] {localEx.Message}");
+                BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Description] {ex.Message}");
                 BriviTia.My.MyProject.Forms.frmLOG.AddLine(" ");
                 ProjectData.ClearProjectError();
             }
