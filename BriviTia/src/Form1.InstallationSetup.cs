@@ -15,11 +15,8 @@ namespace BriviTia
     private void comboInstalls_SelectedValueChanged(object sender, EventArgs e)
     {
       ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-      Array array = this.comboInstalls.Text.Split(new string[1]{ "] " }, StringSplitOptions.RemoveEmptyEntries);
-      Form1.pathString = NewLateBinding.LateIndexGet((object) array, new object[1]
-      {
-        (object) 1
-      }, (string[]) null).ToString();
+      string[] versionAndPath = this.comboInstalls.Text.Split(new string[1]{ "] " }, StringSplitOptions.RemoveEmptyEntries);
+      Form1.pathString = versionAndPath[1];
       Form1.wotVER = this.GetWotVersion(Form1.pathString);
       if (Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\mods") && Directory.Exists(Form1.pathString + "\\BriviTia\\backup\\res_mods"))
       {
@@ -123,10 +120,10 @@ namespace BriviTia
       using (WebClient webClient = new WebClient())
       {
         webClient.Encoding = System.Text.Encoding.UTF8;
-        string str1 = webClient.DownloadString(Backend.Url("https://downloads.example/brivitia/update/brivitia.xml"));
+        string versionXml = webClient.DownloadString(Backend.Url("https://downloads.example/brivitia/update/brivitia.xml"));
         try
         {
-          System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\brivitia.xml", str1);
+          System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\brivitia.xml", versionXml);
         }
         catch (Exception ex)
         {
@@ -154,13 +151,13 @@ namespace BriviTia
           }
         }
       }
-      string str2;
+      string languageXml;
       using (WebClient webClient = new WebClient())
       {
         webClient.Encoding = System.Text.Encoding.UTF8;
-        str2 = webClient.DownloadString(Backend.Url("https://downloads.example/brivitia/language/" + Form1.currentLanguage + ".xml"));
+        languageXml = webClient.DownloadString(Backend.Url("https://downloads.example/brivitia/language/" + Form1.currentLanguage + ".xml"));
       }
-      System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\lang\\" + Form1.currentLanguage + ".xml", str2);
+      System.IO.File.WriteAllText(Form1.pathString + "\\BriviTia\\lang\\" + Form1.currentLanguage + ".xml", languageXml);
       multiLanguage.ReadLanguage(Form1.pathString + "\\BriviTia\\lang\\" + Form1.currentLanguage + ".xml");
       if (System.IO.File.Exists(Application.StartupPath + "\\profile.xml"))
       {
@@ -190,10 +187,10 @@ namespace BriviTia
 
     private string GetArgumentValue(string[] args, string key)
     {
-      foreach (string str in args)
+      foreach (string arg in args)
       {
-        if (str.ToLower().StartsWith("--" + key.ToLower() + "="))
-          return str.Substring(key.Length + 3).Trim(new char[1]
+        if (arg.ToLower().StartsWith("--" + key.ToLower() + "="))
+          return arg.Substring(key.Length + 3).Trim(new char[1]
           {
             '"'
           });
@@ -230,7 +227,7 @@ namespace BriviTia
     private void DownloadMusic()
     {
       string address = Backend.Url("https://downloads.example/brivitia/dependency/music.zip");
-      string str1 = Form1.pathString + "\\BriviTia\\music\\music.zip";
+      string zipPath = Form1.pathString + "\\BriviTia\\music\\music.zip";
       string destinationDirectoryName = Form1.pathString + "\\BriviTia\\music";
       try
       {
@@ -240,11 +237,11 @@ namespace BriviTia
           webClient.Headers[HttpRequestHeader.Accept] = "*/*";
           webClient.Headers[HttpRequestHeader.Referer] = "https://www.google.com/";
           MyProject.Forms.frmLOG.AddLine("[Info] Downloading music.zip file.");
-          webClient.DownloadFile(address, str1);
+          webClient.DownloadFile(address, zipPath);
         }
         MyProject.Forms.frmLOG.AddLine("[Info] Extracting music.zip file.");
         MyProject.Forms.frmLOG.AddLine("[Path] " + destinationDirectoryName);
-        using (ZipArchive zipArchive = ZipFile.OpenRead(str1))
+        using (ZipArchive zipArchive = ZipFile.OpenRead(zipPath))
         {
           foreach (ZipArchiveEntry entry in zipArchive.Entries)
           {
@@ -264,24 +261,23 @@ namespace BriviTia
           }
         }
         MyProject.Forms.frmLOG.AddLine("[Info] music.zip successfully extracted.");
-        System.IO.File.Delete(str1);
+        System.IO.File.Delete(zipPath);
         MyProject.Forms.frmLOG.AddLine("[Info] music.zip successfully deleted.");
       }
       catch (Exception ex)
       {
         ProjectData.SetProjectError(ex);
-        Exception exception = ex;
-        MyProject.Forms.frmLOG.AddLine("[Error] Extraction error: " + exception.Message);
+        MyProject.Forms.frmLOG.AddLine("[Error] Extraction error: " + ex.Message);
         ProjectData.ClearProjectError();
       }
     }
 
     private bool DownloadBassDll()
     {
-      bool flag;
+      bool ready;
       string address = Backend.Url("https://downloads.example/brivitia/dependency/bass.zip");
       string path = System.IO.Path.Combine(Form1.pathString, "BriviTia");
-      string str = System.IO.Path.Combine(path, "bass.zip");
+      string zipPath = System.IO.Path.Combine(path, "bass.zip");
       try
       {
         if (!System.IO.Directory.Exists(path))
@@ -292,19 +288,19 @@ namespace BriviTia
           webClient.Headers[HttpRequestHeader.Accept] = "*/*";
           webClient.Headers[HttpRequestHeader.Referer] = "https://www.google.com/";
           MyProject.Forms.frmLOG.AddLine("[Info] Downloading bass.zip ...");
-          webClient.DownloadFile(address, str);
+          webClient.DownloadFile(address, zipPath);
         }
         MyProject.Forms.frmLOG.AddLine("[Info] Extracting bass.zip ...");
-        using (ZipArchive zipArchive = ZipFile.OpenRead(str))
+        using (ZipArchive zipArchive = ZipFile.OpenRead(zipPath))
         {
           foreach (ZipArchiveEntry entry in zipArchive.Entries)
           {
             if (string.IsNullOrEmpty(entry.Name))
               continue;
-            string path1 = System.IO.Path.Combine(path, entry.FullName);
-            string fullPath = System.IO.Path.GetFullPath(path1);
-            string str1 = System.IO.Path.GetFullPath(path) + System.IO.Path.DirectorySeparatorChar.ToString();
-            if (!fullPath.StartsWith(str1, StringComparison.OrdinalIgnoreCase))
+            string entryPath = System.IO.Path.Combine(path, entry.FullName);
+            string fullPath = System.IO.Path.GetFullPath(entryPath);
+            string basePath = System.IO.Path.GetFullPath(path) + System.IO.Path.DirectorySeparatorChar.ToString();
+            if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
               MyProject.Forms.frmLOG.AddLine("[Warn] Skipping suspicious entry: " + entry.FullName);
             else
             {
@@ -317,7 +313,7 @@ namespace BriviTia
         }
         try
         {
-          System.IO.File.Delete(str);
+          System.IO.File.Delete(zipPath);
           MyProject.Forms.frmLOG.AddLine("[Info] Deleted bass.zip.");
         }
         catch (Exception ex)
@@ -325,27 +321,26 @@ namespace BriviTia
           ProjectData.SetProjectError(ex);
           ProjectData.ClearProjectError();
         }
-        string str2 = System.IO.Path.Combine(path, "bass.dll");
-        if (System.IO.File.Exists(str2))
+        string dllPath = System.IO.Path.Combine(path, "bass.dll");
+        if (System.IO.File.Exists(dllPath))
         {
-          MyProject.Forms.frmLOG.AddLine("[Info] bass.dll ready at: " + str2);
-          flag = true;
+          MyProject.Forms.frmLOG.AddLine("[Info] bass.dll ready at: " + dllPath);
+          ready = true;
         }
         else
         {
           MyProject.Forms.frmLOG.AddLine("[Error] bass.dll not found after extraction.");
-          flag = false;
+          ready = false;
         }
       }
       catch (Exception ex)
       {
         ProjectData.SetProjectError(ex);
-        Exception exception = ex;
-        MyProject.Forms.frmLOG.AddLine("[Error] Download/Extract failed: " + exception.Message);
-        flag = false;
+        MyProject.Forms.frmLOG.AddLine("[Error] Download/Extract failed: " + ex.Message);
+        ready = false;
         ProjectData.ClearProjectError();
       }
-      return flag;
+      return ready;
     }
 
     private StreamReader OpenSharedStreamReader(string filePath)
@@ -386,8 +381,7 @@ namespace BriviTia
       catch (Exception ex)
       {
         ProjectData.SetProjectError(ex);
-        Exception exception = ex;
-        MyProject.Forms.frmLOG.AddLine("[Error] Failed to read preferences.xml: " + exception.Message);
+        MyProject.Forms.frmLOG.AddLine("[Error] Failed to read preferences.xml: " + ex.Message);
         ProjectData.ClearProjectError();
       }
       return false;
