@@ -30,10 +30,10 @@ namespace BriviTia
             string content = await http.GetStringAsync(Backend.Url(manifestUrl));
             BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Info] Manifest empfangen ({content.Length} Zeichen)");
             var top = serializer.Deserialize<Dictionary<string, object>>(content);
-            var m = new Dictionary<string, object>(top, StringComparer.OrdinalIgnoreCase);
-            string remoteVerString = m.ContainsKey("version") ? Convert.ToString(m["version"]) : "";
-            string url = m.ContainsKey("url") ? Convert.ToString(m["url"]) : "";
-            string sha256 = m.ContainsKey("sha256") ? Convert.ToString(m["sha256"]) : "";
+            var manifest = new Dictionary<string, object>(top, StringComparer.OrdinalIgnoreCase);
+            string remoteVerString = manifest.ContainsKey("version") ? Convert.ToString(manifest["version"]) : "";
+            string url = manifest.ContainsKey("url") ? Convert.ToString(manifest["url"]) : "";
+            string sha256 = manifest.ContainsKey("sha256") ? Convert.ToString(manifest["sha256"]) : "";
 
             BriviTia.My.MyProject.Forms.frmLOG.AddLine($"[Info] Manifest: version='{remoteVerString}', url='{url}'");
 
