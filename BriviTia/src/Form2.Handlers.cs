@@ -176,7 +176,7 @@ public partial class Form2 : Form
         }
     }
 
-    internal virtual KachClazz KachClazz13
+    internal virtual NSLabel NsLabel13
     {
         get
         {
@@ -227,7 +227,7 @@ public partial class Form2 : Form
         }
     }
 
-    internal virtual KachClazz KachClazz11
+    internal virtual NSLabel NsLabel11
     {
         get
         {
@@ -278,7 +278,7 @@ public partial class Form2 : Form
         }
     }
 
-    internal virtual KachClazz lblDM
+    internal virtual NSLabel lblDM
     {
         get
         {
@@ -304,7 +304,7 @@ public partial class Form2 : Form
         }
     }
 
-    internal virtual KachClazz KachClazz25
+    internal virtual NSLabel NsLabel25
     {
         get
         {
@@ -393,7 +393,7 @@ public partial class Form2 : Form
         }
     }
 
-    internal virtual KachClazz KachClazz15
+    internal virtual NSLabel NsLabel15
     {
         get
         {
@@ -446,7 +446,7 @@ public partial class Form2 : Form
         }
     }
 
-    internal virtual KachClazz KachClazz3
+    internal virtual NSLabel NsLabel3
     {
         get
         {

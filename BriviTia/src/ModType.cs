@@ -20,11 +20,6 @@ namespace BriviTia
         public int Percent { get; set; }
     }
 
-    /// <summary>The mod name labels of Form2 (a themed label).</summary>
-    public class KachClazz : NSLabel
-    {
-    }
-
     /// <summary>The caption/value label of frmLOG (e.g. "Operating System: " + the OS name).</summary>
     public class IxtevexClazz : NSLabel
     {
