@@ -84,7 +84,7 @@ namespace BriviTia
             checkDONTTOUCH = new NSCheckBox();
             PictureBox4 = new PictureBox();
             NsLabel5 = new NSLabel();
-            cmdAbout = new NSButton();
+            cmdSaveAndExit = new NSButton();
             cmdEndInstallation = new NSButton();
             NsTheme1.SuspendLayout();
             grpBoxPMODSetting.SuspendLayout();
@@ -109,7 +109,7 @@ namespace BriviTia
             NsTheme1.Controls.Add(NsGroupBox2);
             NsTheme1.Controls.Add(NsGroupBox3);
             NsTheme1.Controls.Add(groupboxInstallFinish);
-            NsTheme1.Controls.Add(cmdAbout);
+            NsTheme1.Controls.Add(cmdSaveAndExit);
             NsTheme1.Controls.Add(cmdEndInstallation);
             NsTheme1.Customization = "";
             NsTheme1.Dock = DockStyle.Fill;
@@ -679,13 +679,13 @@ namespace BriviTia
             NsLabel5.TabIndex = 71;
             NsLabel5.Value1 = "";
             NsLabel5.Value2 = "";
-            cmdAbout.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            cmdAbout.Location = new Point(8, 538);
-            cmdAbout.Name = "cmdAbout";
-            cmdAbout.Size = new Size(368, 23);
-            cmdAbout.TabIndex = 72;
-            cmdAbout.Text = "Speichern und beenden";
-            cmdAbout.Value1 = null;
+            cmdSaveAndExit.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            cmdSaveAndExit.Location = new Point(8, 538);
+            cmdSaveAndExit.Name = "cmdSaveAndExit";
+            cmdSaveAndExit.Size = new Size(368, 23);
+            cmdSaveAndExit.TabIndex = 72;
+            cmdSaveAndExit.Text = "Speichern und beenden";
+            cmdSaveAndExit.Value1 = null;
             cmdEndInstallation.Font = new Font("Verdana", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             cmdEndInstallation.Location = new Point(384, 538);
             cmdEndInstallation.Name = "cmdEndInstallation";

@@ -63,19 +63,19 @@ namespace BriviTia
             }
         }
 
-        public static Form6 _offsettwofortytwo;
+        public static Form6 _instance;
         /// <summary>
         /// instance reads the static field set in the full constructor, so it refers to the most
         /// recent such form, even one that has already closed.
         /// </summary>
-        public static Form6 instance => _offsettwofortytwo;
+        public static Form6 instance => _instance;
 
         /// <summary>
-        /// Each bool maps one-to-one onto a control: fov goes to otheractions, and dansw goes to
+        /// Each bool maps one-to-one onto a control: fov goes to otheractions, and autoReload goes to
         /// boxAutoReload. The three zoom integers are only stored in fields and are not applied to
         /// the combo boxes here.
         /// </summary>
-        public Form6(int artyzoom, int arcadezoom, int zoomsteps, bool gain, bool music, bool randommusic, bool dynamic, bool stab, bool pen, bool tankinfo, bool shortcut, bool sendstats, bool fov, bool autoaim, bool reduction, bool ttext, bool inviteManager, bool battleBtn, bool hangarAce, bool MITT, bool dansw, bool equip) : this()
+        public Form6(int artyzoom, int arcadezoom, int zoomsteps, bool gain, bool music, bool randommusic, bool dynamic, bool stab, bool pen, bool tankinfo, bool shortcut, bool sendstats, bool fov, bool autoaim, bool reduction, bool ttext, bool inviteManager, bool battleBtn, bool hangarAce, bool MITT, bool autoReload, bool equip) : this()
         {
             this.artyzoomindi = artyzoom;
             arcadezoomindi = arcadezoom;
@@ -99,13 +99,13 @@ namespace BriviTia
             boxBattleButton.Checked = battleBtn is true;
             boxHangarAce.Checked = hangarAce is true;
             boxMITT.Checked = MITT is true;
-            boxAutoReload.Checked = dansw is true;
+            boxAutoReload.Checked = autoReload is true;
             boxChangeEquip.Checked = equip is true;
 
             // Only this constructor publishes the form through instance. A form built with the
             // parameterless constructor leaves instance pointing at the last form built here, or
             // null if none has been.
-            _offsettwofortytwo = this;
+            _instance = this;
         }
 
         #region Controls
@@ -440,14 +440,14 @@ namespace BriviTia
             set => _chkSendStats = value;
         }
 
-        internal virtual NSButton cmdAbout
+        internal virtual NSButton cmdSaveAndExit
         {
-            get => _cmdAbout;
+            get => _cmdSaveAndExit;
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                RewireClick(_cmdAbout, value, cmdAbout_Click);
-                _cmdAbout = value;
+                RewireClick(_cmdSaveAndExit, value, cmdSaveAndExit_Click);
+                _cmdSaveAndExit = value;
             }
         }
 
@@ -683,7 +683,7 @@ namespace BriviTia
         internal virtual NSLabel NsLabel5 { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
         #endregion
 
-        private void Form7_Load(object sender, EventArgs e)
+        private void Form6_Load(object sender, EventArgs e)
         {
             // This matches the button label to the stored random-music flag on load.
             // cmdrandomplay_Click derives the flag from the label, so the two must agree from the
@@ -746,7 +746,7 @@ namespace BriviTia
             // two constants. The text must change before the flag is set, because the next line
             // reads the new text.
             cmdRandomPlay.Text = cmdRandomPlay.Text != cRndMusic ? cRndMusic : cFolderMusic;
-            // rndmusic is true exactly when the new text is not cFolderMusic. Form7_Load turns
+            // rndmusic is true exactly when the new text is not cFolderMusic. Form6_Load turns
             // this flag back into the same text when the form opens.
             ApplicationSettings.rndmusic = cmdRandomPlay.Text != cFolderMusic;
         }
@@ -827,7 +827,7 @@ namespace BriviTia
         /// copying them. Gain and Music are the exception, because their handlers already write
         /// them as soon as they change.
         /// </summary>
-        private void cmdAbout_Click(object sender, EventArgs e)
+        private void cmdSaveAndExit_Click(object sender, EventArgs e)
         {
             ApplicationSettings.Music = boxMusic.Checked;
             ApplicationSettings.Gain = trackGain.Value is 1;

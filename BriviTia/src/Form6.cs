@@ -53,7 +53,7 @@ namespace BriviTia
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private PictureBox _PictureBox4;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private NSCheckBox _chkCreateShortcut;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private NSCheckBox _chkSendStats;
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)] private NSButton _cmdAbout;
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)] private NSButton _cmdSaveAndExit;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private NSButton _cmdEndInstallation;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private NSGroupBox _NsGroupBox3;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private NSOnOffBox _boxHangarAce;
@@ -95,7 +95,7 @@ namespace BriviTia
             // constructor returns. The handler therefore runs only after InitializeComponent has
             // built the controls, even though it is attached first.
             Shown += Form6_Shown;
-            Load += Form7_Load;
+            Load += Form6_Load;
             InitializeComponent();
         }
 

@@ -227,7 +227,7 @@ namespace BriviTia.Tests
                     Form6 f6 = Shown<Form6>();
                     Raise(f6.boxMusic, "Click");
                     f6.comboZoomsteps.SelectedItem = "4";
-                    Raise(f6.cmdAbout, "Click");
+                    Raise(f6.cmdSaveAndExit, "Click");
                 };
                 Form1.Main();
             });
