@@ -2084,17 +2084,17 @@ namespace BriviTia
             trackGain.Minimum = 0;
             trackGain.Maximum = 100;
             // Copies Form5's slider value. It must lie within 0..100 to fit the range just set.
-            trackGain.Value = Conversions.ToInteger(MyProject.Forms.Form5.trackGain.Value.ToString());
+            trackGain.Value = MyProject.Forms.Form5.trackGain.Value;
             // The music controls only act when Form2 reports that BASS initialised. Otherwise its
             // stream handle is not usable.
             if (MyProject.Forms.Form2.musicAvailable)
             {
                 // Maps 0..100 to BASS's 0..1 volume scale. For example, a slider value of 35
                 // becomes 0.35.
-                float _vol = (float)((double)trackGain.Value / 100.0);
+                float vol = (float)(trackGain.Value / 100.0);
                 if (boxMusic.Checked)
                 {
-                    Bass.BASS_ChannelSetAttribute(MyProject.Forms.Form2.stream, BASSAttribute.BASS_ATTRIB_VOL, _vol);
+                    Bass.BASS_ChannelSetAttribute(MyProject.Forms.Form2.stream, BASSAttribute.BASS_ATTRIB_VOL, vol);
                 }
                 else if (!boxMusic.Checked)
                 {
@@ -2118,10 +2118,9 @@ namespace BriviTia
                     Bass.BASS_Stop();
                     Bass.BASS_Free();
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    ProjectData.SetProjectError(ex2);
-                    Exception ex = ex2;
+                    ProjectData.SetProjectError(ex);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -2142,8 +2141,8 @@ namespace BriviTia
                 // slider while muted takes effect on unmute.
                 if (boxMusic.Checked)
                 {
-                    float _vol = (float)((double)trackGain.Value / 100.0);
-                    Bass.BASS_ChannelSetAttribute(MyProject.Forms.Form2.stream, BASSAttribute.BASS_ATTRIB_VOL, _vol);
+                    float vol = (float)(trackGain.Value / 100.0);
+                    Bass.BASS_ChannelSetAttribute(MyProject.Forms.Form2.stream, BASSAttribute.BASS_ATTRIB_VOL, vol);
                 }
                 if (!boxMusic.Checked)
                 {
@@ -2161,8 +2160,8 @@ namespace BriviTia
             if (MyProject.Forms.Form2.musicAvailable && boxMusic.Checked)
             {
                 // Same 0..100 to 0..1 mapping as in frmXVM_Shown. For example, 70 becomes 0.7.
-                float _vol = (float)((double)trackGain.Value / 100.0);
-                Bass.BASS_ChannelSetAttribute(MyProject.Forms.Form2.stream, BASSAttribute.BASS_ATTRIB_VOL, _vol);
+                float vol = (float)(trackGain.Value / 100.0);
+                Bass.BASS_ChannelSetAttribute(MyProject.Forms.Form2.stream, BASSAttribute.BASS_ATTRIB_VOL, vol);
             }
         }
 
@@ -2187,10 +2186,9 @@ namespace BriviTia
                         MyProject.Forms.Form2.musicAvailable = true;
                     }
                 }
-                catch (Exception ex3)
+                catch (Exception ex)
                 {
-                    ProjectData.SetProjectError(ex3);
-                    Exception ex = ex3;
+                    ProjectData.SetProjectError(ex);
                     MyProject.Forms.Form2.musicAvailable = false;
                     ProjectData.ClearProjectError();
                 }
@@ -2212,21 +2210,21 @@ namespace BriviTia
                 // The return value of this re-initialisation is not checked. If it fails, the
                 // following BASS calls fail and their errors fall through to the log below.
                 Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero, Guid.Empty);
-                // Random.Next's upper bound is exclusive, so _num is 1..5.
-                int _num = new Random().Next(1, 6);
-                // Track 1 is the only .s3m module; tracks 2..5 are .xm. For example, _num 3 gives
+                // Random.Next's upper bound is exclusive, so track is 1..5.
+                int track = new Random().Next(1, 6);
+                // Track 1 is the only .s3m module; tracks 2..5 are .xm. For example, track 3 gives
                 // "track3.xm".
-                string _ext = ((_num == 1) ? "s3m" : "xm");
-                string file = $"track{_num}.{_ext}";
-                string text = Path.Combine(Form1.pathString, "BriviTia\\music", file);
-                if (File.Exists(text))
+                string extension = ((track == 1) ? "s3m" : "xm");
+                string file = $"track{track}.{extension}";
+                string musicPath = Path.Combine(Form1.pathString, "BriviTia\\music", file);
+                if (File.Exists(musicPath))
                 {
                     // The handle replaces Form2's shared stream, which the volume and mute
                     // handlers then address.
-                    MyProject.Forms.Form2.stream = Bass.BASS_MusicLoad(text, 0L, 0, BASSFlag.BASS_AC3_DOWNMIX_2, 0);
+                    MyProject.Forms.Form2.stream = Bass.BASS_MusicLoad(musicPath, 0L, 0, BASSFlag.BASS_AC3_DOWNMIX_2, 0);
                     // The volume is set before BASS_ChannelPlay, so the track starts at the slider
                     // level and not at full volume.
-                    float vol = (float)((double)trackGain.Value / 100.0);
+                    float vol = (float)(trackGain.Value / 100.0);
                     Bass.BASS_ChannelSetAttribute(MyProject.Forms.Form2.stream, BASSAttribute.BASS_ATTRIB_VOL, vol);
                     Bass.BASS_ChannelPlay(MyProject.Forms.Form2.stream, restart: false);
                     // A track started while the switch is off turns the switch on, keeping the
@@ -2241,12 +2239,11 @@ namespace BriviTia
                     MyProject.Forms.frmLOG.AddLine("[Warn] music file not found.");
                 }
             }
-            catch (Exception ex4)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex4);
-                Exception ex2 = ex4;
+                ProjectData.SetProjectError(ex);
                 MyProject.Forms.frmLOG.AddLine("[Error] Error playing music file:");
-                MyProject.Forms.frmLOG.AddLine("[Error] " + ex2.Message);
+                MyProject.Forms.frmLOG.AddLine("[Error] " + ex.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -2275,7 +2272,7 @@ namespace BriviTia
                 ClientPath = "xvm.zip",
                 ServerPath = "xvm.zip",
                 Name = "BriviTia XVM",
-                mainDir = Conversions.ToInteger("1")
+                mainDir = 1
             };
             queue.Enqueue(mod);
             mod = new ModType
@@ -2283,7 +2280,7 @@ namespace BriviTia
                 ClientPath = "xvmpromod.zip",
                 ServerPath = "xvmpromod.zip",
                 Name = "BriviTia XVM Config",
-                mainDir = Conversions.ToInteger("1")
+                mainDir = 1
             };
             queue.Enqueue(mod);
             // Each option below adds at most one archive, apart from the OTM name options.
@@ -2296,7 +2293,7 @@ namespace BriviTia
                     ClientPath = "colorblind.zip",
                     ServerPath = "colorblind.zip",
                     Name = "XVM Colorblind Support",
-                    mainDir = Conversions.ToInteger("1")
+                    mainDir = 1
                 };
                 queue.Enqueue(mod);
             }
@@ -2309,7 +2306,7 @@ namespace BriviTia
                     ClientPath = "otm.zip",
                     ServerPath = "otm.zip",
                     Name = "XVM OTM: Default Style",
-                    mainDir = Conversions.ToInteger("1")
+                    mainDir = 1
                 };
                 queue.Enqueue(mod);
             }
@@ -2324,7 +2321,7 @@ namespace BriviTia
                         ClientPath = "otm-player.zip",
                         ServerPath = "xvmconfigs/otm/otm-player.zip",
                         Name = "XVM OTM: Player Name",
-                        mainDir = Conversions.ToInteger("1")
+                        mainDir = 1
                     };
                     queue.Enqueue(mod);
                 }
@@ -2335,7 +2332,7 @@ namespace BriviTia
                         ClientPath = "otm-vehicle.zip",
                         ServerPath = "xvmconfigs/otm/otm-vehicle.zip",
                         Name = "XVM OTM: Vehicle Name",
-                        mainDir = Conversions.ToInteger("1")
+                        mainDir = 1
                     };
                     queue.Enqueue(mod);
                 }
@@ -2348,7 +2345,7 @@ namespace BriviTia
                         ClientPath = "otm-both.zip",
                         ServerPath = "xvmconfigs/otm/otm-both.zip",
                         Name = "XVM OTM: Player with Vehicle Name",
-                        mainDir = Conversions.ToInteger("1")
+                        mainDir = 1
                     };
                     queue.Enqueue(mod);
                 }
@@ -2362,7 +2359,7 @@ namespace BriviTia
                     ClientPath = "minimap.zip",
                     ServerPath = "minimap.zip",
                     Name = "XVM BriviTia Minimap",
-                    mainDir = Conversions.ToInteger("1")
+                    mainDir = 1
                 };
                 queue.Enqueue(mod);
             }
@@ -2374,7 +2371,7 @@ namespace BriviTia
                     ClientPath = "cminimap.zip",
                     ServerPath = "cminimap.zip",
                     Name = "XVM Centered Minimap",
-                    mainDir = Conversions.ToInteger("1")
+                    mainDir = 1
                 };
                 queue.Enqueue(mod);
             }
@@ -2390,7 +2387,7 @@ namespace BriviTia
                         ClientPath = "cleanPP.zip",
                         ServerPath = "xvmconfigs/playerspanel/clean.zip",
                         Name = "PlayersPanel Clean Stats",
-                        mainDir = Conversions.ToInteger("1")
+                        mainDir = 1
                     };
                     queue.Enqueue(mod);
                 }
@@ -2401,7 +2398,7 @@ namespace BriviTia
                         ClientPath = "cleanflagsPP.zip",
                         ServerPath = "xvmconfigs/playerspanel/cleanflags.zip",
                         Name = "PlayersPanel with Flags",
-                        mainDir = Conversions.ToInteger("1")
+                        mainDir = 1
                     };
                     queue.Enqueue(mod);
                 }
@@ -2412,7 +2409,7 @@ namespace BriviTia
                         ClientPath = "wn8flagsPP.zip",
                         ServerPath = "xvmconfigs/playerspanel/wn8flags.zip",
                         Name = "PlayersPanel WN8 and Flags",
-                        mainDir = Conversions.ToInteger("1")
+                        mainDir = 1
                     };
                     queue.Enqueue(mod);
                 }
@@ -2423,7 +2420,7 @@ namespace BriviTia
                         ClientPath = "gdz_hpbars.zip",
                         ServerPath = "xvmconfigs/gdz/gdz_hpbars.zip",
                         Name = "GdZ HP Anzeige Players Panel",
-                        mainDir = Conversions.ToInteger("1")
+                        mainDir = 1
                     };
                     queue.Enqueue(mod);
                 }
@@ -2434,7 +2431,7 @@ namespace BriviTia
                         ClientPath = "gdz_dot.zip",
                         ServerPath = "xvmconfigs/gdz/gdz_dot.zip",
                         Name = "GdZ Farbpunkt Players Panel",
-                        mainDir = Conversions.ToInteger("1")
+                        mainDir = 1
                     };
                     queue.Enqueue(mod);
                 }
@@ -2447,7 +2444,7 @@ namespace BriviTia
                     ClientPath = "scale.zip",
                     ServerPath = "xvmconfigs/scale.zip",
                     Name = "XVM Extended Color Scale",
-                    mainDir = Conversions.ToInteger("1")
+                    mainDir = 1
                 };
                 queue.Enqueue(mod);
             }
@@ -2523,45 +2520,45 @@ namespace BriviTia
             // nothing.
             if (boxClock.Checked)
             {
-                string text = Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\widgets.xc";
-                if (File.Exists(text))
+                string widgetsPath = Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\widgets.xc";
+                if (File.Exists(widgetsPath))
                 {
-                    string contents2 = File.ReadAllText(text);
+                    string contents = File.ReadAllText(widgetsPath);
                     // Strings.Replace with start 1 and count -1 replaces every occurrence, binary
                     // compare, so case matters. "//HL1**" in widgets.xc belongs to the clock.
-                    contents2 = Strings.Replace(contents2, "//HL1**", "", 1, -1, CompareMethod.Binary);
-                    File.WriteAllText(text, contents2);
+                    contents = Strings.Replace(contents, "//HL1**", "", 1, -1, CompareMethod.Binary);
+                    File.WriteAllText(widgetsPath, contents);
                 }
             }
             // The statistics switch edits the same widgets.xc, with its own marker "//HL2**". The
             // file is read again, so the clock edit above is kept.
             if (boxStatistics.Checked)
             {
-                string text2 = Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\widgets.xc";
-                if (File.Exists(text2))
+                string widgetsPath = Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\widgets.xc";
+                if (File.Exists(widgetsPath))
                 {
-                    string contents3 = File.ReadAllText(text2);
-                    contents3 = Strings.Replace(contents3, "//HL2**", "", 1, -1, CompareMethod.Binary);
-                    File.WriteAllText(text2, contents3);
+                    string contents = File.ReadAllText(widgetsPath);
+                    contents = Strings.Replace(contents, "//HL2**", "", 1, -1, CompareMethod.Binary);
+                    File.WriteAllText(widgetsPath, contents);
                 }
             }
             // In battleLabels.xc the hit log owns both "//HL1**" and "//HL2**". These markers are
             // separate from the same-named ones in widgets.xc.
             if (boxHitLog.Checked && File.Exists(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc"))
             {
-                string contents4 = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc");
-                contents4 = Strings.Replace(contents4, "//HL1**", "", 1, -1, CompareMethod.Binary);
+                string contents = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc");
+                contents = Strings.Replace(contents, "//HL1**", "", 1, -1, CompareMethod.Binary);
                 // Both markers are removed in memory before a single write.
-                contents4 = Strings.Replace(contents4, "//HL2**", "", 1, -1, CompareMethod.Binary);
-                File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc", contents4);
+                contents = Strings.Replace(contents, "//HL2**", "", 1, -1, CompareMethod.Binary);
+                File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc", contents);
             }
             // The damage log re-reads battleLabels.xc after the hit-log write, so enabling both
             // keeps both edits.
             if (boxDamageLog.Checked && File.Exists(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc"))
             {
-                string contents5 = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc");
-                contents5 = Strings.Replace(contents5, "//DL1**", "", 1, -1, CompareMethod.Binary);
-                File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc", contents5);
+                string contents = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc");
+                contents = Strings.Replace(contents, "//DL1**", "", 1, -1, CompareMethod.Binary);
+                File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battleLabels.xc", contents);
             }
             // Show-tier edits both marker files. Each is patched only if it exists, independently
             // of the other.
@@ -2569,28 +2566,28 @@ namespace BriviTia
             {
                 if (File.Exists(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveNormal.xc"))
                 {
-                    string contents6 = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveNormal.xc");
+                    string contents = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveNormal.xc");
                     // The match needs exactly "false, //VEHTIER", with one space. For example, "x:
                     // false, //VEHTIER" becomes "x: true,", and the marker goes with it.
-                    contents6 = Strings.Replace(contents6, "false, //VEHTIER", "true,", 1, -1, CompareMethod.Binary);
-                    File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveNormal.xc", contents6);
+                    contents = Strings.Replace(contents, "false, //VEHTIER", "true,", 1, -1, CompareMethod.Binary);
+                    File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveNormal.xc", contents);
                 }
                 if (File.Exists(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveExtended.xc"))
                 {
-                    string contents7 = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveExtended.xc");
-                    contents7 = Strings.Replace(contents7, "false, //VEHTIER", "true,", 1, -1, CompareMethod.Binary);
-                    File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveExtended.xc", contents7);
+                    string contents = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveExtended.xc");
+                    contents = Strings.Replace(contents, "false, //VEHTIER", "true,", 1, -1, CompareMethod.Binary);
+                    File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\markersAliveExtended.xc", contents);
                 }
             }
             // The contour choice is read from Form5's combo, not from this form. Every contour
             // except "Vanilla" and "Nordlicht Style" turns icon mirroring off.
             if (Operators.CompareString(MyProject.Forms.Form5.ComboContour.Text, "Vanilla", TextCompare: false) != 0 && Operators.CompareString(MyProject.Forms.Form5.ComboContour.Text, "Nordlicht Style", TextCompare: false) != 0 && File.Exists(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battle.xc"))
             {
-                string contents8 = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battle.xc");
+                string contents = File.ReadAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battle.xc");
                 // Matches only the exact spacing "\"mirroredVehicleIcons\": true". Any other
                 // formatting in battle.xc is left unchanged.
-                contents8 = Strings.Replace(contents8, "\"mirroredVehicleIcons\": true", "\"mirroredVehicleIcons\": false", 1, -1, CompareMethod.Binary);
-                File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battle.xc", contents8);
+                contents = Strings.Replace(contents, "\"mirroredVehicleIcons\": true", "\"mirroredVehicleIcons\": false", 1, -1, CompareMethod.Binary);
+                File.WriteAllText(Form1.pathString + "\\res_mods\\configs\\xvm\\TelbeNix\\battle.xc", contents);
             }
             // The patches are done, so the progress window and this window give way to Form6.
             MyProject.Forms.Form4.Hide();
