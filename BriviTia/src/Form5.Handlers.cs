@@ -114,7 +114,6 @@ namespace BriviTia
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception ex2 = ex;
                     My.MyProject.Forms.Form2.musicAvailable = false;
                     ProjectData.ClearProjectError();
                 }
@@ -128,9 +127,9 @@ namespace BriviTia
                     Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_CPSPEAKERS, IntPtr.Zero, Guid.Empty);
 
                     System.Random rnd = new System.Random();
-                    var value = rnd.Next(1, 6);
-                    var fileExtension = value == 1 ? "s3m" : "xm";
-                    var musicFile = $"track{value}.{fileExtension}";
+                    var track = rnd.Next(1, 6);
+                    var fileExtension = track == 1 ? "s3m" : "xm";
+                    var musicFile = $"track{track}.{fileExtension}";
                     var musicPath = Path.Combine(Form1.pathString, @"BriviTia\music", musicFile);
                     if (File.Exists(musicPath))
                     {
@@ -146,9 +145,8 @@ namespace BriviTia
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception ex2 = ex;
                     My.MyProject.Forms.frmLOG.AddLine("[Error] Error playing music file:");
-                    My.MyProject.Forms.frmLOG.AddLine("[Error] " + ex2.Message);
+                    My.MyProject.Forms.frmLOG.AddLine("[Error] " + ex.Message);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -165,7 +163,6 @@ namespace BriviTia
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception ex2 = ex;
                     ProjectData.ClearProjectError();
                 }
             }
@@ -553,10 +550,9 @@ namespace BriviTia
         {
             Point gPoint = Location;
 
-            gPoint.X = (int)Math.Round(gPoint.X + Conversions.ToDouble("568"));
-            gPoint.Y = (int)Math.Round(gPoint.Y - Conversions.ToDouble("0"));
+            gPoint.X += 568;
 
-            My.MyProject.Forms.frmTC.Location = new Point(gPoint.X, gPoint.Y);
+            My.MyProject.Forms.frmTC.Location = gPoint;
             My.MyProject.Forms.frmTC.Show();
         }
     }

@@ -68,7 +68,7 @@ namespace BriviTia
             );
         }
 
-        private async void btnBattleLoading_Click(object sender, EventArgs e)
+        private async void btnGunSound_Click(object sender, EventArgs e)
         {
             string image;
             string sound;
