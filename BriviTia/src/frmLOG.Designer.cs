@@ -236,17 +236,17 @@ namespace BriviTia
 			[CompilerGenerated]
 			set
 			{
-				EventHandler value2 = new EventHandler(cmdClose_Click);
+				EventHandler handler = new EventHandler(cmdClose_Click);
 				NSControlButton nSControlButton = this._cmdClose;
 				if (nSControlButton != null)
 				{
-					nSControlButton.Click -= value2;
+					nSControlButton.Click -= handler;
 				}
 				this._cmdClose = value;
 				nSControlButton = this._cmdClose;
 				if (nSControlButton != null)
 				{
-					nSControlButton.Click += value2;
+					nSControlButton.Click += handler;
 				}
 			}
 		}
@@ -258,31 +258,31 @@ namespace BriviTia
 
 		public void AddLine(string message)
 		{
-			string s = string.Format("{0} | {1}", DateTime.Now.ToString("HH:mm:ss"), message);
+			string line = string.Format("{0} | {1}", DateTime.Now.ToString("HH:mm:ss"), message);
 			Color forcolor = Color.White;
 			checked
 			{
-				if (((IEnumerable<string>)new string[3]
+				if (new string[3]
 				{
 					"[error]",
 					"[failed]",
 					"[critical]"
-				}).Any<string>((Func<string, bool>)((string tag) => unchecked(message.ToLower().Contains(tag)))))
+				}.Any(tag => message.ToLower().Contains(tag)))
 				{
 				    forcolor = Color.Red;
 				}
-				else if (((IEnumerable<string>)new string[1]
+				else if (new string[1]
 				{
 					"[warn]"
-				}).Any<string>((Func<string, bool>)((string tag) => unchecked(message.ToLower().Contains(tag)))))
+				}.Any(tag => message.ToLower().Contains(tag)))
 				{
 				    forcolor = Color.Orange;
 				}
-				else if (((IEnumerable<string>)new string[2]
+				else if (new string[2]
 				{
 					"[info]",
 					"[ok]"
-				}).Any<string>((Func<string, bool>)((string tag) => unchecked(message.ToLower().Contains(tag)))))
+				}.Any(tag => message.ToLower().Contains(tag)))
 				{
 				    forcolor = Color.LightGreen;
 				}
@@ -290,12 +290,12 @@ namespace BriviTia
 				{
 					rtbLog.Invoke(new MethodInvoker(delegate
 					{
-						this.AppendToRichTextBox(s, forcolor);
+						this.AppendToRichTextBox(line, forcolor);
 					}));
 				}
 				else
 				{
-					this.AppendToRichTextBox(s, forcolor);
+					this.AppendToRichTextBox(line, forcolor);
 				}
 			}
 		}

@@ -229,17 +229,17 @@ namespace BriviTia
 			[CompilerGenerated]
 			set
 			{
-				EventHandler value2 = new EventHandler(ButtonSave_Click);
+				EventHandler handler = new EventHandler(ButtonSave_Click);
 				NSButton nSButton = this._buttonSave;
 				if (nSButton != null)
 				{
-					nSButton.Click -= value2;
+					nSButton.Click -= handler;
 				}
 				this._buttonSave = value;
 				nSButton = this._buttonSave;
 				if (nSButton != null)
 				{
-					nSButton.Click += value2;
+					nSButton.Click += handler;
 				}
 			}
 		}
@@ -300,17 +300,17 @@ namespace BriviTia
 			[CompilerGenerated]
 			set
 			{
-				EventHandler value2 = new EventHandler(this.NsControlButton1_Click);
+				EventHandler handler = new EventHandler(this.NsControlButton1_Click);
 				NSControlButton nSControlButton = this._NsControlButton1;
 				if (nSControlButton != null)
 				{
-					nSControlButton.Click -= value2;
+					nSControlButton.Click -= handler;
 				}
 				this._NsControlButton1 = value;
 				nSControlButton = this._NsControlButton1;
 				if (nSControlButton != null)
 				{
-					nSControlButton.Click += value2;
+					nSControlButton.Click += handler;
 				}
 			}
 		}
