@@ -41,9 +41,9 @@ namespace BriviTia
         }
 
         // Değişkenler
-        int artyzoomindi;
-        int arcadezoomindi;
-        int zoomstepsindi;
+        int artyZoomIndex;
+        int arcadeZoomIndex;
+        int zoomStepsIndex;
         public static Process WinexeProcess;
         const string cRndMusic = "Zufällige Musik", cFolderMusic = "Musik aus Ordner", cMouseNone = "";
         const int cDisable = 0, cAuto = -1;
@@ -77,9 +77,9 @@ namespace BriviTia
         /// </summary>
         public Form6(int artyzoom, int arcadezoom, int zoomsteps, bool gain, bool music, bool randommusic, bool dynamic, bool stab, bool pen, bool tankinfo, bool shortcut, bool sendstats, bool fov, bool autoaim, bool reduction, bool ttext, bool inviteManager, bool battleBtn, bool hangarAce, bool MITT, bool autoReload, bool equip) : this()
         {
-            this.artyzoomindi = artyzoom;
-            arcadezoomindi = arcadezoom;
-            zoomstepsindi = zoomsteps;
+            artyZoomIndex = artyzoom;
+            arcadeZoomIndex = arcadezoom;
+            zoomStepsIndex = zoomsteps;
             trackGain.Value = gain is true ? 1 : 0;
             boxMusic.Checked = music is true;
             // This must run after boxMusic.Checked is set, so that the random-play button starts
@@ -694,9 +694,9 @@ namespace BriviTia
         private void Form6_Shown(object sender, EventArgs e)
         {
             // The zoom choices handed to the full constructor are applied once the combos exist.
-            comboArtyZoom.SelectedIndex = artyzoomindi;
-            comboArcadeZoom.SelectedIndex = arcadezoomindi;
-            comboZoomsteps.SelectedIndex = zoomstepsindi;
+            comboArtyZoom.SelectedIndex = artyZoomIndex;
+            comboArcadeZoom.SelectedIndex = arcadeZoomIndex;
+            comboZoomsteps.SelectedIndex = zoomStepsIndex;
             My.MyProject.Forms.frmLOG.AddLine("[Info] Installation finished.");
         }
 
