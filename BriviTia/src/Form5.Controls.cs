@@ -135,11 +135,8 @@ namespace BriviTia
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                // The hover and leave methods for this combo have different prefixes:
-                // comboEngines_MouseHover and CcomboEngines_MouseLeave. A search on one name will
-                // not find the other.
                 global::System.EventHandler eventHandler = new global::System.EventHandler(comboEngines_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(CcomboEngines_MouseLeave);
+                global::System.EventHandler eventHandler2 = new global::System.EventHandler(comboEngines_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _comboEngines;
                 if (nSComboBox != null)
                 {

@@ -432,7 +432,7 @@ namespace BriviTia
             "fensanor"
             );
         }
-        private void CcomboEngines_MouseLeave(object sender, EventArgs e)
+        private void comboEngines_MouseLeave(object sender, EventArgs e)
         {
             HidePreview();
         }
