@@ -25,24 +25,24 @@ namespace BriviTia
             {
                 // Removing a freshly built delegate still works because delegates compare equal
                 // when they share the same target and method.
-                EventHandler handler = cmdAPE_MouseHover;
-                EventHandler handler1 = cmdAPE_MouseLeave;
-                var CtrlV = _cmdAPE;
+                EventHandler hover = cmdAPE_MouseHover;
+                EventHandler leave = cmdAPE_MouseLeave;
+                var button = _cmdAPE;
                 // A null previous button means nothing is attached yet, which happens on the first
                 // assignment.
-                if ((CtrlV != null))
+                if (button != null)
                 {
-                    CtrlV.MouseHover -= handler;
-                    CtrlV.MouseLeave -= handler1;
+                    button.MouseHover -= hover;
+                    button.MouseLeave -= leave;
                 }
 
                 _cmdAPE = value;
-                CtrlV = _cmdAPE;
+                button = _cmdAPE;
                 // Assigning null leaves the handlers detached from every button.
-                if ((CtrlV != null))
+                if (button != null)
                 {
-                    CtrlV.MouseHover += handler;
-                    CtrlV.MouseLeave += handler1;
+                    button.MouseHover += hover;
+                    button.MouseLeave += leave;
                 }
             }
         }
@@ -74,21 +74,21 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler handler = cmdHitmarker_MouseHover;
-                EventHandler handler1 = cmdHitmarker_MouseLeave;
-                var CtrlV = _cmdHitmarker;
-                if ((CtrlV != null))
+                EventHandler hover = cmdHitmarker_MouseHover;
+                EventHandler leave = cmdHitmarker_MouseLeave;
+                var button = _cmdHitmarker;
+                if (button != null)
                 {
-                    CtrlV.MouseHover -= handler;
-                    CtrlV.MouseLeave -= handler1;
+                    button.MouseHover -= hover;
+                    button.MouseLeave -= leave;
                 }
 
                 _cmdHitmarker = value;
-                CtrlV = _cmdHitmarker;
-                if ((CtrlV != null))
+                button = _cmdHitmarker;
+                if (button != null)
                 {
-                    CtrlV.MouseHover += handler;
-                    CtrlV.MouseLeave += handler1;
+                    button.MouseHover += hover;
+                    button.MouseLeave += leave;
                 }
             }
         }
@@ -134,21 +134,21 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler handler = cmdAutoClaimPet_MouseHover;
-                EventHandler handler1 = cmdAutoClaimPet_MouseLeave;
-                var CtrlV = _cmdAutoClaimPet;
-                if ((CtrlV != null))
+                EventHandler hover = cmdAutoClaimPet_MouseHover;
+                EventHandler leave = cmdAutoClaimPet_MouseLeave;
+                var button = _cmdAutoClaimPet;
+                if (button != null)
                 {
-                    CtrlV.MouseHover -= handler;
-                    CtrlV.MouseLeave -= handler1;
+                    button.MouseHover -= hover;
+                    button.MouseLeave -= leave;
                 }
 
                 _cmdAutoClaimPet = value;
-                CtrlV = _cmdAutoClaimPet;
-                if ((CtrlV != null))
+                button = _cmdAutoClaimPet;
+                if (button != null)
                 {
-                    CtrlV.MouseHover += handler;
-                    CtrlV.MouseLeave += handler1;
+                    button.MouseHover += hover;
+                    button.MouseLeave += leave;
                 }
             }
         }
