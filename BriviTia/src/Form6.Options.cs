@@ -941,7 +941,7 @@ namespace BriviTia
 
         private void cmdMITT_MouseLeave(object sender, EventArgs e)
         {
-            NsLabel3.Value2 = "";
+            NsLabel3.Value2 = cMouseNone;
         }
 
         private void cmdChangeEquip_MouseHover(object sender, EventArgs e)
@@ -951,7 +951,7 @@ namespace BriviTia
 
         private void cmdChangeEquip_MouseLeave(object sender, EventArgs e)
         {
-            lblChangeEquip.Value2 = "";
+            lblChangeEquip.Value2 = cMouseNone;
         }
 
         #endregion
