@@ -118,11 +118,11 @@ public partial class frmSmartTweaker : Form
 
 	internal virtual NSLabel lblRemPrestigeBattle { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
 
-	internal virtual NSOnOffBox cmdRemPrestigeHangar { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
+	internal virtual NSOnOffBox boxRemPrestigeHangar { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
 
 	internal virtual NSLabel lblRemPrestigeHangar { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
 
-	internal virtual NSOnOffBox cmdRemPrestigeBattle { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
+	internal virtual NSOnOffBox boxRemPrestigeBattle { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
 
 	internal virtual NSOnOffBox boxDisableStatisticButton { get; [MethodImpl(MethodImplOptions.Synchronized)] set; }
 
@@ -152,7 +152,7 @@ public partial class frmSmartTweaker : Form
 		ctrlButtonClose = new NSControlButton();
 		gB_sW_Temp = new NSGroupBox();
 		gB_sW_Hangar = new NSGroupBox();
-		cmdRemPrestigeHangar = new NSOnOffBox();
+		boxRemPrestigeHangar = new NSOnOffBox();
 		lblRemPrestigeHangar = new NSLabel();
 		lblwotplus = new NSLabel();
 		boxwotplus = new NSOnOffBox();
@@ -166,7 +166,7 @@ public partial class frmSmartTweaker : Form
 		boxPromoTeaser = new NSOnOffBox();
 		cmdApply = new NSButton();
 		gB_sW_Battle = new NSGroupBox();
-		cmdRemPrestigeBattle = new NSOnOffBox();
+		boxRemPrestigeBattle = new NSOnOffBox();
 		lblRemPrestigeBattle = new NSLabel();
 		lblDisable10th = new NSLabel();
 		boxDisable10th = new NSOnOffBox();
@@ -231,7 +231,7 @@ public partial class frmSmartTweaker : Form
 		gB_sW_Temp.TabIndex = 3;
 		gB_sW_Temp.Text = "NsGroupBox2";
 		gB_sW_Temp.Title = "Temporäre Tweaks";
-		gB_sW_Hangar.Controls.Add(cmdRemPrestigeHangar);
+		gB_sW_Hangar.Controls.Add(boxRemPrestigeHangar);
 		gB_sW_Hangar.Controls.Add(lblRemPrestigeHangar);
 		gB_sW_Hangar.Controls.Add(lblwotplus);
 		gB_sW_Hangar.Controls.Add(boxwotplus);
@@ -251,14 +251,14 @@ public partial class frmSmartTweaker : Form
 		gB_sW_Hangar.TabIndex = 2;
 		gB_sW_Hangar.Text = "NsGroupBox1";
 		gB_sW_Hangar.Title = "Quality of Life in der Garage";
-		cmdRemPrestigeHangar.Checked = false;
-		cmdRemPrestigeHangar.Location = new Point(290, 169);
-		cmdRemPrestigeHangar.MaximumSize = new Size(56, 24);
-		cmdRemPrestigeHangar.MinimumSize = new Size(56, 24);
-		cmdRemPrestigeHangar.Name = "cmdRemPrestigeHangar";
-		cmdRemPrestigeHangar.Size = new Size(56, 24);
-		cmdRemPrestigeHangar.TabIndex = 29;
-		cmdRemPrestigeHangar.Text = "NsOnOffBox1";
+		boxRemPrestigeHangar.Checked = false;
+		boxRemPrestigeHangar.Location = new Point(290, 169);
+		boxRemPrestigeHangar.MaximumSize = new Size(56, 24);
+		boxRemPrestigeHangar.MinimumSize = new Size(56, 24);
+		boxRemPrestigeHangar.Name = "boxRemPrestigeHangar";
+		boxRemPrestigeHangar.Size = new Size(56, 24);
+		boxRemPrestigeHangar.TabIndex = 29;
+		boxRemPrestigeHangar.Text = "NsOnOffBox1";
 		lblRemPrestigeHangar.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		lblRemPrestigeHangar.Location = new Point(6, 170);
 		lblRemPrestigeHangar.Name = "lblRemPrestigeHangar";
@@ -348,7 +348,7 @@ public partial class frmSmartTweaker : Form
 		cmdApply.TabIndex = 1;
 		cmdApply.Text = "Änderungen übernehmen";
 		cmdApply.Value1 = null;
-		gB_sW_Battle.Controls.Add(cmdRemPrestigeBattle);
+		gB_sW_Battle.Controls.Add(boxRemPrestigeBattle);
 		gB_sW_Battle.Controls.Add(lblRemPrestigeBattle);
 		gB_sW_Battle.Controls.Add(lblDisable10th);
 		gB_sW_Battle.Controls.Add(boxDisable10th);
@@ -369,14 +369,14 @@ public partial class frmSmartTweaker : Form
 		gB_sW_Battle.SubTitle = "";
 		gB_sW_Battle.TabIndex = 0;
 		gB_sW_Battle.Title = "Quality of Life während des Gefechtes";
-		cmdRemPrestigeBattle.Checked = false;
-		cmdRemPrestigeBattle.Location = new Point(291, 197);
-		cmdRemPrestigeBattle.MaximumSize = new Size(56, 24);
-		cmdRemPrestigeBattle.MinimumSize = new Size(56, 24);
-		cmdRemPrestigeBattle.Name = "cmdRemPrestigeBattle";
-		cmdRemPrestigeBattle.Size = new Size(56, 24);
-		cmdRemPrestigeBattle.TabIndex = 22;
-		cmdRemPrestigeBattle.Text = "NsOnOffBox1";
+		boxRemPrestigeBattle.Checked = false;
+		boxRemPrestigeBattle.Location = new Point(291, 197);
+		boxRemPrestigeBattle.MaximumSize = new Size(56, 24);
+		boxRemPrestigeBattle.MinimumSize = new Size(56, 24);
+		boxRemPrestigeBattle.Name = "boxRemPrestigeBattle";
+		boxRemPrestigeBattle.Size = new Size(56, 24);
+		boxRemPrestigeBattle.TabIndex = 22;
+		boxRemPrestigeBattle.Text = "NsOnOffBox1";
 		lblRemPrestigeBattle.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		lblRemPrestigeBattle.Location = new Point(6, 198);
 		lblRemPrestigeBattle.Name = "lblRemPrestigeBattle";
