@@ -661,27 +661,25 @@ namespace BriviTia
         }
 
         /// <summary>
-        /// ComboGun and comboGuns are two separate combo boxes with separate handler pairs
-        /// (comboGun_* and comboGuns_*). Their names differ only in case and a trailing s.
+        /// ComboGunReloaded and comboGuns are two separate combo boxes with separate handler pairs
+        /// (ComboGunReloaded_* and comboGuns_*).
         /// </summary>
-        internal virtual global::BriviTia.NSComboBox ComboGun
+        internal virtual global::BriviTia.NSComboBox ComboGunReloaded
         {
-            get => _ComboGun;
+            get => _ComboGunReloaded;
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                // These delegates bind comboGun_MouseHover and comboGun_MouseLeave, not the
-                // comboGuns_ methods used by the other combo.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(comboGun_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(comboGun_MouseLeave);
-                global::BriviTia.NSComboBox nSComboBox = _ComboGun;
+                global::System.EventHandler eventHandler = new global::System.EventHandler(ComboGunReloaded_MouseHover);
+                global::System.EventHandler eventHandler2 = new global::System.EventHandler(ComboGunReloaded_MouseLeave);
+                global::BriviTia.NSComboBox nSComboBox = _ComboGunReloaded;
                 if (nSComboBox != null)
                 {
                     nSComboBox.MouseHover -= eventHandler;
                     nSComboBox.MouseLeave -= eventHandler2;
                 }
-                _ComboGun = value;
-                nSComboBox = _ComboGun;
+                _ComboGunReloaded = value;
+                nSComboBox = _ComboGunReloaded;
                 if (nSComboBox != null)
                 {
                     nSComboBox.MouseHover += eventHandler;

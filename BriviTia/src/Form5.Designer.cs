@@ -36,7 +36,7 @@ namespace BriviTia
 			this.grpBoxSounds = new NSGroupBox();
 			this.ComboKillshots = new NSComboBox();
 			this.lblkillshot = new NSLabel();
-			this.ComboGun = new NSComboBox();
+			this.ComboGunReloaded = new NSComboBox();
 			this.lblgunreloaded = new NSLabel();
 			this.comboCrews = new NSComboBox();
 			this.lblcrewsound = new NSLabel();
@@ -337,7 +337,7 @@ namespace BriviTia
 			// grpBoxSounds
 			this.grpBoxSounds.Controls.Add(this.ComboKillshots);
 			this.grpBoxSounds.Controls.Add(this.lblkillshot);
-			this.grpBoxSounds.Controls.Add(this.ComboGun);
+			this.grpBoxSounds.Controls.Add(this.ComboGunReloaded);
 			this.grpBoxSounds.Controls.Add(this.lblgunreloaded);
 			this.grpBoxSounds.Controls.Add(this.comboCrews);
 			this.grpBoxSounds.Controls.Add(this.lblcrewsound);
@@ -375,17 +375,17 @@ namespace BriviTia
 			this.lblkillshot.Value1 = "Wähle deinen Sound für Killshots";
 			this.lblkillshot.Value2 = "";
 
-			// ComboGun
-			this.ComboGun.BackColor = Color.FromArgb(50, 50, 50);
-			this.ComboGun.DrawMode = DrawMode.OwnerDrawFixed;
-			this.ComboGun.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.ComboGun.ForeColor = Color.FromArgb(235, 235, 235);
-			this.ComboGun.FormattingEnabled = true;
-			this.ComboGun.Items.AddRange(new object[] { "Standard", "Ammo UP", "Geladen 1", "Geladen 2" });
-			this.ComboGun.Location = new Point(9, 204);
-			this.ComboGun.Name = "ComboGun";
-			this.ComboGun.Size = new Size(235, 21);
-			this.ComboGun.TabIndex = 11;
+			// ComboGunReloaded
+			this.ComboGunReloaded.BackColor = Color.FromArgb(50, 50, 50);
+			this.ComboGunReloaded.DrawMode = DrawMode.OwnerDrawFixed;
+			this.ComboGunReloaded.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.ComboGunReloaded.ForeColor = Color.FromArgb(235, 235, 235);
+			this.ComboGunReloaded.FormattingEnabled = true;
+			this.ComboGunReloaded.Items.AddRange(new object[] { "Standard", "Ammo UP", "Geladen 1", "Geladen 2" });
+			this.ComboGunReloaded.Location = new Point(9, 204);
+			this.ComboGunReloaded.Name = "ComboGunReloaded";
+			this.ComboGunReloaded.Size = new Size(235, 21);
+			this.ComboGunReloaded.TabIndex = 11;
 
 			// lblgunreloaded
 			this.lblgunreloaded.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);

@@ -436,7 +436,7 @@ namespace BriviTia
         {
             HidePreview();
         }
-        private async void comboGun_MouseHover(object sender, EventArgs e)
+        private async void ComboGunReloaded_MouseHover(object sender, EventArgs e)
         {
             await ShowPreviewAsync(
             "https://raw.githubusercontent.com/renverio/renverio.github.io/refs/heads/main/test_frames/hitstop.gif",
@@ -445,7 +445,7 @@ namespace BriviTia
             "fensanor"
             );
         }
-        private void comboGun_MouseLeave(object sender, EventArgs e)
+        private void ComboGunReloaded_MouseLeave(object sender, EventArgs e)
         {
             HidePreview();
         }

@@ -152,9 +152,9 @@ namespace BriviTia
         {
             string image;
             string sound;
-            // This reads ComboGun, a separate control from comboGuns used by the battle sound
+            // This reads ComboGunReloaded, a separate control from comboGuns used by the battle sound
             // preview.
-            switch (ComboGun.Text ?? "")
+            switch (ComboGunReloaded.Text ?? "")
             {
                 case "Ammo UP":
                     image = "reloadedSound_3.png";

@@ -143,8 +143,8 @@ namespace BriviTia
         [System.Runtime.CompilerServices.AccessedThroughProperty("lblkillshot")]
         private NSLabel _lblkillshot;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        [System.Runtime.CompilerServices.AccessedThroughProperty("ComboGun")]
-        private NSComboBox _ComboGun;
+        [System.Runtime.CompilerServices.AccessedThroughProperty("ComboGunReloaded")]
+        private NSComboBox _ComboGunReloaded;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         [System.Runtime.CompilerServices.AccessedThroughProperty("lblgunreloaded")]
         private NSLabel _lblgunreloaded;
@@ -245,7 +245,7 @@ namespace BriviTia
             // null, so nothing in this constructor may touch them before this line.
             InitializeComponent();
             // Each combo starts on its first item, the choice cmdInstall_Click installs nothing for.
-            foreach (NSComboBox box in new[] { ComboContour, comboHPbar, comboGuns, comboEngines, comboCrews, ComboKillshots, ComboGun })
+            foreach (NSComboBox box in new[] { ComboContour, comboHPbar, comboGuns, comboEngines, comboCrews, ComboKillshots, ComboGunReloaded })
                 box.SelectedIndex = 0;
             comboHPbar.SelectedIndexChanged += comboHPbar_SelectedIndexChanged;
             ComboKillshots.SelectedIndexChanged += ComboKillshots_SelectedIndexChanged;
