@@ -19,9 +19,4 @@ namespace BriviTia
         public long TotalBytes { get; set; }
         public int Percent { get; set; }
     }
-
-    /// <summary>The caption/value label of frmLOG (e.g. "Operating System: " + the OS name).</summary>
-    public class IxtevexClazz : NSLabel
-    {
-    }
 }

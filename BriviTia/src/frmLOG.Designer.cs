@@ -24,7 +24,7 @@ namespace BriviTia
 
 		private NSTheme _NsTheme1;
 
-		private IxtevexClazz _txtOS;
+		private NSLabel _txtOS;
 
 		private NSTextBox _NsTextBox1;
 
@@ -59,7 +59,7 @@ namespace BriviTia
 			this.rtbLog = new RichTextBox();
 			this.NsButton1 = new NSButton();
 			this.NsTextBox1 = new NSTextBox();
-			this.txtOS = new IxtevexClazz();
+			this.txtOS = new NSLabel();
 			this.NsTheme1.SuspendLayout();
 			base.SuspendLayout();
 			this.NsTheme1.AccentOffset = 42;
@@ -165,7 +165,7 @@ namespace BriviTia
 			}
 		}
 
-		internal virtual IxtevexClazz txtOS
+		internal virtual NSLabel txtOS
 		{
 			[CompilerGenerated]
 			get
