@@ -7,7 +7,6 @@ using BriviTia.Installer.App.Services;
 using BriviTia.Installer.App.ViewModels;
 using BriviTia.Installer.Core.Models;
 using BriviTia.Installer.Core.Services;
-using BriviTiaStreamer = BriviTia.Installer.Core.Models.StreamerInfo;
 
 namespace BriviTia.Installer.App.Views;
 
@@ -19,12 +18,12 @@ public partial class ModSelectionWindow : Window
     private readonly bool _launchWotAfter;
 
     /// <summary>Streamer the installation was generated for (carried into the PCAP for sharing).</summary>
-    private BriviTiaStreamer? _streamer;
+    private StreamerInfo? _streamer;
 
     public string DownloadBaseUrl { get; }
 
     public ModSelectionWindow(string catalogUrl, string language, string downloadBaseUrl,
-        WotInstallation installation, bool cleanInstall, BriviTiaStreamer? streamer = null,
+        WotInstallation installation, bool cleanInstall, StreamerInfo? streamer = null,
         InstallProfile? streamerSelection = null, bool updateMode = false, bool autoStart = false,
         bool launchWotAfter = false)
     {
