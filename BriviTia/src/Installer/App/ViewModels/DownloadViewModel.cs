@@ -46,7 +46,7 @@ public partial class DownloadViewModel : ObservableObject
     private long _currentBytes;     // Bytes der laufenden Datei
     private long _lastSampleBytes;
     private TimeSpan _lastSampleTime;
-    private double _speedMbps;
+    private double _megabytesPerSecond;
 
     public long TotalBytes { get; private set; }
 
@@ -198,19 +198,19 @@ public partial class DownloadViewModel : ObservableObject
         if (elapsed.TotalMilliseconds >= 400)
         {
             long delta = received - _lastSampleBytes;
-            _speedMbps = Mb(delta) / elapsed.TotalSeconds;
+            _megabytesPerSecond = Mb(delta) / elapsed.TotalSeconds;
             _lastSampleBytes = received;
             _lastSampleTime = now;
 
-            SpeedText = _speedMbps > 0.01 ? $"{_speedMbps:0.0} MB/s" : string.Empty;
+            SpeedText = _megabytesPerSecond > 0.01 ? $"{_megabytesPerSecond:0.0} MB/s" : string.Empty;
 
-            if (TotalBytes > 0 && _speedMbps > 0.01)
+            if (TotalBytes > 0 && _megabytesPerSecond > 0.01)
             {
                 // This value is in seconds: 300 MB left at 10 MB/s → 30 → "noch 00:30"; minutes
                 // count on past an hour ("noch 90:00"). Under one second, no ETA is shown.
-                double remainingMb = Mb(TotalBytes - received) / _speedMbps;
-                var left = TimeSpan.FromSeconds(remainingMb);
-                EtaText = remainingMb > 1
+                double remainingSeconds = Mb(TotalBytes - received) / _megabytesPerSecond;
+                var left = TimeSpan.FromSeconds(remainingSeconds);
+                EtaText = remainingSeconds > 1
                     ? $"noch {(int)left.TotalMinutes:00}:{left:ss}"
                     : string.Empty;
             }
