@@ -11,7 +11,7 @@ public partial class SelfUpdateWindow : Window
     private readonly string[] _args;
     public bool ShouldContinue { get; private set; } = true;
 
-    private const string McatalogUrl = "https://downloads.example/brivitia/catalog/mods.json";
+    private const string CatalogUrl = "https://downloads.example/brivitia/catalog/mods.json";
     private const string LauncherUrl = "https://downloads.example/brivitia/launcher/BriviTia.exe";
 
     public SelfUpdateWindow(string[] args)
@@ -42,7 +42,7 @@ public partial class SelfUpdateWindow : Window
                 MessageText.Text = $"{p:0}\u00A0%";
             });
             UpdateCheckResult result = await update.CheckCatalogAndDownloadAsync(
-                McatalogUrl,
+                CatalogUrl,
                 LauncherUrl,
                 InstallerSelfUpdate.CurrentVersion,
                 progress);
