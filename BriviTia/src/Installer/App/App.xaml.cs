@@ -71,13 +71,13 @@ namespace BriviTia.Installer.App
             bool wantsLauncher = e.Args.Any(a =>
                 string.Equals(a, "--launcher", StringComparison.OrdinalIgnoreCase));
             // If both flags are given, --selection wins over --launcher.
-            Window win2 = e.Args.Any(a => string.Equals(a, "--selection", StringComparison.OrdinalIgnoreCase))
+            Window startWindow = e.Args.Any(a => string.Equals(a, "--selection", StringComparison.OrdinalIgnoreCase))
                 ? BuildSelectionWindow()
                 : wantsLauncher
                     ? new LauncherWindow()
                     : new SetupWindow();
-            MainWindow = win2;
-            win2.Show();
+            MainWindow = startWindow;
+            startWindow.Show();
             // Switched back only after the main window is shown, so closing it ends the app.
             ShutdownMode = ShutdownMode.OnLastWindowClose;
         }
