@@ -17,7 +17,7 @@ public partial class ModSelectionWindow : Window
     private readonly bool _cleanInstall;
     private readonly bool _launchWotAfter;
 
-    /// <summary>Streamer the installation was generated for (carried into the PCAP for sharing).</summary>
+    /// <summary>Streamer the installation was generated for (carried into the download, which fetches its config pack).</summary>
     private StreamerInfo? _streamer;
 
     public string DownloadBaseUrl { get; }
@@ -142,7 +142,7 @@ public partial class ModSelectionWindow : Window
             return;
         }
 
-        // Detach: the mods stay enabled, but the PCAP no longer carries the streamer.
+        // Detach: the mods stay enabled, but the download no longer carries the streamer.
         _viewModel.DetachStreamerPreset();
         // The download receives no streamer from now on.
         _streamer = null;
@@ -334,10 +334,10 @@ public partial class ModSelectionWindow : Window
             // incoming text. For example, "1.5" with the caret at the end plus an incoming "."
             // gives "1.5.", which is rejected. If the "." is selected, the result is "1.5" and the
             // input is allowed.
-            var existingInsertion = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, incoming);
+            var textAfterEdit = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, incoming);
             // Split yields one part more than there are separators, so 2 parts means one separator
             // and 3 parts means two.
-            if (existingInsertion.Split(separator[0]).Length - 1 > 1)
+            if (textAfterEdit.Split(separator[0]).Length - 1 > 1)
             {
                 return false;
             }
@@ -361,9 +361,9 @@ public partial class ModSelectionWindow : Window
             }
         }
 
-        if (sender is FrameworkElement { DataContext: ModItemViewModel item2 })
+        if (sender is FrameworkElement { DataContext: ModItemViewModel rowItem })
         {
-            item2.RangeMin += item2.RangeMinStep;
+            rowItem.RangeMin += rowItem.RangeMinStep;
         }
     }
 
@@ -378,9 +378,9 @@ public partial class ModSelectionWindow : Window
             }
         }
 
-        if (sender is FrameworkElement { DataContext: ModItemViewModel item2 })
+        if (sender is FrameworkElement { DataContext: ModItemViewModel rowItem })
         {
-            item2.RangeMin -= item2.RangeMinStep;
+            rowItem.RangeMin -= rowItem.RangeMinStep;
         }
     }
 
@@ -544,7 +544,7 @@ public partial class ModSelectionWindow : Window
         return false;
     }
 
-    /// <summary>Sixth Sense Builder — power mode, builds its own PCAP.</summary>
+    /// <summary>Sixth Sense Builder — power mode, builds its own package.</summary>
     private void OpenSsBuilder_Click(object sender, RoutedEventArgs e)
     {
         new SixthSenseBuilderWindow { Owner = this }.ShowDialog();
