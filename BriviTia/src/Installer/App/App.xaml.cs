@@ -47,7 +47,7 @@ namespace BriviTia.Installer.App
                 return;
             }
 
-            BriviTia.Installer.Core.Services.WotLauncher.AskForWgc = () =>
+            WotLauncher.AskForWgc = () =>
             {
                 var win = new WgcLocateWindow();
                 var owner = Application.Current?.MainWindow;
@@ -57,7 +57,7 @@ namespace BriviTia.Installer.App
                 win.ShowDialog();
                 return win.SelectedPath;
             };
-            BriviTia.Installer.Core.Services.LauncherSetup.CleanupOld();
+            LauncherSetup.CleanupOld();
             InstallerSelfUpdate.CleanupOld();
 
             // SelfUpdateWindow läuft zuerst. Danach öffnet --selection die

@@ -14,7 +14,7 @@ public static class AudioPreview
     /// Downloaded previews stay in Cache for the life of the process, keyed by URL without regard
     /// to case.
     /// </summary>
-    private static readonly HttpClient Http = Core.Services.BriviTiaHttp.Create(TimeSpan.FromSeconds(15));
+    private static readonly HttpClient Http = BriviTiaHttp.Create(TimeSpan.FromSeconds(15));
     private static readonly Dictionary<string, byte[]> Cache = new(StringComparer.OrdinalIgnoreCase);
 
     private static WaveOutEvent? _output;

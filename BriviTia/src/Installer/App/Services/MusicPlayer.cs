@@ -56,7 +56,7 @@ public sealed class MusicPlayer : IDisposable
         if (!_initialized)
             return;
         // The byte cast cannot overflow because the setter clamps to 0..128.
-        try { SharpMik.Player.ModDriver.MusicVolume = (byte)_volume; }
+        try { ModDriver.MusicVolume = (byte)_volume; }
         catch { /* Engine nicht bereit */ }
     }
 
@@ -118,8 +118,8 @@ public sealed class MusicPlayer : IDisposable
             // Engine einmalig starten: 44,1 kHz, Mode 527.
             if (!_initialized)
             {
-                SharpMik.Player.ModDriver.MixFrequency = 44100;
-                SharpMik.Player.ModDriver.Mode = 527;
+                ModDriver.MixFrequency = 44100;
+                ModDriver.Mode = 527;
                 _mikMod.Init<SharpMik.Drivers.NaudioDriver>(string.Empty);
                 // This is set only after Init returns, so an Init that throws is tried again on
                 // the next call.

@@ -121,7 +121,7 @@ public static class PreviewImageLoader
     {
         try
         {
-            using var ms = new System.IO.MemoryStream(bytes);
+            using var ms = new MemoryStream(bytes);
             var bi = new BitmapImage();
             bi.BeginInit();
             bi.StreamSource = ms;

@@ -25,7 +25,7 @@ public partial class CustomModNodeViewModel : ObservableObject
     /// <summary>Darf gelöscht werden?</summary>
     public bool CanDelete => !IsProtected;
     public string Glyph => IsDirectory ? "\uE8B7" : "\uE7C3";   // Ordner / Datei-Icon
-    public System.Collections.ObjectModel.ObservableCollection<CustomModNodeViewModel> Children { get; } = [];
+    public ObservableCollection<CustomModNodeViewModel> Children { get; } = [];
 
     /// <summary>Baut den Baum rekursiv auf (Ordner zuerst, dann Dateien), für die Vorschau.</summary>
     public static CustomModNodeViewModel FromDirectory(string path, bool expanded = true,
