@@ -112,9 +112,9 @@ public partial class VideoSpotWindow : Window
         if (string.IsNullOrWhiteSpace(url))
             return;
 
-        var bitmap = await PreviewImageLoader.LoadAsync(url, CancellationToken.None);
-        if (bitmap is not null)
-            VideoButton.Tag = bitmap.Bitmap;
+        var preview = await PreviewImageLoader.LoadAsync(url, CancellationToken.None);
+        if (preview is not null)
+            VideoButton.Tag = preview.Bitmap;
     }
 
     private void Watch_Click(object sender, RoutedEventArgs e)
