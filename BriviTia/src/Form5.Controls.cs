@@ -32,13 +32,12 @@ namespace BriviTia
                 // A new delegate is built on every set. Removal still finds the one added last
                 // time, because two EventHandler instances for the same method on the same object
                 // compare equal.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdExitForm5_Click);
                 global::BriviTia.NSControlButton nSControlButton = _cmdExitForm5;
                 // Detach from the outgoing button before replacing it; otherwise the old button
                 // would keep calling cmdExitForm5_Click after it is swapped out. The null check
                 // covers the first assignment, when no button is stored yet.
                 if (nSControlButton != null)
-                    nSControlButton.Click -= eventHandler;
+                    nSControlButton.Click -= cmdExitForm5_Click;
                 // Assigning null is allowed. The handler is removed from the old button, nothing
                 // new is attached, and the property then reads null.
                 _cmdExitForm5 = value;
@@ -46,7 +45,7 @@ namespace BriviTia
                 // Assigning the same button again leaves it subscribed exactly once, because the
                 // handler was removed from that same object just above.
                 if (nSControlButton != null)
-                    nSControlButton.Click += eventHandler;
+                    nSControlButton.Click += cmdExitForm5_Click;
             }
         }
 
@@ -89,13 +88,11 @@ namespace BriviTia
                 // Hover and leave are wired as a pair. Both are removed in the first block and
                 // both are added in the second. If a handler is added to only one block, a swapped
                 // combo keeps or loses just one of the two.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(comboGuns_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(comboGuns_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _comboGuns;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover -= eventHandler;
-                    nSComboBox.MouseLeave -= eventHandler2;
+                    nSComboBox.MouseHover -= comboGuns_MouseHover;
+                    nSComboBox.MouseLeave -= comboGuns_MouseLeave;
                 }
                 // The field changes only between the two blocks, so the old control is fully
                 // detached before the new one gains any handler.
@@ -103,8 +100,8 @@ namespace BriviTia
                 nSComboBox = _comboGuns;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover += eventHandler;
-                    nSComboBox.MouseLeave += eventHandler2;
+                    nSComboBox.MouseHover += comboGuns_MouseHover;
+                    nSComboBox.MouseLeave += comboGuns_MouseLeave;
                 }
             }
         }
@@ -135,13 +132,11 @@ namespace BriviTia
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                global::System.EventHandler eventHandler = new global::System.EventHandler(comboEngines_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(comboEngines_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _comboEngines;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover -= eventHandler;
-                    nSComboBox.MouseLeave -= eventHandler2;
+                    nSComboBox.MouseHover -= comboEngines_MouseHover;
+                    nSComboBox.MouseLeave -= comboEngines_MouseLeave;
                 }
                 // Setting null removes both handlers from the old combo and leaves the property
                 // null. The null checks in both blocks make that path quiet.
@@ -149,8 +144,8 @@ namespace BriviTia
                 nSComboBox = _comboEngines;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover += eventHandler;
-                    nSComboBox.MouseLeave += eventHandler2;
+                    nSComboBox.MouseHover += comboEngines_MouseHover;
+                    nSComboBox.MouseLeave += comboEngines_MouseLeave;
                 }
             }
         }
@@ -173,20 +168,18 @@ namespace BriviTia
             {
                 // The crew-sound combo follows the same hover and leave pairing as the gun and
                 // engine combos, with its own pair of methods.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(comboCrews_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(comboCrews_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _comboCrews;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover -= eventHandler;
-                    nSComboBox.MouseLeave -= eventHandler2;
+                    nSComboBox.MouseHover -= comboCrews_MouseHover;
+                    nSComboBox.MouseLeave -= comboCrews_MouseLeave;
                 }
                 _comboCrews = value;
                 nSComboBox = _comboCrews;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover += eventHandler;
-                    nSComboBox.MouseLeave += eventHandler2;
+                    nSComboBox.MouseHover += comboCrews_MouseHover;
+                    nSComboBox.MouseLeave += comboCrews_MouseLeave;
                 }
             }
         }
@@ -199,14 +192,13 @@ namespace BriviTia
             {
                 // Install is wired to Click only. Setting cmdInstall to a new button moves this
                 // single subscription and nothing else.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdInstall_Click);
                 global::BriviTia.NSButton nSButton = _cmdInstall;
                 if (nSButton != null)
-                    nSButton.Click -= eventHandler;
+                    nSButton.Click -= cmdInstall_Click;
                 _cmdInstall = value;
                 nSButton = _cmdInstall;
                 if (nSButton != null)
-                    nSButton.Click += eventHandler;
+                    nSButton.Click += cmdInstall_Click;
             }
         }
 
@@ -228,20 +220,18 @@ namespace BriviTia
             {
                 // This button reacts to hover and leave only, not to Click, so setting it wires no
                 // click behaviour.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdHC_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdHC_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdHC;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdHC_MouseHover;
+                    nSButton.MouseLeave -= cmdHC_MouseLeave;
                 }
                 _cmdHC = value;
                 nSButton = _cmdHC;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdHC_MouseHover;
+                    nSButton.MouseLeave += cmdHC_MouseLeave;
                 }
             }
         }
@@ -327,20 +317,18 @@ namespace BriviTia
             {
                 // Hover and leave are wired for the health-bar button; its on/off box and combo
                 // are separate properties below.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdHPbar_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdHPbar_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdHPbar;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdHPbar_MouseHover;
+                    nSButton.MouseLeave -= cmdHPbar_MouseLeave;
                 }
                 _cmdHPbar = value;
                 nSButton = _cmdHPbar;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdHPbar_MouseHover;
+                    nSButton.MouseLeave += cmdHPbar_MouseLeave;
                 }
             }
         }
@@ -365,20 +353,18 @@ namespace BriviTia
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                global::System.EventHandler eventHandler = new global::System.EventHandler(comboHPbar_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(comboHPbar_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _comboHPbar;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover -= eventHandler;
-                    nSComboBox.MouseLeave -= eventHandler2;
+                    nSComboBox.MouseHover -= comboHPbar_MouseHover;
+                    nSComboBox.MouseLeave -= comboHPbar_MouseLeave;
                 }
                 _comboHPbar = value;
                 nSComboBox = _comboHPbar;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover += eventHandler;
-                    nSComboBox.MouseLeave += eventHandler2;
+                    nSComboBox.MouseHover += comboHPbar_MouseHover;
+                    nSComboBox.MouseLeave += comboHPbar_MouseLeave;
                 }
             }
         }
@@ -423,14 +409,13 @@ namespace BriviTia
             {
                 // Among the on/off boxes in this class, boxMusic is the only one given a handler
                 // here, and that handler is on Click. The other boxes are stored without wiring.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(boxMusic_Click);
                 global::BriviTia.NSOnOffBox nSOnOffBox = _boxMusic;
                 if (nSOnOffBox != null)
-                    nSOnOffBox.Click -= eventHandler;
+                    nSOnOffBox.Click -= boxMusic_Click;
                 _boxMusic = value;
                 nSOnOffBox = _boxMusic;
                 if (nSOnOffBox != null)
-                    nSOnOffBox.Click += eventHandler;
+                    nSOnOffBox.Click += boxMusic_Click;
             }
         }
 
@@ -442,14 +427,13 @@ namespace BriviTia
             {
                 // The handler name is in lower case (cmdrandomplay_Click) while the property is
                 // cmdRandomPlay. Renaming one does not rename the other.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdrandomplay_Click);
                 global::BriviTia.NSButton nSButton = _cmdRandomPlay;
                 if (nSButton != null)
-                    nSButton.Click -= eventHandler;
+                    nSButton.Click -= cmdrandomplay_Click;
                 _cmdRandomPlay = value;
                 nSButton = _cmdRandomPlay;
                 if (nSButton != null)
-                    nSButton.Click += eventHandler;
+                    nSButton.Click += cmdrandomplay_Click;
             }
         }
 
@@ -461,20 +445,18 @@ namespace BriviTia
             {
                 // Hover and leave are wired for this button; the on/off box boxHPPP and the label
                 // labelHPPP next to it carry no handlers.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdHPPP_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdHPPP_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdHPPP;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdHPPP_MouseHover;
+                    nSButton.MouseLeave -= cmdHPPP_MouseLeave;
                 }
                 _cmdHPPP = value;
                 nSButton = _cmdHPPP;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdHPPP_MouseHover;
+                    nSButton.MouseLeave += cmdHPPP_MouseLeave;
                 }
             }
         }
@@ -540,20 +522,18 @@ namespace BriviTia
             {
                 // This button gets the same hover and leave pairing as the other option buttons;
                 // boxAutoClaim and lblAutoClaim below are plain stores.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdAutoClaim_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdAutoClaim_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdAutoClaim;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdAutoClaim_MouseHover;
+                    nSButton.MouseLeave -= cmdAutoClaim_MouseLeave;
                 }
                 _cmdAutoClaim = value;
                 nSButton = _cmdAutoClaim;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdAutoClaim_MouseHover;
+                    nSButton.MouseLeave += cmdAutoClaim_MouseLeave;
                 }
             }
         }
@@ -586,20 +566,18 @@ namespace BriviTia
             {
                 // The SpotMeter button moves its two handlers on reassignment. boxSpotMeter holds
                 // the option state with no wiring of its own.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdSpotMeter_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdSpotMeter_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdSpotMeter;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdSpotMeter_MouseHover;
+                    nSButton.MouseLeave -= cmdSpotMeter_MouseLeave;
                 }
                 _cmdSpotMeter = value;
                 nSButton = _cmdSpotMeter;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdSpotMeter_MouseHover;
+                    nSButton.MouseLeave += cmdSpotMeter_MouseLeave;
                 }
             }
         }
@@ -632,20 +610,18 @@ namespace BriviTia
             {
                 // This setter wires hover and leave only; the constructor wires the change of
                 // selection.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(ComboKillshots_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(ComboKillshots_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _ComboKillshots;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover -= eventHandler;
-                    nSComboBox.MouseLeave -= eventHandler2;
+                    nSComboBox.MouseHover -= ComboKillshots_MouseHover;
+                    nSComboBox.MouseLeave -= ComboKillshots_MouseLeave;
                 }
                 _ComboKillshots = value;
                 nSComboBox = _ComboKillshots;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover += eventHandler;
-                    nSComboBox.MouseLeave += eventHandler2;
+                    nSComboBox.MouseHover += ComboKillshots_MouseHover;
+                    nSComboBox.MouseLeave += ComboKillshots_MouseLeave;
                 }
             }
         }
@@ -670,20 +646,18 @@ namespace BriviTia
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                global::System.EventHandler eventHandler = new global::System.EventHandler(ComboGunReloaded_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(ComboGunReloaded_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _ComboGunReloaded;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover -= eventHandler;
-                    nSComboBox.MouseLeave -= eventHandler2;
+                    nSComboBox.MouseHover -= ComboGunReloaded_MouseHover;
+                    nSComboBox.MouseLeave -= ComboGunReloaded_MouseLeave;
                 }
                 _ComboGunReloaded = value;
                 nSComboBox = _ComboGunReloaded;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover += eventHandler;
-                    nSComboBox.MouseLeave += eventHandler2;
+                    nSComboBox.MouseHover += ComboGunReloaded_MouseHover;
+                    nSComboBox.MouseLeave += ComboGunReloaded_MouseLeave;
                 }
             }
         }
@@ -731,20 +705,18 @@ namespace BriviTia
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             set
             {
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdBEQUIP_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdBEQUIP_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdBEQUIP;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdBEQUIP_MouseHover;
+                    nSButton.MouseLeave -= cmdBEQUIP_MouseLeave;
                 }
                 _cmdBEQUIP = value;
                 nSButton = _cmdBEQUIP;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdBEQUIP_MouseHover;
+                    nSButton.MouseLeave += cmdBEQUIP_MouseLeave;
                 }
             }
         }
@@ -812,20 +784,18 @@ namespace BriviTia
             {
                 // The TDAngles button moves its hover and leave pair on reassignment. boxAngles
                 // above is stored without wiring.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdTDAngles_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdTDAngles_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdTDAngles;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdTDAngles_MouseHover;
+                    nSButton.MouseLeave -= cmdTDAngles_MouseLeave;
                 }
                 _cmdTDAngles = value;
                 nSButton = _cmdTDAngles;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdTDAngles_MouseHover;
+                    nSButton.MouseLeave += cmdTDAngles_MouseLeave;
                 }
             }
         }
@@ -848,20 +818,18 @@ namespace BriviTia
             {
                 // The damage-stickers button is wired for hover and leave. Its on/off box and
                 // label are plain stores.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdDamageStickers_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdDamageStickers_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdDamageStickers;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdDamageStickers_MouseHover;
+                    nSButton.MouseLeave -= cmdDamageStickers_MouseLeave;
                 }
                 _cmdDamageStickers = value;
                 nSButton = _cmdDamageStickers;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdDamageStickers_MouseHover;
+                    nSButton.MouseLeave += cmdDamageStickers_MouseLeave;
                 }
             }
         }
@@ -895,20 +863,18 @@ namespace BriviTia
                 // Hover and leave move with the control here as well. The upper-case property name
                 // matches its handler names, cmdRETICLEFIX_MouseHover and
                 // cmdRETICLEFIX_MouseLeave.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(cmdRETICLEFIX_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(cmdRETICLEFIX_MouseLeave);
                 global::BriviTia.NSButton nSButton = _cmdRETICLEFIX;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover -= eventHandler;
-                    nSButton.MouseLeave -= eventHandler2;
+                    nSButton.MouseHover -= cmdRETICLEFIX_MouseHover;
+                    nSButton.MouseLeave -= cmdRETICLEFIX_MouseLeave;
                 }
                 _cmdRETICLEFIX = value;
                 nSButton = _cmdRETICLEFIX;
                 if (nSButton != null)
                 {
-                    nSButton.MouseHover += eventHandler;
-                    nSButton.MouseLeave += eventHandler2;
+                    nSButton.MouseHover += cmdRETICLEFIX_MouseHover;
+                    nSButton.MouseLeave += cmdRETICLEFIX_MouseLeave;
                 }
             }
         }
@@ -942,20 +908,18 @@ namespace BriviTia
                 // The contour combo inside grpBoxContourIcons has the same hover and leave
                 // pairing. Swapping the group box does not rewire this combo, because the two are
                 // separate properties.
-                global::System.EventHandler eventHandler = new global::System.EventHandler(ComboContour_MouseHover);
-                global::System.EventHandler eventHandler2 = new global::System.EventHandler(ComboContour_MouseLeave);
                 global::BriviTia.NSComboBox nSComboBox = _ComboContour;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover -= eventHandler;
-                    nSComboBox.MouseLeave -= eventHandler2;
+                    nSComboBox.MouseHover -= ComboContour_MouseHover;
+                    nSComboBox.MouseLeave -= ComboContour_MouseLeave;
                 }
                 _ComboContour = value;
                 nSComboBox = _ComboContour;
                 if (nSComboBox != null)
                 {
-                    nSComboBox.MouseHover += eventHandler;
-                    nSComboBox.MouseLeave += eventHandler2;
+                    nSComboBox.MouseHover += ComboContour_MouseHover;
+                    nSComboBox.MouseLeave += ComboContour_MouseLeave;
                 }
             }
         }

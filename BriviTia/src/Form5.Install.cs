@@ -25,15 +25,13 @@ namespace BriviTia
             {
                 // Removing a freshly built delegate still works because delegates compare equal
                 // when they share the same target and method.
-                EventHandler hover = cmdAPE_MouseHover;
-                EventHandler leave = cmdAPE_MouseLeave;
                 var button = _cmdAPE;
                 // A null previous button means nothing is attached yet, which happens on the first
                 // assignment.
                 if (button != null)
                 {
-                    button.MouseHover -= hover;
-                    button.MouseLeave -= leave;
+                    button.MouseHover -= cmdAPE_MouseHover;
+                    button.MouseLeave -= cmdAPE_MouseLeave;
                 }
 
                 _cmdAPE = value;
@@ -41,8 +39,8 @@ namespace BriviTia
                 // Assigning null leaves the handlers detached from every button.
                 if (button != null)
                 {
-                    button.MouseHover += hover;
-                    button.MouseLeave += leave;
+                    button.MouseHover += cmdAPE_MouseHover;
+                    button.MouseLeave += cmdAPE_MouseLeave;
                 }
             }
         }
@@ -74,21 +72,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler hover = cmdHitmarker_MouseHover;
-                EventHandler leave = cmdHitmarker_MouseLeave;
                 var button = _cmdHitmarker;
                 if (button != null)
                 {
-                    button.MouseHover -= hover;
-                    button.MouseLeave -= leave;
+                    button.MouseHover -= cmdHitmarker_MouseHover;
+                    button.MouseLeave -= cmdHitmarker_MouseLeave;
                 }
 
                 _cmdHitmarker = value;
                 button = _cmdHitmarker;
                 if (button != null)
                 {
-                    button.MouseHover += hover;
-                    button.MouseLeave += leave;
+                    button.MouseHover += cmdHitmarker_MouseHover;
+                    button.MouseLeave += cmdHitmarker_MouseLeave;
                 }
             }
         }
@@ -134,21 +130,19 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler hover = cmdAutoClaimPet_MouseHover;
-                EventHandler leave = cmdAutoClaimPet_MouseLeave;
                 var button = _cmdAutoClaimPet;
                 if (button != null)
                 {
-                    button.MouseHover -= hover;
-                    button.MouseLeave -= leave;
+                    button.MouseHover -= cmdAutoClaimPet_MouseHover;
+                    button.MouseLeave -= cmdAutoClaimPet_MouseLeave;
                 }
 
                 _cmdAutoClaimPet = value;
                 button = _cmdAutoClaimPet;
                 if (button != null)
                 {
-                    button.MouseHover += hover;
-                    button.MouseLeave += leave;
+                    button.MouseHover += cmdAutoClaimPet_MouseHover;
+                    button.MouseLeave += cmdAutoClaimPet_MouseLeave;
                 }
             }
         }

@@ -236,17 +236,16 @@ namespace BriviTia
 			[CompilerGenerated]
 			set
 			{
-				EventHandler handler = new EventHandler(cmdClose_Click);
 				NSControlButton nSControlButton = this._cmdClose;
 				if (nSControlButton != null)
 				{
-					nSControlButton.Click -= handler;
+					nSControlButton.Click -= cmdClose_Click;
 				}
 				this._cmdClose = value;
 				nSControlButton = this._cmdClose;
 				if (nSControlButton != null)
 				{
-					nSControlButton.Click += handler;
+					nSControlButton.Click += cmdClose_Click;
 				}
 			}
 		}

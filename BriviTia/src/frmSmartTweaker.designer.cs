@@ -49,17 +49,16 @@ public partial class frmSmartTweaker : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler handler = cmdApply_Click;
 			NSButton button = _cmdApply;
 			if (button != null)
 			{
-				button.Click -= handler;
+				button.Click -= cmdApply_Click;
 			}
 			_cmdApply = value;
 			button = _cmdApply;
 			if (button != null)
 			{
-				button.Click += handler;
+				button.Click += cmdApply_Click;
 			}
 		}
 	}
@@ -93,17 +92,16 @@ public partial class frmSmartTweaker : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler handler = ctrlButtonClose_Click;
 			NSControlButton button = _ctrlButtonClose;
 			if (button != null)
 			{
-				button.Click -= handler;
+				button.Click -= ctrlButtonClose_Click;
 			}
 			_ctrlButtonClose = value;
 			button = _ctrlButtonClose;
 			if (button != null)
 			{
-				button.Click += handler;
+				button.Click += ctrlButtonClose_Click;
 			}
 		}
 	}

@@ -229,17 +229,16 @@ namespace BriviTia
 			[CompilerGenerated]
 			set
 			{
-				EventHandler handler = new EventHandler(ButtonSave_Click);
 				NSButton nSButton = this._buttonSave;
 				if (nSButton != null)
 				{
-					nSButton.Click -= handler;
+					nSButton.Click -= ButtonSave_Click;
 				}
 				this._buttonSave = value;
 				nSButton = this._buttonSave;
 				if (nSButton != null)
 				{
-					nSButton.Click += handler;
+					nSButton.Click += ButtonSave_Click;
 				}
 			}
 		}
@@ -300,17 +299,16 @@ namespace BriviTia
 			[CompilerGenerated]
 			set
 			{
-				EventHandler handler = new EventHandler(this.NsControlButton1_Click);
 				NSControlButton nSControlButton = this._NsControlButton1;
 				if (nSControlButton != null)
 				{
-					nSControlButton.Click -= handler;
+					nSControlButton.Click -= this.NsControlButton1_Click;
 				}
 				this._NsControlButton1 = value;
 				nSControlButton = this._NsControlButton1;
 				if (nSControlButton != null)
 				{
-					nSControlButton.Click += handler;
+					nSControlButton.Click += this.NsControlButton1_Click;
 				}
 			}
 		}

@@ -55,17 +55,16 @@ public partial class frmTweaker : Form
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		set
 		{
-			EventHandler handler = ctrlButtonClose_Click;
 			NSControlButton button = _ctrlButtonClose;
 			if (button != null)
 			{
-				button.Click -= handler;
+				button.Click -= ctrlButtonClose_Click;
 			}
 			_ctrlButtonClose = value;
 			button = _ctrlButtonClose;
 			if (button != null)
 			{
-				button.Click += handler;
+				button.Click += ctrlButtonClose_Click;
 			}
 		}
 	}

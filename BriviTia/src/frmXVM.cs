@@ -344,20 +344,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdClock_MouseHover;
-                EventHandler value3 = cmdClock_MouseLeave;
                 NSButton cmdClock = _cmdClock;
                 if (cmdClock != null)
                 {
-                    cmdClock.MouseHover -= value2;
-                    cmdClock.MouseLeave -= value3;
+                    cmdClock.MouseHover -= cmdClock_MouseHover;
+                    cmdClock.MouseLeave -= cmdClock_MouseLeave;
                 }
                 _cmdClock = value;
                 cmdClock = _cmdClock;
                 if (cmdClock != null)
                 {
-                    cmdClock.MouseHover += value2;
-                    cmdClock.MouseLeave += value3;
+                    cmdClock.MouseHover += cmdClock_MouseHover;
+                    cmdClock.MouseLeave += cmdClock_MouseLeave;
                 }
             }
         }
@@ -398,20 +396,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdColorblind_MouseHover;
-                EventHandler value3 = cmdColorblind_MouseLeave;
                 NSButton cmdColorblind = _cmdColorblind;
                 if (cmdColorblind != null)
                 {
-                    cmdColorblind.MouseHover -= value2;
-                    cmdColorblind.MouseLeave -= value3;
+                    cmdColorblind.MouseHover -= cmdColorblind_MouseHover;
+                    cmdColorblind.MouseLeave -= cmdColorblind_MouseLeave;
                 }
                 _cmdColorblind = value;
                 cmdColorblind = _cmdColorblind;
                 if (cmdColorblind != null)
                 {
-                    cmdColorblind.MouseHover += value2;
-                    cmdColorblind.MouseLeave += value3;
+                    cmdColorblind.MouseHover += cmdColorblind_MouseHover;
+                    cmdColorblind.MouseLeave += cmdColorblind_MouseLeave;
                 }
             }
         }
@@ -452,20 +448,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = comboPP_MouseHover;
-                EventHandler value3 = comboPP_MouseLeave;
                 NSComboBox comboPP = _comboPP;
                 if (comboPP != null)
                 {
-                    comboPP.MouseHover -= value2;
-                    comboPP.MouseLeave -= value3;
+                    comboPP.MouseHover -= comboPP_MouseHover;
+                    comboPP.MouseLeave -= comboPP_MouseLeave;
                 }
                 _comboPP = value;
                 comboPP = _comboPP;
                 if (comboPP != null)
                 {
-                    comboPP.MouseHover += value2;
-                    comboPP.MouseLeave += value3;
+                    comboPP.MouseHover += comboPP_MouseHover;
+                    comboPP.MouseLeave += comboPP_MouseLeave;
                 }
             }
         }
@@ -597,20 +591,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdxvmdamagelog_MouseHover;
-                EventHandler value3 = cmdxvmdamagelog_MouseLeave;
                 NSButton cmdxvmdamagelog = _cmdxvmdamagelog;
                 if (cmdxvmdamagelog != null)
                 {
-                    cmdxvmdamagelog.MouseHover -= value2;
-                    cmdxvmdamagelog.MouseLeave -= value3;
+                    cmdxvmdamagelog.MouseHover -= cmdxvmdamagelog_MouseHover;
+                    cmdxvmdamagelog.MouseLeave -= cmdxvmdamagelog_MouseLeave;
                 }
                 _cmdxvmdamagelog = value;
                 cmdxvmdamagelog = _cmdxvmdamagelog;
                 if (cmdxvmdamagelog != null)
                 {
-                    cmdxvmdamagelog.MouseHover += value2;
-                    cmdxvmdamagelog.MouseLeave += value3;
+                    cmdxvmdamagelog.MouseHover += cmdxvmdamagelog_MouseHover;
+                    cmdxvmdamagelog.MouseLeave += cmdxvmdamagelog_MouseLeave;
                 }
             }
         }
@@ -625,20 +617,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdxvmhitlog_MouseHover;
-                EventHandler value3 = cmdxvmhitlog_MouseLeave;
                 NSButton cmdxvmhitlog = _cmdxvmhitlog;
                 if (cmdxvmhitlog != null)
                 {
-                    cmdxvmhitlog.MouseHover -= value2;
-                    cmdxvmhitlog.MouseLeave -= value3;
+                    cmdxvmhitlog.MouseHover -= cmdxvmhitlog_MouseHover;
+                    cmdxvmhitlog.MouseLeave -= cmdxvmhitlog_MouseLeave;
                 }
                 _cmdxvmhitlog = value;
                 cmdxvmhitlog = _cmdxvmhitlog;
                 if (cmdxvmhitlog != null)
                 {
-                    cmdxvmhitlog.MouseHover += value2;
-                    cmdxvmhitlog.MouseLeave += value3;
+                    cmdxvmhitlog.MouseHover += cmdxvmhitlog_MouseHover;
+                    cmdxvmhitlog.MouseLeave += cmdxvmhitlog_MouseLeave;
                 }
             }
         }
@@ -705,17 +695,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdInstall_Click;
                 NSButton cmdInstall = _cmdInstall;
                 if (cmdInstall != null)
                 {
-                    cmdInstall.Click -= value2;
+                    cmdInstall.Click -= cmdInstall_Click;
                 }
                 _cmdInstall = value;
                 cmdInstall = _cmdInstall;
                 if (cmdInstall != null)
                 {
-                    cmdInstall.Click += value2;
+                    cmdInstall.Click += cmdInstall_Click;
                 }
             }
         }
@@ -730,17 +719,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdExitXVMForm_Click;
                 NSControlButton cmdExitXVMForm = _cmdExitXVMForm;
                 if (cmdExitXVMForm != null)
                 {
-                    cmdExitXVMForm.Click -= value2;
+                    cmdExitXVMForm.Click -= cmdExitXVMForm_Click;
                 }
                 _cmdExitXVMForm = value;
                 cmdExitXVMForm = _cmdExitXVMForm;
                 if (cmdExitXVMForm != null)
                 {
-                    cmdExitXVMForm.Click += value2;
+                    cmdExitXVMForm.Click += cmdExitXVMForm_Click;
                 }
             }
         }
@@ -781,20 +769,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdCenterMap_MouseHover;
-                EventHandler value3 = cmdCenterMap_MouseLeave;
                 NSButton cmdCenterMap = _cmdCenterMap;
                 if (cmdCenterMap != null)
                 {
-                    cmdCenterMap.MouseHover -= value2;
-                    cmdCenterMap.MouseLeave -= value3;
+                    cmdCenterMap.MouseHover -= cmdCenterMap_MouseHover;
+                    cmdCenterMap.MouseLeave -= cmdCenterMap_MouseLeave;
                 }
                 _cmdCenterMap = value;
                 cmdCenterMap = _cmdCenterMap;
                 if (cmdCenterMap != null)
                 {
-                    cmdCenterMap.MouseHover += value2;
-                    cmdCenterMap.MouseLeave += value3;
+                    cmdCenterMap.MouseHover += cmdCenterMap_MouseHover;
+                    cmdCenterMap.MouseLeave += cmdCenterMap_MouseLeave;
                 }
             }
         }
@@ -811,17 +797,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                NSOnOffBox.CheckedChangedEventHandler value2 = boxCenterMap_CheckedChanged;
                 NSOnOffBox boxCenterMap = _boxCenterMap;
                 if (boxCenterMap != null)
                 {
-                    boxCenterMap.CheckedChanged -= value2;
+                    boxCenterMap.CheckedChanged -= boxCenterMap_CheckedChanged;
                 }
                 _boxCenterMap = value;
                 boxCenterMap = _boxCenterMap;
                 if (boxCenterMap != null)
                 {
-                    boxCenterMap.CheckedChanged += value2;
+                    boxCenterMap.CheckedChanged += boxCenterMap_CheckedChanged;
                 }
             }
         }
@@ -862,20 +847,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdDefaultMap_MouseHover;
-                EventHandler value3 = cmdDefaultMap_MouseLeave;
                 NSButton cmdDefaultMap = _cmdDefaultMap;
                 if (cmdDefaultMap != null)
                 {
-                    cmdDefaultMap.MouseHover -= value2;
-                    cmdDefaultMap.MouseLeave -= value3;
+                    cmdDefaultMap.MouseHover -= cmdDefaultMap_MouseHover;
+                    cmdDefaultMap.MouseLeave -= cmdDefaultMap_MouseLeave;
                 }
                 _cmdDefaultMap = value;
                 cmdDefaultMap = _cmdDefaultMap;
                 if (cmdDefaultMap != null)
                 {
-                    cmdDefaultMap.MouseHover += value2;
-                    cmdDefaultMap.MouseLeave += value3;
+                    cmdDefaultMap.MouseHover += cmdDefaultMap_MouseHover;
+                    cmdDefaultMap.MouseLeave += cmdDefaultMap_MouseLeave;
                 }
             }
         }
@@ -907,19 +890,18 @@ namespace BriviTia
             set
             {
                 NSTrackBar.ScrollEventHandler value2 = (object _) => trackGain_Scroll();
-                NSTrackBar.ScrollEventHandler value3 = trackGain_Scroll;
                 NSTrackBar trackGain = _trackGain;
                 if (trackGain != null)
                 {
                     trackGain.Scroll -= value2;
-                    trackGain.Scroll -= value3;
+                    trackGain.Scroll -= trackGain_Scroll;
                 }
                 _trackGain = value;
                 trackGain = _trackGain;
                 if (trackGain != null)
                 {
                     trackGain.Scroll += value2;
-                    trackGain.Scroll += value3;
+                    trackGain.Scroll += trackGain_Scroll;
                 }
             }
         }
@@ -936,17 +918,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = boxMusic_Click;
                 NSOnOffBox boxMusic = _boxMusic;
                 if (boxMusic != null)
                 {
-                    boxMusic.Click -= value2;
+                    boxMusic.Click -= boxMusic_Click;
                 }
                 _boxMusic = value;
                 boxMusic = _boxMusic;
                 if (boxMusic != null)
                 {
-                    boxMusic.Click += value2;
+                    boxMusic.Click += boxMusic_Click;
                 }
             }
         }
@@ -961,17 +942,16 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdrandomplay_Click;
                 NSButton cmdRandomPlay = _cmdRandomPlay;
                 if (cmdRandomPlay != null)
                 {
-                    cmdRandomPlay.Click -= value2;
+                    cmdRandomPlay.Click -= cmdrandomplay_Click;
                 }
                 _cmdRandomPlay = value;
                 cmdRandomPlay = _cmdRandomPlay;
                 if (cmdRandomPlay != null)
                 {
-                    cmdRandomPlay.Click += value2;
+                    cmdRandomPlay.Click += cmdrandomplay_Click;
                 }
             }
         }
@@ -999,20 +979,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdScale_MouseHover;
-                EventHandler value3 = cmdScale_MouseLeave;
                 NSButton cmdScale = _cmdScale;
                 if (cmdScale != null)
                 {
-                    cmdScale.MouseHover -= value2;
-                    cmdScale.MouseLeave -= value3;
+                    cmdScale.MouseHover -= cmdScale_MouseHover;
+                    cmdScale.MouseLeave -= cmdScale_MouseLeave;
                 }
                 _cmdScale = value;
                 cmdScale = _cmdScale;
                 if (cmdScale != null)
                 {
-                    cmdScale.MouseHover += value2;
-                    cmdScale.MouseLeave += value3;
+                    cmdScale.MouseHover += cmdScale_MouseHover;
+                    cmdScale.MouseLeave += cmdScale_MouseLeave;
                 }
             }
         }
@@ -1066,20 +1044,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdShowTier_MouseHover;
-                EventHandler value3 = cmdShowTier_MouseLeave;
                 NSButton cmdShowTier = _cmdShowTier;
                 if (cmdShowTier != null)
                 {
-                    cmdShowTier.MouseHover -= value2;
-                    cmdShowTier.MouseLeave -= value3;
+                    cmdShowTier.MouseHover -= cmdShowTier_MouseHover;
+                    cmdShowTier.MouseLeave -= cmdShowTier_MouseLeave;
                 }
                 _cmdShowTier = value;
                 cmdShowTier = _cmdShowTier;
                 if (cmdShowTier != null)
                 {
-                    cmdShowTier.MouseHover += value2;
-                    cmdShowTier.MouseLeave += value3;
+                    cmdShowTier.MouseHover += cmdShowTier_MouseHover;
+                    cmdShowTier.MouseLeave += cmdShowTier_MouseLeave;
                 }
             }
         }
@@ -1172,20 +1148,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdOTM_MouseHover;
-                EventHandler value3 = cmdOTM_MouseLeave;
                 NSButton cmdOTM = _cmdOTM;
                 if (cmdOTM != null)
                 {
-                    cmdOTM.MouseHover -= value2;
-                    cmdOTM.MouseLeave -= value3;
+                    cmdOTM.MouseHover -= cmdOTM_MouseHover;
+                    cmdOTM.MouseLeave -= cmdOTM_MouseLeave;
                 }
                 _cmdOTM = value;
                 cmdOTM = _cmdOTM;
                 if (cmdOTM != null)
                 {
-                    cmdOTM.MouseHover += value2;
-                    cmdOTM.MouseLeave += value3;
+                    cmdOTM.MouseHover += cmdOTM_MouseHover;
+                    cmdOTM.MouseLeave += cmdOTM_MouseLeave;
                 }
             }
         }
@@ -1226,20 +1200,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdStatistics_MouseHover;
-                EventHandler value3 = cmdStatistics_MouseLeave;
                 NSButton cmdStatistics = _cmdStatistics;
                 if (cmdStatistics != null)
                 {
-                    cmdStatistics.MouseHover -= value2;
-                    cmdStatistics.MouseLeave -= value3;
+                    cmdStatistics.MouseHover -= cmdStatistics_MouseHover;
+                    cmdStatistics.MouseLeave -= cmdStatistics_MouseLeave;
                 }
                 _cmdStatistics = value;
                 cmdStatistics = _cmdStatistics;
                 if (cmdStatistics != null)
                 {
-                    cmdStatistics.MouseHover += value2;
-                    cmdStatistics.MouseLeave += value3;
+                    cmdStatistics.MouseHover += cmdStatistics_MouseHover;
+                    cmdStatistics.MouseLeave += cmdStatistics_MouseLeave;
                 }
             }
         }
@@ -1306,20 +1278,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdOTM_playername_MouseHover;
-                EventHandler value3 = cmdOTM_playername_MouseLeave;
                 NSButton cmdOTM_playername = _cmdOTM_playername;
                 if (cmdOTM_playername != null)
                 {
-                    cmdOTM_playername.MouseHover -= value2;
-                    cmdOTM_playername.MouseLeave -= value3;
+                    cmdOTM_playername.MouseHover -= cmdOTM_playername_MouseHover;
+                    cmdOTM_playername.MouseLeave -= cmdOTM_playername_MouseLeave;
                 }
                 _cmdOTM_playername = value;
                 cmdOTM_playername = _cmdOTM_playername;
                 if (cmdOTM_playername != null)
                 {
-                    cmdOTM_playername.MouseHover += value2;
-                    cmdOTM_playername.MouseLeave += value3;
+                    cmdOTM_playername.MouseHover += cmdOTM_playername_MouseHover;
+                    cmdOTM_playername.MouseLeave += cmdOTM_playername_MouseLeave;
                 }
             }
         }
@@ -1360,20 +1330,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = cmdOTM_vehiclename_MouseHover;
-                EventHandler value3 = cmdOTM_vehiclename_MouseLeave;
                 NSButton cmdOTM_vehiclename = _cmdOTM_vehiclename;
                 if (cmdOTM_vehiclename != null)
                 {
-                    cmdOTM_vehiclename.MouseHover -= value2;
-                    cmdOTM_vehiclename.MouseLeave -= value3;
+                    cmdOTM_vehiclename.MouseHover -= cmdOTM_vehiclename_MouseHover;
+                    cmdOTM_vehiclename.MouseLeave -= cmdOTM_vehiclename_MouseLeave;
                 }
                 _cmdOTM_vehiclename = value;
                 cmdOTM_vehiclename = _cmdOTM_vehiclename;
                 if (cmdOTM_vehiclename != null)
                 {
-                    cmdOTM_vehiclename.MouseHover += value2;
-                    cmdOTM_vehiclename.MouseLeave += value3;
+                    cmdOTM_vehiclename.MouseHover += cmdOTM_vehiclename_MouseHover;
+                    cmdOTM_vehiclename.MouseLeave += cmdOTM_vehiclename_MouseLeave;
                 }
             }
         }
