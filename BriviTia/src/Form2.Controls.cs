@@ -18,11 +18,11 @@ namespace BriviTia
 
         internal virtual NSOnOffBox boxSpotted { get => _boxSpotted; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxSpotted = value; }
 
-        internal virtual NSLabel NsLabel4 { get => _KachClazz4; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz4 = value; }
+        internal virtual NSLabel NsLabel4 { get => _NsLabel4; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel4 = value; }
 
         internal virtual NSOnOffBox boxBattlehits { get => _boxBattlehits; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxBattlehits = value; }
 
-        internal virtual NSLabel NsLabel2 { get => _KachClazz2; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz2 = value; }
+        internal virtual NSLabel NsLabel2 { get => _NsLabel2; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel2 = value; }
 
         /// <summary>
         /// This property is virtual, and an override that does not call this setter also skips the
@@ -210,7 +210,7 @@ namespace BriviTia
             }
         }
 
-        internal virtual NSLabel NsLabel20 { get => _KachClazz20; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz20 = value; }
+        internal virtual NSLabel NsLabel20 { get => _NsLabel20; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel20 = value; }
 
         internal virtual NSOnOffBox boxDarkMode { get => _boxDarkMode; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxDarkMode = value; }
 
@@ -238,7 +238,7 @@ namespace BriviTia
             }
         }
 
-        internal virtual NSLabel NsLabel8 { get => _KachClazz8; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz8 = value; }
+        internal virtual NSLabel NsLabel8 { get => _NsLabel8; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel8 = value; }
 
         internal virtual NSOnOffBox boxcrew { get => _boxcrew; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxcrew = value; }
 
@@ -266,7 +266,7 @@ namespace BriviTia
             }
         }
 
-        internal virtual NSLabel NsLabel9 { get => _KachClazz9; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz9 = value; }
+        internal virtual NSLabel NsLabel9 { get => _NsLabel9; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel9 = value; }
 
         internal virtual NSOnOffBox boxMARKS { get => _boxMARKS; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxMARKS = value; }
 
@@ -294,19 +294,19 @@ namespace BriviTia
             }
         }
 
-        internal virtual NSLabel NsLabel1 { get => _KachClazz1; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz1 = value; }
+        internal virtual NSLabel NsLabel1 { get => _NsLabel1; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel1 = value; }
 
         internal virtual NSOnOffBox boxDirection { get => _boxDirection; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxDirection = value; }
 
         internal virtual NSButton cmdDirection { get => _cmdDirection; [MethodImpl(MethodImplOptions.Synchronized)] set => _cmdDirection = value; }
 
-        internal virtual NSLabel NsLabel6 { get => _KachClazz6; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz6 = value; }
+        internal virtual NSLabel NsLabel6 { get => _NsLabel6; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel6 = value; }
 
         internal virtual NSButton cmdEnemyI { get => _cmdEnemyI; [MethodImpl(MethodImplOptions.Synchronized)] set => _cmdEnemyI = value; }
 
         internal virtual NSOnOffBox boxEnemyI { get => _boxEnemyI; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxEnemyI = value; }
 
-        internal virtual NSLabel NsLabel7 { get => _KachClazz7; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz7 = value; }
+        internal virtual NSLabel NsLabel7 { get => _NsLabel7; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel7 = value; }
 
         internal virtual NSOnOffBox boxMEDALS { get => _boxMEDALS; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxMEDALS = value; }
 
@@ -334,7 +334,7 @@ namespace BriviTia
             }
         }
 
-        internal virtual NSLabel NsLabel23 { get => _KachClazz23; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz23 = value; }
+        internal virtual NSLabel NsLabel23 { get => _NsLabel23; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel23 = value; }
 
         internal virtual NSButton cmdBRS
         {
@@ -362,9 +362,9 @@ namespace BriviTia
 
         internal virtual NSOnOffBox boxBRS { get => _boxBRS; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxBRS = value; }
 
-        internal virtual NSLabel NsLabel5 { get => _KachClazz5; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz5 = value; }
+        internal virtual NSLabel NsLabel5 { get => _NsLabel5; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel5 = value; }
 
-        internal virtual NSLabel NsLabel22 { get => _KachClazz22; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz22 = value; }
+        internal virtual NSLabel NsLabel22 { get => _NsLabel22; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel22 = value; }
 
         internal virtual NSButton cmdfriendmarker
         {
@@ -418,7 +418,7 @@ namespace BriviTia
 
         internal virtual NSOnOffBox boxspotindicator { get => _boxspotindicator; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxspotindicator = value; }
 
-        internal virtual NSLabel NsLabel24 { get => _KachClazz24; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz24 = value; }
+        internal virtual NSLabel NsLabel24 { get => _NsLabel24; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel24 = value; }
 
         internal virtual NSButton cmdREPLAY
         {
@@ -446,9 +446,9 @@ namespace BriviTia
 
         internal virtual NSOnOffBox boxReplay { get => _boxReplay; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxReplay = value; }
 
-        internal virtual NSLabel NsLabel19 { get => _KachClazz19; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz19 = value; }
+        internal virtual NSLabel NsLabel19 { get => _NsLabel19; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel19 = value; }
 
-        internal virtual NSLabel NsLabel14 { get => _KachClazz14; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz14 = value; }
+        internal virtual NSLabel NsLabel14 { get => _NsLabel14; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel14 = value; }
 
         internal virtual NSButton cmdSexy
         {
@@ -502,7 +502,7 @@ namespace BriviTia
             }
         }
 
-        internal virtual NSLabel NsLabel10 { get => _KachClazz10; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz10 = value; }
+        internal virtual NSLabel NsLabel10 { get => _NsLabel10; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel10 = value; }
 
         internal virtual NSButton cmdUT
         {
@@ -530,9 +530,9 @@ namespace BriviTia
 
         internal virtual NSOnOffBox boxUT { get => _boxUT; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxUT = value; }
 
-        internal virtual NSLabel NsLabel21 { get => _KachClazz21; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz21 = value; }
+        internal virtual NSLabel NsLabel21 { get => _NsLabel21; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel21 = value; }
 
-        internal virtual NSLabel NsLabel26 { get => _KachClazz26; [MethodImpl(MethodImplOptions.Synchronized)] set => _KachClazz26 = value; }
+        internal virtual NSLabel NsLabel26 { get => _NsLabel26; [MethodImpl(MethodImplOptions.Synchronized)] set => _NsLabel26 = value; }
 
         internal virtual NSOnOffBox boxAutoIgnore { get => _boxAutoIgnore; [MethodImpl(MethodImplOptions.Synchronized)] set => _boxAutoIgnore = value; }
 

@@ -180,12 +180,12 @@ public partial class Form2 : Form
     {
         get
         {
-            return _KachClazz13;
+            return _NsLabel13;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            _KachClazz13 = value;
+            _NsLabel13 = value;
         }
     }
 
@@ -231,12 +231,12 @@ public partial class Form2 : Form
     {
         get
         {
-            return _KachClazz11;
+            return _NsLabel11;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            _KachClazz11 = value;
+            _NsLabel11 = value;
         }
     }
 
@@ -308,12 +308,12 @@ public partial class Form2 : Form
     {
         get
         {
-            return _KachClazz25;
+            return _NsLabel25;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            _KachClazz25 = value;
+            _NsLabel25 = value;
         }
     }
 
@@ -397,12 +397,12 @@ public partial class Form2 : Form
     {
         get
         {
-            return _KachClazz15;
+            return _NsLabel15;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            _KachClazz15 = value;
+            _NsLabel15 = value;
         }
     }
 
@@ -450,12 +450,12 @@ public partial class Form2 : Form
     {
         get
         {
-            return _KachClazz3;
+            return _NsLabel3;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            _KachClazz3 = value;
+            _NsLabel3 = value;
         }
     }
 
