@@ -889,18 +889,18 @@ namespace BriviTia
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                NSTrackBar.ScrollEventHandler value2 = (object _) => trackGain_Scroll();
+                NSTrackBar.ScrollEventHandler onScroll = (object _) => trackGain_Scroll();
                 NSTrackBar trackGain = _trackGain;
                 if (trackGain != null)
                 {
-                    trackGain.Scroll -= value2;
+                    trackGain.Scroll -= onScroll;
                     trackGain.Scroll -= trackGain_Scroll;
                 }
                 _trackGain = value;
                 trackGain = _trackGain;
                 if (trackGain != null)
                 {
-                    trackGain.Scroll += value2;
+                    trackGain.Scroll += onScroll;
                     trackGain.Scroll += trackGain_Scroll;
                 }
             }
