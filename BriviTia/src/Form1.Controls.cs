@@ -537,11 +537,9 @@ namespace BriviTia
             // Location is a struct, so this is a copy, and changing it does not move this form.
             Point location = Location;
             // The log's left edge is placed 568 px right of this form's left edge. A form at (100,
-            // 50) puts the log at (668, 50). The checked cast throws OverflowException instead of
-            // wrapping if the sum leaves the int range.
-            location.X = checked((int)Math.Round(location.X + Conversions.ToDouble("568")));
-            // Subtracting zero keeps the top edges aligned.
-            location.Y = checked((int)Math.Round(location.Y - Conversions.ToDouble("0")));
+            // 50) puts the log at (668, 50), with the top edges aligned. The checked sum throws
+            // OverflowException instead of wrapping if it leaves the int range.
+            location.X = checked(location.X + 568);
             // The position is set before the visibility check, so a hidden log is still moved and
             // reappears next to the form's current spot.
             MyProject.Forms.frmLOG.Location = new Point(location.X, location.Y);
@@ -563,9 +561,8 @@ namespace BriviTia
         {
             Point location = Location;
             // 568 px to the right at the same top. A form at (100, 50) again puts the log at (668,
-            // 50), and overflow throws because of the checked cast.
-            location.X = checked((int)Math.Round(location.X + Conversions.ToDouble("568")));
-            location.Y = checked((int)Math.Round(location.Y - Conversions.ToDouble("0")));
+            // 50), and overflow throws because the sum is checked.
+            location.X = checked(location.X + 568);
             // The log is moved even when it is about to be hidden.
             MyProject.Forms.frmLOG.Location = new Point(location.X, location.Y);
             if (MyProject.Forms.frmLOG.Visible) MyProject.Forms.frmLOG.Hide();

@@ -556,8 +556,7 @@ public partial class Form2 : Form
         Point location = base.Location;
         // The tweaker window is placed 568 px to the right of this form at the same height.
         // checked makes an out-of-range sum throw OverflowException instead of wrapping.
-        location.X = checked((int)Math.Round((double)location.X + Conversions.ToDouble("568")));
-        location.Y = checked((int)Math.Round((double)location.Y - Conversions.ToDouble("0")));
+        location.X = checked(location.X + 568);
         BriviTia.My.MyProject.Forms.frmTweaker.Location = new Point(location.X, location.Y);
         BriviTia.My.MyProject.Forms.frmTweaker.Show();
     }
